@@ -1,0 +1,38 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class CmdObjectRotateAct : BaseCommand
+{
+    public string _TargetName;
+    public Vector3 _TargetRotate;
+
+    public CmdObjectRotateAct() {}
+    public override bool Init(int Index, List<string> ArrStr)
+    {
+        _RTTI = eCOMMAND_TYPE.ObjectRotate;
+        _Index = Index;
+
+        _TargetName = ArrStr[0];
+
+        _TargetRotate.x = (float)double.Parse(ArrStr[1]);
+        _TargetRotate.y = (float)double.Parse(ArrStr[2]);
+        _TargetRotate.z = (float)double.Parse(ArrStr[3]);
+        return true;
+    }
+ 
+    public override bool Run() 
+    {
+        GameObject Obj = GameObject.Find(_TargetName);
+        if ( null == Obj ) 
+        {
+            cUtility.Error("CmdObjectRotateAct::Run GameObject.Find(", _TargetName, ") Failed!!");
+            return true;
+        }
+
+        Obj.transform.rotation = Quaternion.Euler(_TargetRotate);
+
+        return true;
+    }
+
+    public override bool CheckStart() { return false; }
+}
