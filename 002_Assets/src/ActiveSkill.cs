@@ -1,22 +1,5 @@
 using UnityEngine;
 
-public enum eSkillSequence
-{
-	Error = -1,
-	WaitInput = 0,
-	Casting,
-	Damaged,
-	Ended,
-}
-
-public enum eSkillType
-{
-	IceStone,
-	Meteor,
-	Shuffle,
-	Rush,
-}
-
 public abstract class ActiveSkillBase
 {
 	public static string s_METEOR_START_SOUND = "Sound/Effect/SK_Meteo_START";

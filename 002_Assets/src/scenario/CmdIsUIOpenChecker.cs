@@ -110,7 +110,7 @@ public class CmdIsUIOpenChecker : BaseCommand
 
     private bool CheckIcePlaceMode()
     {
-        TowerPlaceUI tpUI = GamePlayUIManager.s_Inst._TowerPlaceScr;
+        TowerPlaceUI tpUI = (TowerPlaceUI)GamePlayUIManager.s_Inst._TowerPlaceScr;
         if ( tpUI._tglIceIcon.val )
             return true;
 
@@ -119,7 +119,7 @@ public class CmdIsUIOpenChecker : BaseCommand
 
     private bool CheckFirePlaceMode()
     {
-        TowerPlaceUI tpUI = GamePlayUIManager.s_Inst._TowerPlaceScr;
+        TowerPlaceUI tpUI = (TowerPlaceUI)GamePlayUIManager.s_Inst._TowerPlaceScr;
         if ( tpUI._tglFireIcon.val )
             return true;
 
@@ -128,7 +128,7 @@ public class CmdIsUIOpenChecker : BaseCommand
 
     private bool CheckElecPlaceMode()
     {
-        TowerPlaceUI tpUI = GamePlayUIManager.s_Inst._TowerPlaceScr;
+        TowerPlaceUI tpUI = (TowerPlaceUI)GamePlayUIManager.s_Inst._TowerPlaceScr;
         if ( tpUI._tglElecIcon.val )
             return true;
 
@@ -137,7 +137,7 @@ public class CmdIsUIOpenChecker : BaseCommand
 
     private bool CheckWindPlaceMode()
     {
-        TowerPlaceUI tpUI = GamePlayUIManager.s_Inst._TowerPlaceScr;
+        TowerPlaceUI tpUI = (TowerPlaceUI)GamePlayUIManager.s_Inst._TowerPlaceScr;
         if ( tpUI._tglWindIcon.val )
             return true;
 
@@ -147,7 +147,7 @@ public class CmdIsUIOpenChecker : BaseCommand
     private bool CheckUpgradeUI(eTowerType Ty)
     {
         GameManager.s_Inst._TowerMgr.InputUpdate();
-        TowerUpgradeUI uiScr = GamePlayUIManager.s_Inst._TowerUpgradeScr;
+        TowerUpgradeUI uiScr = (TowerUpgradeUI)GamePlayUIManager.s_Inst._TowerUpgradeScr;
         if ( null != uiScr._SelectedTower &&
              uiScr.IsOpen &&
              Ty == uiScr._SelectedTower._Base._RTTI )
@@ -158,7 +158,7 @@ public class CmdIsUIOpenChecker : BaseCommand
 
     private bool CheckSkillIsSelected(eSkillType Type)
     {
-        SkillUI skScr = GamePlayUIManager.s_Inst._SkillScr;
+        SkillUI skScr = (SkillUI)GamePlayUIManager.s_Inst._SkillScr;
         if ( skScr.IsOpen &&
              Type == skScr._SelectedSkill )
             return true;

@@ -176,7 +176,7 @@ public class TowerUpgradeUI : Screen2D {
 		SetRaceChangeInfo();
 		
 		TowerStat kTowerStat = _SelectedTower._Base._Stat;
-		TowerMgr kMgr = GameManager.s_Inst._TowerMgr;
+		TowerManager kMgr = GameManager.s_Inst._TowerMgr;
 		
 
 		

@@ -108,7 +108,7 @@ public class ContinueObject : MonoBehaviour
         _NextWaveStartTime = MM._NextWaveStartTime - Time.time;
         _eCurrGameStatus = MM._eGameState;
         _NextMobGenTime = MM._Waves[_WaveNum]._NextMobGenTime - Time.time;
-        _PlayTime = Time.time - Mgr._PlayStartTime;
+        _PlayTime = Mgr._PlayedTime + Time.time - Mgr._PlayStartTime;
 
         _PlayerPos = PS._Trans.position;
 		_SGGain = PS._Stat._CurrSG;

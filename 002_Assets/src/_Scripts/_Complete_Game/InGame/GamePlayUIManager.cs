@@ -363,7 +363,7 @@ public class GamePlayUIManager : Screen2DManager
 	// 화면 열고 닫기 완료되었음을 확인
 	private bool IsOpenUICompleted( Screen2D TargetScr, bool bOpen )
 	{
-		if( bOpen && ( ScreenState.Opened     == TargetScr.state ) )	return true;
+		if( bOpen && ( ScreenState.Open     == TargetScr.state ) )	return true;
 		if( !bOpen && ( ScreenState.Closed == TargetScr.state ) )		return true;
 		return false;
 	}

@@ -1,0 +1,142 @@
+// The typed commands of the start: press a button or toggle by name, tap, the back key, click an on-screen GUI
+// button, let time pass, show the screen and the saved state.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public static class Commands
+{
+	public const string Help =
+		"commands: press NAME | tap X Y | ground X Z | back | click LABEL | wait SECONDS | show | save | quit";
+
+	public static void Start()
+	{
+		EngineHost.Reset();
+		Scenes.Register();
+		EngineHost.LoadScene("Scene_Main");
+		EngineHost.Frame();
+	}
+
+	// Runs one command and returns what it shows.
+	public static string Run(string line)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return "";
+		string arg = words.Length > 1 ? words[1].Trim() : "";
+		switch (words[0])
+		{
+			case "press": return Press(arg);
+			case "tap":
+				{
+					string[] xy = arg.Split(' ');
+					EngineHost.Tap(new Vector2(F(xy[0]), F(xy[1])));
+					EngineHost.Frame(); EngineHost.Frame();
+					return "tapped " + arg;
+				}
+			case "ground":
+				{
+					string[] xz = arg.Split(' ');
+					Vector3 p = Camera.main.WorldToScreenPoint(new Vector3(F(xz[0]), 0, F(xz[1])));
+					EngineHost.Tap(new Vector2(p.x, p.y));
+					EngineHost.Frame(); EngineHost.Frame();
+					return "tapped ground " + arg;
+				}
+			case "back":
+				EngineHost.KeyDown(KeyCode.Escape);
+				EngineHost.Frame();
+				return "back key";
+			case "click":
+				EngineHost.ClickGUI(arg);
+				EngineHost.Frame();
+				return "clicked " + arg;
+			case "wait":
+				EngineHost.Run(F(arg));
+				return "waited " + arg + " s";
+			case "show": return Show();
+			case "save": return SavedState();
+			case "help": return Help;
+			default: return "unknown command: " + words[0] + "\n" + Help;
+		}
+	}
+
+	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	static string Press(string name)
+	{
+		foreach (GameObject go in EngineHost.LiveObjects())
+		{
+			if (go.name != name) continue;
+			Button2D btn = go.GetComponent<Button2D>();
+			if (btn == null || !btn.Press()) continue;
+			EngineHost.Frame();
+			btn.Release();
+			EngineHost.Frame();
+			Toggle2D tgl = btn as Toggle2D;
+			return "pressed " + name + (tgl == null ? "" : " (now " + (tgl.val ? "on" : "off") + ")");
+		}
+		return name + " cannot be pressed now";
+	}
+
+	public static string Show()
+	{
+		StringBuilder sb = new StringBuilder();
+		sb.AppendLine("scene: " + EngineHost.CurrentScene);
+		List<string> screens = new List<string>(), texts = new List<string>(), buttons = new List<string>();
+		foreach (GameObject go in EngineHost.LiveObjects())
+		{
+			Screen2D scr = go.GetComponent<Screen2D>();
+			if (scr != null && (scr.state == ScreenState.Open || scr.state == ScreenState.Expanded)) screens.Add(go.name);
+			TextMesh text = go.GetComponent<TextMesh>();
+			if (text != null && text.text != "" && Element2D.IsShown(go)) texts.Add(go.name + ": " + text.text);
+			Button2D btn = go.GetComponent<Button2D>();
+			if (btn != null && btn.CanTouch) buttons.Add(go.name + (btn is Toggle2D ? (((Toggle2D)btn).val ? "[on]" : "[off]") : ""));
+		}
+		sb.AppendLine("open screens: " + string.Join(", ", screens));
+		sb.AppendLine("buttons: " + string.Join(", ", buttons));
+		sb.AppendLine("texts:");
+		foreach (string t in texts) sb.AppendLine("  " + t.Replace("\n", " / "));
+		foreach (string g in EngineHost.GUIDrawn) sb.AppendLine("gui " + g);
+		return sb.ToString().TrimEnd();
+	}
+
+	// The save files as they stand in the data folder.
+	public static string SavedState()
+	{
+		StringBuilder sb = new StringBuilder();
+		string dir = Application.persistentDataPath;
+		sb.AppendLine("data folder: " + dir);
+		foreach (string file in new[] { "Version.xml", "SaveData.xml", "RankData.xml", "ContinueData", "Backup.xml" })
+		{
+			string path = Path.Combine(dir, file);
+			if (!File.Exists(path)) { sb.AppendLine(file + ": none"); continue; }
+			string text = File.ReadAllText(path);
+			if (file == "RankData.xml") text = NonZero(text);
+			else if (file.EndsWith(".xml")) text = Values(text);
+			sb.AppendLine(file + ": " + (text == "" ? "(empty)" : text));
+		}
+		return sb.ToString().TrimEnd();
+	}
+
+	static string Values(string xml)
+	{
+		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+		doc.LoadXml(xml);
+		List<string> values = new List<string>();
+		foreach (System.Xml.XmlNode n in doc.DocumentElement.SelectNodes("//*[not(*)]"))
+			values.Add(n.Name.TrimStart('_') + "=" + n.InnerText);
+		return string.Join(" ", values);
+	}
+
+	static string NonZero(string xml)
+	{
+		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+		doc.LoadXml(xml);
+		List<string> values = new List<string>();
+		foreach (System.Xml.XmlNode n in doc.DocumentElement.SelectNodes("//*[not(*)]"))
+			if (n.InnerText != "0") values.Add(n.Name.TrimStart('_') + "=" + n.InnerText);
+		return values.Count == 0 ? "no clears" : string.Join(" ", values);
+	}
+}

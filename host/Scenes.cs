@@ -1,0 +1,62 @@
+// The game's scenes, built in code as Unity would load them from the scene files: their root objects, the components
+// on them and the references the editor would have set. EngineHost fills every other empty component field.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static void Register()
+	{
+		EngineHost.RegisterScene("Scene_Main", BuildMain);
+	}
+
+	static GameObject Obj(string name, Transform parent)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent;
+		return go;
+	}
+
+	static T Add<T>(string name, Transform parent) where T : Component
+	{
+		return Obj(name, parent).AddComponent<T>();
+	}
+
+	// What every scene has: a main camera, the sound manager and the fonts.
+	static void BuildCommon()
+	{
+		Camera cam = Add<Camera>("Main Camera", null);
+		cam.transform.position = new Vector3(0, 30, -20);
+		cam.transform.rotation = Quaternion.Euler(new Vector3(55, 0, 0));
+		Add<SoundManager>(SoundManager.s_SOUNDMGR_NAME, null);
+		Fonts fonts = Add<Fonts>("Fonts", null);
+		fonts._Kor_EngFont = Resources.Load("Fonts/Kor_Eng") as Font;
+		fonts._ChanaFont = Resources.Load("Fonts/Chana") as Font;
+		fonts._JapanFont = Resources.Load("Fonts/Japan") as Font;
+		fonts._SpainFont = Resources.Load("Fonts/Spain") as Font;
+	}
+
+	// The localised texts that the scene's text table names and no screen holds: plain text objects.
+	static void AddTexts(IEnumerable<string> names)
+	{
+		foreach (string name in names)
+			if (GameObject.Find(name) == null) Add<TextMesh>(name, null);
+	}
+
+	static void BuildMain()
+	{
+		BuildCommon();
+		MainUIManager mgr = Add<MainUIManager>("MainUIManager", null);
+		mgr._MainUI = Add<MainUI>("MainUI", mgr.transform);
+		mgr._YesNoPopupScr = Add<YesNoPopup>("YesNoPopup", mgr.transform);
+		mgr.screens = new Screen2D[] { mgr._MainUI };
+		mgr._default = mgr._MainUI;
+		EngineHost.FillEmptyReferences(mgr.gameObject);
+
+		TextMainMenu texts = new TextMainMenu();
+		texts.Load();
+		List<string> names = new List<string>();
+		for (int i = 0; i < texts.GetSize(); i++) names.Add(texts.GetTargetObject(i));
+		AddTexts(names);
+	}
+}
