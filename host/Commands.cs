@@ -15,9 +15,10 @@ public static class Commands
 	public static void Start()
 	{
 		EngineHost.Reset();
+		QuadUI.Interactive = true;
 		Scenes.Register();
 		EngineHost.LoadScene("Scene_Main");
-		EngineHost.Frame();
+		EngineHost.Run(0.5f);
 	}
 
 	// Runs one command and returns what it shows.

@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Register()
 	{
@@ -41,22 +41,5 @@ public static class Scenes
 	{
 		foreach (string name in names)
 			if (GameObject.Find(name) == null) Add<TextMesh>(name, null);
-	}
-
-	static void BuildMain()
-	{
-		BuildCommon();
-		MainUIManager mgr = Add<MainUIManager>("MainUIManager", null);
-		mgr._MainUI = Add<MainUI>("MainUI", mgr.transform);
-		mgr._YesNoPopupScr = Add<YesNoPopup>("YesNoPopup", mgr.transform);
-		mgr.screens = new Screen2D[] { mgr._MainUI };
-		mgr._default = mgr._MainUI;
-		EngineHost.FillEmptyReferences(mgr.gameObject);
-
-		TextMainMenu texts = new TextMainMenu();
-		texts.Load();
-		List<string> names = new List<string>();
-		for (int i = 0; i < texts.GetSize(); i++) names.Add(texts.GetTargetObject(i));
-		AddTexts(names);
 	}
 }

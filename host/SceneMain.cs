@@ -1,0 +1,23 @@
+// Scene_Main: the main menu.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void BuildMain()
+	{
+		BuildCommon();
+		MainUIManager mgr = Add<MainUIManager>("MainUIManager", null);
+		mgr._MainUI = Add<MainUI>("MainUI", mgr.transform);
+		mgr._YesNoPopupScr = Add<YesNoPopup>("YesNoPopup", mgr.transform);
+		mgr.screens = new Screen2D[] { mgr._MainUI };
+		mgr._default = mgr._MainUI;
+		EngineHost.FillEmptyReferences(mgr.gameObject);
+
+		TextMainMenu texts = new TextMainMenu();
+		texts.Load();
+		List<string> names = new List<string>();
+		for (int i = 0; i < texts.GetSize(); i++) names.Add(texts.GetTargetObject(i));
+		AddTexts(names);
+	}
+}
