@@ -51,7 +51,7 @@ public static class Commands
 				return "back key";
 			case "click":
 				EngineHost.ClickGUI(arg);
-				EngineHost.Frame();
+				EngineHost.Frame(); EngineHost.Frame();
 				return "clicked " + arg;
 			case "wait":
 				EngineHost.Run(F(arg));
