@@ -8,6 +8,7 @@ public static partial class Scenes
 	public static void Register()
 	{
 		EngineHost.RegisterScene("Scene_Main", BuildMain);
+		EngineHost.RegisterScene("Scene_StageSelect", BuildStageSelect);
 	}
 
 	static GameObject Obj(string name, Transform parent)

@@ -297,7 +297,10 @@ namespace UnityEngine
 		}
 
 		// A scene's or prefab's public fields of a component type that nothing set get a child object of their own,
-		// named after the field, with that component (what the editor would have linked).
+		// named after the field, with that component (what the editor would have linked), except those named here
+		// ("Type.field"): the editor left them empty for the scripts to fill at run time.
+		public static readonly HashSet<string> LeftEmpty = new HashSet<string>();
+
 		public static void FillEmptyReferences(GameObject root)
 		{
 			FillEmptyReferences(root, new HashSet<Type>());
@@ -315,6 +318,7 @@ namespace UnityEngine
 					Type ft = f.FieldType;
 					if (!typeof(Component).IsAssignableFrom(ft) && ft != typeof(GameObject)) continue;
 					if (ft.IsAbstract || path.Contains(ft) || (Object)f.GetValue(mb) != null) continue;
+					if (LeftEmpty.Contains(f.DeclaringType.Name + "." + f.Name)) continue;
 					GameObject child = new GameObject(f.Name);
 					child.transform.SetParentLocal(mb.transform);
 					if (ft == typeof(GameObject)) f.SetValue(mb, child);

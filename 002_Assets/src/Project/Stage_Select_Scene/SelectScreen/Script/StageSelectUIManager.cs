@@ -109,6 +109,11 @@ public class StageSelecUIManager : Screen2DManager
 			
 			ContinueObject co = goContinue.AddComponent<ContinueObject>();
 			co.RestoreFromLoadedString(s_Inst._ResourceMgr._ContinueData._strData);
+			if( false == co.IsExistData() )
+			{
+				Destroy(goContinue);
+				return;
+			}
 			
 			if( co.IsExistData() )
 			{
