@@ -91,7 +91,7 @@ public static class Commands
 			Screen2D scr = go.GetComponent<Screen2D>();
 			if (scr != null && (scr.state == ScreenState.Open || scr.state == ScreenState.Expanded)) screens.Add(go.name);
 			TextMesh text = go.GetComponent<TextMesh>();
-			if (text != null && text.text != "" && Element2D.IsShown(go)) texts.Add(go.name + ": " + text.text);
+			if (text != null && text.text != "" && Element2D.IsShown(go) && text.renderer.material.color.a > 0) texts.Add(go.name + ": " + text.text);
 			Button2D btn = go.GetComponent<Button2D>();
 			if (btn != null && btn.CanTouch) buttons.Add(go.name + (btn is Toggle2D ? (((Toggle2D)btn).val ? "[on]" : "[off]") : ""));
 		}

@@ -9,6 +9,7 @@ public static partial class Scenes
 	{
 		EngineHost.RegisterScene("Scene_Main", BuildMain);
 		EngineHost.RegisterScene("Scene_StageSelect", BuildStageSelect);
+		EngineHost.RegisterScene("Scene_GamePlay", BuildGamePlay);
 	}
 
 	static GameObject Obj(string name, Transform parent)

@@ -1,5 +1,5 @@
 // The stage select, reached from the main menu's Play, through StageSelecUIManager and its screens as the host's
-// Scene_StageSelect joins them. Scene_GamePlay is an empty scene here: these tests end where it loads.
+// Scene_StageSelect joins them. These tests end where Scene_GamePlay loads.
 using System;
 using System.IO;
 using UnityEngine;
@@ -23,7 +23,6 @@ public class StageSelectTests : GameTest
 		res._XMLSave.SavePlayer(res._LastVersionStr);
 		res._XMLSave.SaveGame(res._LastVersionStr);
 		Commands.Start();
-		EngineHost.RegisterScene("Scene_GamePlay", delegate { });
 		Run("press _btnPlay");
 	}
 
@@ -215,8 +214,9 @@ public class StageSelectTests : GameTest
 		Assert.Equal("", SavedGameOnDisk());
 		Run("wait 3.5");
 		Assert.Equal("Scene_GamePlay", EngineHost.CurrentScene);
-		ContinueObject kept = GameObject.Find(ContinueObject.s_CONTINUEOBJ_NAME).GetComponent<ContinueObject>();
-		Assert.Equal(new[] { 1, 2 }, new[] { kept._Episode, kept._Stage });
+		MonsterManager restored = GameManager.s_Inst._MonsterMgr;
+		Assert.Equal(new[] { 1, 2, 3, 15 }, new[] { restored._CurrEpisode, restored._CurrStageNum, restored._CurrentWave, restored._CurrDefenceHP });
+		Assert.Null(GameObject.Find(ContinueObject.s_CONTINUEOBJ_NAME));
 		SaveData_VER_1_1000.SaveDataEntity saved = SavedOnDisk();
 		Assert.Equal(new[] { 1, 2, (int)eDIFFICULTY.Hard }, new[] { saved._LastSelectedEpisode, saved._LastSelectedStage, saved._SelectedDifficulty });
 	}

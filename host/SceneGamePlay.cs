@@ -1,0 +1,67 @@
+// Scene_GamePlay: the one scene every stage is played in. GameManager loads the chosen stage's map (Map/Stage{E}_{S})
+// at run time; the scene holds the cameras, the sound manager before GameManager (its Start must run first), the player
+// and the UI screens of GamePlayUIManager.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static readonly string[] s_PlayerClips = { "anghee_idle", "anghee_walk", "anghee_idle2", "anghee_skillani_01" };
+
+	static void BuildGamePlay()
+	{
+		// Filled at run time: the player's aura (Effect/Skill_Oora_01), the map's grid, the HP bar's monster, the tower a tap selects.
+		foreach (string field in new[] { "Player._AuraScript", "GameManager._GridObj", "MonsterHP._Monster", "TowerUpgradeUI._SelectedTower" })
+			EngineHost.LeftEmpty.Add(field);
+
+		BuildCommon();
+		GameCamera camScript = Camera.main.gameObject.AddComponent<GameCamera>();
+		Camera cam2D = Add<Camera>("2D Camera", null);
+		cam2D.orthographic = true;
+
+		GameManager gm = Add<GameManager>("GameManager", null);
+		gm._CameraScript = camScript;
+		gm._PlayerScript = BuildPlayer();
+
+		GamePlayUIManager mgr = Add<GamePlayUIManager>("GamePlayUIManager", null);
+		Transform ui = mgr.transform;
+		GamePlayUI gamePlay = Add<GamePlayUI>("GamePlay", ui);
+		mgr._GamePlayScr = gamePlay;
+		mgr._PauseScr = Add<PauseUI>("Pause", ui);
+		mgr._SkillScr = Add<SkillUI>("SkillMenu", ui);
+		mgr._TowerPlaceScr = Add<TowerPlaceUI>("TowerPlace", ui);
+		mgr._TowerUpgradeScr = Add<TowerUpgradeUI>("TowerUpgrade", ui);
+		mgr._GameFailScr = Add<GameFailUI>("GameFail", ui);
+		mgr._GameClearScr = Add<GameClearUI>("GameClear", ui);
+		mgr._ActiveSkillScr = Add<ActiveSkillUI>("ActiveSkill", ui);
+		// in the order of GamePlayUIManager's _i…Scr constants, which are the screens' ids
+		mgr.screens = new Screen2D[] { mgr._GamePlayScr, mgr._PauseScr, mgr._SkillScr, mgr._TowerPlaceScr, mgr._TowerUpgradeScr,
+			mgr._GameFailScr, mgr._GameClearScr, mgr._ActiveSkillScr };
+		mgr.LinkScreens();
+		mgr._default = gamePlay;
+		mgr._YesNoPopupScr = Add<YesNoPopup>("YesNoMsg", ui);
+		mgr._MonsterInfoScr = Add<MonsterInfoUI>("MonsterInfo", ui);
+		mgr._MonsterInfoScr._Trans = mgr._MonsterInfoScr.transform;
+		mgr._ScenarioUI = Add<ScenarioUI>("ScenarioUI", ui);
+		mgr._2DCam = cam2D;
+		foreach (string name in new[] { "txtTimer", "txtWaveBoss", "txtWaveImmune", "txtWaveSpeed" })
+			Add<TextMesh>(name, gamePlay.transform);
+		EngineHost.FillEmptyReferences(mgr.gameObject);
+
+		TextGame texts = new TextGame();
+		texts.Load();
+		List<string> names = new List<string>();
+		for (int i = 0; i < texts.GetSize(); i++) names.Add(texts.GetTargetObject(i));
+		AddTexts(names);
+	}
+
+	// The hero: a CharacterController, its animation clips and the child that a touch picks.
+	static Player BuildPlayer()
+	{
+		Player player = Add<Player>(GameManager.s_PLAYER_NAME, null);
+		Animation ani = player.gameObject.AddComponent<Animation>();
+		foreach (string clip in s_PlayerClips) ani.AddClip(new AnimationClip { name = clip }, clip);
+		Add<SphereCollider>("PickingCollider", player.transform);
+		return player;
+	}
+}
