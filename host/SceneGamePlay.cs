@@ -34,6 +34,13 @@ public static partial class Scenes
 		mgr._GameFailScr = Add<GameFailUI>("GameFail", ui);
 		mgr._GameClearScr = Add<GameClearUI>("GameClear", ui);
 		mgr._ActiveSkillScr = Add<ActiveSkillUI>("ActiveSkill", ui);
+		// The clear screen's rank marks, labelled so that the one shown reads in the host.
+		GameClearUI clear = (GameClearUI)mgr._GameClearScr;
+		clear._staSRank = Label("_staSRank", clear.transform, "Rank S").gameObject.AddComponent<Element2D>();
+		clear._staARank = Label("_staARank", clear.transform, "Rank A").gameObject.AddComponent<Element2D>();
+		clear._staBRank = Label("_staBRank", clear.transform, "Rank B").gameObject.AddComponent<Element2D>();
+		clear._staCRank = Label("_staCRank", clear.transform, "Rank C").gameObject.AddComponent<Element2D>();
+		clear._staDRank = Label("_staDRank", clear.transform, "Rank D").gameObject.AddComponent<Element2D>();
 		// in the order of GamePlayUIManager's _i…Scr constants, which are the screens' ids
 		mgr.screens = new Screen2D[] { mgr._GamePlayScr, mgr._PauseScr, mgr._SkillScr, mgr._TowerPlaceScr, mgr._TowerUpgradeScr,
 			mgr._GameFailScr, mgr._GameClearScr, mgr._ActiveSkillScr };
@@ -59,6 +66,7 @@ public static partial class Scenes
 	static Player BuildPlayer()
 	{
 		Player player = Add<Player>(GameManager.s_PLAYER_NAME, null);
+		player.transform.position = new Vector3(-3, 0, 0);		// beside the maps' road
 		Animation ani = player.gameObject.AddComponent<Animation>();
 		foreach (string clip in s_PlayerClips) ani.AddClip(new AnimationClip { name = clip }, clip);
 		Add<SphereCollider>("PickingCollider", player.transform);
