@@ -69,7 +69,7 @@ public class GameClearUI : Screen2D
         if ( Max == Remain )
             return eRANK.S;
 
-        float fResult = (float)Remain / (float)Max;
+        double fResult = (double)Remain / (double)Max;
 
         // <10%
         if( 0.9 <= fResult )
