@@ -33,6 +33,23 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
+	public void PlayGoesToTheTutorialTheFirstTimeAndToStageSelectAfter()
+	{
+		Commands.Start();
+		Run("press _btnPlay");
+		Assert.Equal("Scene_GamePlay", EngineHost.CurrentScene);
+		SaveData_VER_1_1000.SaveDataEntity e = SavedOnDisk();
+		Assert.True(e._IsTutorialClear);
+		Assert.Equal(new[] { 0, 0 }, new[] { e._LastSelectedEpisode, e._LastSelectedStage });
+
+		Commands.Start();
+		Run("press _btnPlay");
+		Assert.Equal("Scene_Main", EngineHost.CurrentScene);
+		Run("wait 0.5");
+		Assert.Equal("Scene_StageSelect", EngineHost.CurrentScene);
+	}
+
+	[Fact]
 	public void ResetAsksAndYesMakesANewSave()
 	{
 		Commands.Start();
