@@ -46,7 +46,21 @@ public static partial class Scenes
 			mgr._GameFailScr, mgr._GameClearScr, mgr._ActiveSkillScr };
 		mgr.LinkScreens();
 		mgr._default = gamePlay;
+		// The race change's texts lie on its button, which hides them with it when a tower has no race change.
+		TowerUpgradeUI upgrade = (TowerUpgradeUI)mgr._TowerUpgradeScr;
+		upgrade._btnRaceChange = Add<Button2D>("_btnRaceChange", upgrade.transform);
+		Transform race = upgrade._btnRaceChange.transform;
+		upgrade._txtRaceChangeName = Add<TextMesh>("_txtRaceChangeName", race);
+		upgrade._txtRaceChangeTowerLevel = Add<TextMesh>("_txtRaceChangeTowerLevel", race);
+		upgrade._txtRaceChangeAttack = Add<TextMesh>("_txtRaceChangeAttack", race);
+		upgrade._txtRaceChangeSpeed = Add<TextMesh>("_txtRaceChangeSpeed", race);
+		upgrade._txtRaceChangeMp = Add<TextMesh>("_txtRaceChangeMp", race);
+		upgrade._txtRaceChangeRequireKill = Add<TextMesh>("_txtRaceChangeRequireKill", race);
 		mgr._YesNoPopupScr = Add<YesNoPopup>("YesNoMsg", ui);
+		// The popup's message templates (TextGame's _txtDummy1/2) lie off screen, outside the popup.
+		mgr._YesNoPopupScr._txtDummy1 = Add<TextMesh>("_txtDummy1", ui);
+		mgr._YesNoPopupScr._txtDummy2 = Add<TextMesh>("_txtDummy2", ui);
+		mgr._YesNoPopupScr._txtDummy1.renderer.enabled = mgr._YesNoPopupScr._txtDummy2.renderer.enabled = false;
 		mgr._MonsterInfoScr = Add<MonsterInfoUI>("MonsterInfo", ui);
 		mgr._MonsterInfoScr._Trans = mgr._MonsterInfoScr.transform;
 		mgr._ScenarioUI = Add<ScenarioUI>("ScenarioUI", ui);

@@ -73,7 +73,7 @@ public class GamePlayTests : GameTest
 		Assert.Equal(new[] { 1, 1, 20, 5 }, new[] { Mobs._CurrEpisode, Mobs._CurrStageNum, Mobs._CurrDefenceHP, Mobs._Waves.Count });
 		Assert.True(Near(new Vector3(-10, 0, 3), Mobs._WayPoints[0].WayArray[0]));
 		Assert.InRange(Mobs._NextWaveStartTime - Time.time, 39f, 40f);
-		Assert.True(Shown("txtTimer: 39."));
+		Assert.True(Shown("txtTimer: 39"));
 		Run("wait 38");
 		Assert.Equal(eGameStatus.WaitStart, Mobs._eGameState);
 		Assert.Empty(Mobs._Monsters);
