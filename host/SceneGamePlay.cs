@@ -34,6 +34,11 @@ public static partial class Scenes
 		mgr._GameFailScr = Add<GameFailUI>("GameFail", ui);
 		mgr._GameClearScr = Add<GameClearUI>("GameClear", ui);
 		mgr._ActiveSkillScr = Add<ActiveSkillUI>("ActiveSkill", ui);
+		// in the order of GamePlayUIManager's _i…Scr constants, which are the screens' ids
+		mgr.screens = new Screen2D[] { mgr._GamePlayScr, mgr._PauseScr, mgr._SkillScr, mgr._TowerPlaceScr, mgr._TowerUpgradeScr,
+			mgr._GameFailScr, mgr._GameClearScr, mgr._ActiveSkillScr };
+		mgr.LinkScreens();
+		mgr._default = gamePlay;
 		// The clear screen's rank marks, labelled so that the one shown reads in the host.
 		GameClearUI clear = (GameClearUI)mgr._GameClearScr;
 		clear._staSRank = Label("_staSRank", clear.transform, "Rank S").gameObject.AddComponent<Element2D>();
@@ -41,11 +46,6 @@ public static partial class Scenes
 		clear._staBRank = Label("_staBRank", clear.transform, "Rank B").gameObject.AddComponent<Element2D>();
 		clear._staCRank = Label("_staCRank", clear.transform, "Rank C").gameObject.AddComponent<Element2D>();
 		clear._staDRank = Label("_staDRank", clear.transform, "Rank D").gameObject.AddComponent<Element2D>();
-		// in the order of GamePlayUIManager's _i…Scr constants, which are the screens' ids
-		mgr.screens = new Screen2D[] { mgr._GamePlayScr, mgr._PauseScr, mgr._SkillScr, mgr._TowerPlaceScr, mgr._TowerUpgradeScr,
-			mgr._GameFailScr, mgr._GameClearScr, mgr._ActiveSkillScr };
-		mgr.LinkScreens();
-		mgr._default = gamePlay;
 		// The race change's texts lie on its button, which hides them with it when a tower has no race change.
 		TowerUpgradeUI upgrade = (TowerUpgradeUI)mgr._TowerUpgradeScr;
 		upgrade._btnRaceChange = Add<Button2D>("_btnRaceChange", upgrade.transform);
