@@ -102,12 +102,16 @@ public class ContinueObject : MonoBehaviour
         _WaveNum = MM._CurrentWave;
         _GateHpRemain = MM._CurrDefenceHP;
         _MobPassCount = MM._PassMobCount;
-        _CurrMobCount = MM._Waves[_WaveNum]._CurrCount;
-        _CurrMobSet = MM._Waves[_WaveNum]._CurrMobSet;
-        _CurrMobSetCount = MM._Waves[_WaveNum]._MobGenCounts[_CurrMobSet];
+        // 마지막 웨이브가 다 나오면 ( WaveEnded ) _WaveNum 은 웨이브 수와 같다 : 웨이브 정보는 없다.
+        if ( _WaveNum < MM._Waves.Count )
+        {
+            _CurrMobCount = MM._Waves[_WaveNum]._CurrCount;
+            _CurrMobSet = MM._Waves[_WaveNum]._CurrMobSet;
+            _CurrMobSetCount = MM._Waves[_WaveNum]._MobGenCounts[_CurrMobSet];
+            _NextMobGenTime = MM._Waves[_WaveNum]._NextMobGenTime - Time.time;
+        }
         _NextWaveStartTime = MM._NextWaveStartTime - Time.time;
         _eCurrGameStatus = MM._eGameState;
-        _NextMobGenTime = MM._Waves[_WaveNum]._NextMobGenTime - Time.time;
         _PlayTime = Mgr._PlayedTime + Time.time - Mgr._PlayStartTime;
 
         _PlayerPos = PS._Trans.position;
@@ -133,6 +137,8 @@ public class ContinueObject : MonoBehaviour
         foreach (KeyValuePair<int, MonsterAI> pair in MM._Monsters)
         {
             MonsterAI Ai = pair.Value;
+            if ( eMonsterState.Deaded == Ai._eState )   // 죽은 몬스터는 잠시 남아 있을 뿐이다.
+                continue;
             MobInfo Info = new MobInfo();
             Info.Pos = Ai._Trans.position;
             Info.WayArray = Ai._Path.WayArray;
@@ -156,12 +162,15 @@ public class ContinueObject : MonoBehaviour
         MM._CurrentWave = _WaveNum;
         MM._CurrDefenceHP = _GateHpRemain;
         MM._PassMobCount = _MobPassCount;
-        MM._Waves[_WaveNum]._CurrCount = _CurrMobCount;
-        MM._Waves[_WaveNum]._CurrMobSet = _CurrMobSet;
-        MM._Waves[_WaveNum]._MobGenCounts[_CurrMobSet] = _CurrMobSetCount;
+        if ( _WaveNum < MM._Waves.Count )
+        {
+            MM._Waves[_WaveNum]._CurrCount = _CurrMobCount;
+            MM._Waves[_WaveNum]._CurrMobSet = _CurrMobSet;
+            MM._Waves[_WaveNum]._MobGenCounts[_CurrMobSet] = _CurrMobSetCount;
+            MM._Waves[_WaveNum]._NextMobGenTime = _NextMobGenTime + Time.time;
+        }
         MM._NextWaveStartTime = _NextWaveStartTime + Time.time;
         MM._eGameState = _eCurrGameStatus;
-        MM._Waves[_WaveNum]._NextMobGenTime = _NextMobGenTime + Time.time;
 
         Mgr._PlayedTime += _PlayTime;
         PS._Trans.position = _PlayerPos;
@@ -422,7 +431,7 @@ public class ContinueObject : MonoBehaviour
             Info.MobSet = (int)double.Parse(strArr[Index++]);
             Info.WaveNum = (int)double.Parse(strArr[Index++]);
             Info.CurrPath = (int)double.Parse(strArr[Index++]);
-            Info.CurrHp = (int)double.Parse(strArr[Index++]);
+            Info.CurrHp = (float)double.Parse(strArr[Index++]);
             _Monsters.Add(Info);
         }
 
