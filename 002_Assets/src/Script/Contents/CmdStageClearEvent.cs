@@ -21,7 +21,7 @@ public class CmdStageClearEvent : BaseCommand
     
     public override bool CheckStart()
     {
-        if ( GameManager.s_Inst._MonsterMgr._eGameState == eGameStatus.EndGame )
+        if ( GameManager.s_Inst._MonsterMgr._eGameState == eGameStatus.EndGame && 0 < GameManager.s_Inst._MonsterMgr._CurrDefenceHP )
         {
             return true;
         }
