@@ -79,7 +79,7 @@ public static partial class Scenes
 	// The hero: a CharacterController, its animation clips and the child that a touch picks.
 	static Player BuildPlayer()
 	{
-		Player player = Add<Player>(GameManager.s_PLAYER_NAME, null);
+		Player player = Add<Player>("Player", null);
 		player.transform.position = new Vector3(-3, 0, 0);		// beside the maps' road
 		Animation ani = player.gameObject.AddComponent<Animation>();
 		foreach (string clip in s_PlayerClips) ani.AddClip(new AnimationClip { name = clip }, clip);

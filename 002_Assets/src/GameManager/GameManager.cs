@@ -8,18 +8,16 @@ public class GameManager : MonoBehaviour
 	public static GameManager s_Inst;
 
 	public static string s_MAP_PATH_FORMAT = "Map/Stage{0}_{1}";		// 스테이지 맵 프리팹 ( Notify, WayPoint, Ground )
-	public static string s_PLAYER_NAME = "Player";
 	public static string s_GRID_NAME = "Grid";
 	public static string s_STAGESELECT_SCENE = "Scene_StageSelect";
-	public static int s_NONE_WAVE_IDENTIFIER = 10;					// ( Wave % 10 ) 과 같아질 수 없는 값
 
 	public ResourceData _Resource;
 	public EffectManager _EffectMgr;
-	public Player _PlayerScript;				// 씬이 채워준다. 없으면 "Player" 를 찾는다.
+	public Player _PlayerScript;				// 씬이 채워준다.
 	public TowerManager _TowerMgr;
 	public MonsterManager _MonsterMgr;
 	public ScenarioManager _ScenarioMgr;
-	public GameCamera _CameraScript;
+	public GameCamera _CameraScript;			// 씬이 채워준다. ( 메인 카메라 )
 	public GameObject _GridObj;					// 타워 설치/워프 때 보이는 그리드
 
 	// ( Wave % 10 ) 이 이 값이면 스피드/면역/보스 웨이브 ( GameData )
@@ -32,8 +30,6 @@ public class GameManager : MonoBehaviour
 	public float _PlayedTime;
 
 	bool _IsStarted = false;
-	bool _IsNotifyPending = false;
-	int _NotifyEpisode, _NotifyStageNum, _NotifyPathCount, _NotifyDestCount;
 
 	void Awake()
 	{
@@ -59,25 +55,7 @@ public class GameManager : MonoBehaviour
 		bool bMute = _Resource._XMLSave._SaveData._Entity._IsMute;
 
 		//==================================
-		// 플레이어 : 씬이 채워준 필드가 우선. 비어 있거나 "Player" 가 아닌 빈 자리면 "Player" 를 찾는다.
-		if ( null == _PlayerScript || s_PLAYER_NAME != _PlayerScript.name )
-		{
-			GameObject PlayerObj = GameObject.Find( s_PLAYER_NAME );
-			if ( null != PlayerObj && null != PlayerObj.GetComponent<Player>() )
-			{
-				// 초기화되지 않는 Player 는 Update 에서 멈추므로 지운다.
-				if ( null != _PlayerScript )
-				{
-					Destroy( _PlayerScript.gameObject );
-				}
-				_PlayerScript = PlayerObj.GetComponent<Player>();
-			}
-		}
-		if ( null == _PlayerScript )
-		{
-			cUtility.Error( "GameManager::Start - Player(", s_PLAYER_NAME, ") Not Found!" );
-			return;
-		}
+		// 플레이어
 		_PlayerScript.Initialize();
 		SetPlayerSkillData( true );
 
@@ -97,30 +75,11 @@ public class GameManager : MonoBehaviour
 		_ScenarioMgr.Initialize( Episode, Stage );
 
 		//==================================
-		// 카메라 : 메인 카메라의 GameCamera 를 쓴다.
-		if ( null != Camera.main )
-		{
-			GameCamera MainCamScript = Camera.main.GetComponent<GameCamera>();
-			if ( null != MainCamScript )
-			{
-				_CameraScript = MainCamScript;
-			}
-			else if ( null == _CameraScript )
-			{
-				_CameraScript = Camera.main.gameObject.AddComponent<GameCamera>();
-			}
-		}
-		if ( null == _CameraScript )
-		{
-			cUtility.Error( "GameManager::Start - GameCamera Not Found!" );
-		}
-
-		//==================================
 		// 웨이브 식별자
 		GameDataDataSetEntity GameDataXML = _Resource._XMLGameData.Get( 0 );
-		_SpeedWaveIdentifier = ParseWaveIdentifier( GameDataXML.cSpeedwave, "Speedwave" );
-		_ImmuneWaveIdentifier = ParseWaveIdentifier( GameDataXML.cImmuneWave, "ImmuneWave" );
-		_BossWaveIdentifier = ParseWaveIdentifier( GameDataXML.cBossWave, "BossWave" );
+		_SpeedWaveIdentifier = (int)double.Parse( GameDataXML.cSpeedwave );
+		_ImmuneWaveIdentifier = (int)double.Parse( GameDataXML.cImmuneWave );
+		_BossWaveIdentifier = (int)double.Parse( GameDataXML.cBossWave );
 
 		//==================================
 		// UI, 옵션
@@ -161,13 +120,6 @@ public class GameManager : MonoBehaviour
 		ShowGrid( false );
 
 		_IsStarted = true;
-
-		// 맵이 Start 보다 먼저 알려온 경우
-		if ( _IsNotifyPending )
-		{
-			_IsNotifyPending = false;
-			OnSceneStartNofify( _NotifyEpisode, _NotifyStageNum, _NotifyPathCount, _NotifyDestCount );
-		}
 	}
 
 	void Update()
@@ -191,14 +143,6 @@ public class GameManager : MonoBehaviour
 		}
 
 		_EffectMgr.Update();
-	}
-
-	void OnDestroy()
-	{
-		if ( this == s_Inst )
-		{
-			s_Inst = null;
-		}
 	}
 
 	// 터치 입력 : 앞의 것이 터치를 쓰면 ( false ) 뒤로 넘기지 않는다.
@@ -247,25 +191,9 @@ public class GameManager : MonoBehaviour
 	}
 
 	#region Notify
-	// 맵의 Notify 가 알려준다 : WayPoint 가 생겼으므로 몬스터 관리자를 초기화.
+	// 맵의 Notify 가 알려준다 ( Start 에서 만든 맵이 다음 프레임에 ) : WayPoint 가 생겼으므로 몬스터 관리자를 초기화.
 	public void OnSceneStartNofify( int Episode, int StageNum, int PathCount, int DestCount )
 	{
-		if ( !_IsStarted )
-		{
-			_IsNotifyPending = true;
-			_NotifyEpisode = Episode;
-			_NotifyStageNum = StageNum;
-			_NotifyPathCount = PathCount;
-			_NotifyDestCount = DestCount;
-			return;
-		}
-
-		if ( _MonsterMgr._IsInited )
-		{
-			cUtility.Error( "GameManager::OnSceneStartNofify - MonsterManager Already Initialized!" );
-			return;
-		}
-
 		if ( !_MonsterMgr.Initialize( this, Episode, StageNum, PathCount, DestCount ) )
 		{
 			cUtility.Error( "GameManager::OnSceneStartNofify - _MonsterMgr.Initialize( Stage:", Episode.ToString(), "-", StageNum.ToString(), " ) Failed!" );
@@ -483,14 +411,6 @@ public class GameManager : MonoBehaviour
 		SoundManager.s_Inst.SetMute( bMute );
 		_Resource._XMLSave.UpdateSoundData( bMute );
 		_Resource._XMLSave.SavePlayer( _Resource._LastVersionStr );
-
-		// 음소거 중에는 BGM 이 시작되지 않았으므로, 웨이브 진행 중이면 다시 튼다.
-		if ( !bMute
-			&& null != _MonsterMgr
-			&& eGameStatus.RuningWave == _MonsterMgr._eGameState )
-		{
-			SetPlayBGM( _MonsterMgr._CurrentWave );
-		}
 	}
 
 	// 웨이브 시작 BGM : 보스/면역/스피드 웨이브는 GameData 의 각 사운드, 그 외는 NormalWaveBGM.
@@ -547,24 +467,7 @@ public class GameManager : MonoBehaviour
 	// GamePlayUI 와 같은 판정 : ( Wave % 10 ) == Identifier
 	bool IsWaveType( int Wave, int Identifier )
 	{
-		return 0 < Wave && Identifier == ( Wave % 10 );
-	}
-
-	int ParseWaveIdentifier( string Value, string ColumnName )
-	{
-		int Identifier = 0;
-		if ( !cUtility.IsEmptyString( Value ) )
-		{
-			Identifier = (int)double.Parse( Value );
-		}
-
-		// GamePlayUI 가 이 값으로 나누므로 0 이면 안 된다.
-		if ( 0 >= Identifier )
-		{
-			cUtility.Error( "GameManager::ParseWaveIdentifier - GameData ", ColumnName, " : ", Value );
-			Identifier = s_NONE_WAVE_IDENTIFIER;
-		}
-		return Identifier;
+		return Identifier == ( Wave % 10 );
 	}
 
 	void ShowGrid( bool bShow )
