@@ -8,27 +8,7 @@ using Xunit;
 
 public class GamePlayTests : GameTest
 {
-	static GameManager Gm { get { return GameManager.s_Inst; } }
-	static MonsterManager Mobs { get { return Gm._MonsterMgr; } }
-	static cPlayerStat Stat { get { return Gm._PlayerScript._Stat; } }
-	static GamePlayUIManager Ui { get { return GamePlayUIManager.s_Inst; } }
 	static TowerUpgradeUI Upgrade { get { return (TowerUpgradeUI)Ui._TowerUpgradeScr; } }
-
-	// A save with the tutorial done (and what setUp adds), then stage 1-1 started from stage select.
-	static void StartStage(Action<GameSaveLoad> setUp)
-	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		res._XMLSave.SetTutorialClear();
-		if (setUp != null) setUp(res._XMLSave);
-		res._XMLSave.SavePlayer(res._LastVersionStr);
-		Commands.Start();
-		Run("press _btnPlay");
-		Run("wait 3");
-		Run("press Butt_Stage_1");
-		Run("press _btnStart");
-		Run("wait 4");
-	}
 
 	static void Tap(Vector3 p) { Run(string.Format(CultureInfo.InvariantCulture, "ground {0} {1}", p.x, p.z)); }
 
@@ -57,15 +37,6 @@ public class GamePlayTests : GameTest
 
 	static bool Near(Vector3 a, Vector3 b) { return (a - b).magnitude < 0.1f; }
 
-	static bool Shown(string text) { return Commands.Show().Contains(text); }
-
-	static SaveRankData_VER_1_1000.SaveRankDataEntity RanksOnDisk()
-	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		return res._XMLSave._SaveRankData._Entity;
-	}
-
 	[Fact]
 	public void TheChosenStagesMapLoadsAndItsFirstWaveStartsWhenTheCountdownEnds()
 	{
@@ -73,7 +44,7 @@ public class GamePlayTests : GameTest
 		Assert.Equal(new[] { 1, 1, 20, 5 }, new[] { Mobs._CurrEpisode, Mobs._CurrStageNum, Mobs._CurrDefenceHP, Mobs._Waves.Count });
 		Assert.True(Near(new Vector3(-10, 0, 3), Mobs._WayPoints[0].WayArray[0]));
 		Assert.InRange(Mobs._NextWaveStartTime - Time.time, 39f, 40f);
-		Assert.True(Shown("txtTimer: 39"));
+		Assert.True(OnScreen("txtTimer: 39"));
 		Run("wait 38");
 		Assert.Equal(eGameStatus.WaitStart, Mobs._eGameState);
 		Assert.Empty(Mobs._Monsters);
@@ -109,7 +80,7 @@ public class GamePlayTests : GameTest
 		Assert.True(slime == null);
 		Assert.False(Mobs._Monsters.ContainsKey(0));
 		Assert.Equal(new[] { 19, 1, 0 }, new[] { Mobs._CurrDefenceHP, Mobs._PassMobCount, Mobs._DeadMobCount });
-		Assert.True(Shown("_txtGateHp: 19"));
+		Assert.True(OnScreen("_txtGateHp: 19"));
 	}
 
 	[Fact]
@@ -125,7 +96,7 @@ public class GamePlayTests : GameTest
 		Assert.Equal(eTowerType.Ice, Place("_tglIceIcon", 2, -1)._Base._RTTI);
 		Assert.Equal(10, Stat._CurrMp);
 		Assert.Equal(ePlayerState.Idle, Stat._eState);
-		Assert.True(Shown("_txtMp: MP : 10/230"));
+		Assert.True(OnScreen("_txtMp: MP : 10/230"));
 	}
 
 	[Fact]
@@ -246,7 +217,7 @@ public class GamePlayTests : GameTest
 		Assert.Same(first, elec._TargetMob);
 		Tap(second._Trans.position);
 		Assert.Same(second, Mobs._AppointTarget);
-		Assert.True(Shown("_txtMobName: Slime"));
+		Assert.True(OnScreen("_txtMobName: Slime"));
 		Run("wait 1");
 		Assert.Same(second, elec._TargetMob);
 	}
@@ -259,26 +230,26 @@ public class GamePlayTests : GameTest
 		Run("wait 2");
 		Run("press _btnSkip");
 		Run("wait 3.5");
-		Assert.False(Shown("WAVE"));
+		Assert.False(OnScreen("WAVE"));
 		Run("press _btnSkip");
 		Run("wait 0.2");
-		Assert.True(Shown("txtWaveImmune: IMMUNE WAVE"));
+		Assert.True(OnScreen("txtWaveImmune: IMMUNE WAVE"));
 		Assert.Equal("Sound/BGM/ImmuneWave", SoundManager.s_Inst._CurrBGM);
 		Run("wait 2.5");
 		Run("press _btnSkip");
 		Run("wait 0.2");
-		Assert.True(Shown("txtWaveSpeed: SPEED WAVE"));
-		Assert.False(Shown("IMMUNE"));
+		Assert.True(OnScreen("txtWaveSpeed: SPEED WAVE"));
+		Assert.False(OnScreen("IMMUNE"));
 		Run("wait 2.5");
 		Run("press _btnSkip");
 		Run("wait 0.2");
-		Assert.True(Shown("txtWaveBoss: BOSS WAVE"));
+		Assert.True(OnScreen("txtWaveBoss: BOSS WAVE"));
 
 		Run("press _btn2X");
 		Assert.Equal(2f, Time.timeScale);
 		Assert.Contains("now on", Run("press _btn4X"));
 		Assert.Equal(4f, Time.timeScale);
-		Assert.True(Shown("_btn2X[off], _btn4X[on]"));
+		Assert.True(OnScreen("_btn2X[off], _btn4X[on]"));
 		Run("press _btn4X");
 		Assert.Equal(1f, Time.timeScale);
 	}
@@ -296,8 +267,8 @@ public class GamePlayTests : GameTest
 		Run("wait 6");
 		Assert.True(Ui._GameClearScr.IsOpen);
 		Assert.False(Ui._GamePlayScr.IsOpen);
-		Assert.True(Shown("_staDRank: Rank D"));		// 11 monsters through, 15 of the gate's 20 HP taken
-		Assert.True(Shown("_txtGateHP: 5"));
+		Assert.True(OnScreen("_staDRank: Rank D"));		// 11 monsters through, 15 of the gate's 20 HP taken
+		Assert.True(OnScreen("_txtGateHP: 5"));
 		SaveRankData_VER_1_1000.SaveRankDataEntity ranks = RanksOnDisk();
 		Assert.Equal((int)eRANK.D, ranks._Stage1_1Rank);
 		Assert.InRange(ranks._Stage1_1ClearTime, 30f, 60f);
@@ -325,7 +296,7 @@ public class GamePlayTests : GameTest
 		Mobs._eGameState = eGameStatus.WaveEnded;
 		Run("wait 0.5");
 		Assert.Equal((int)rank, Mobs._ClearRank);
-		Assert.True(Shown("Rank " + rank));
+		Assert.True(OnScreen("Rank " + rank));
 		Assert.Equal((int)rank, RanksOnDisk()._Stage1_1Rank);
 	}
 

@@ -9,18 +9,10 @@ public class MainMenuTests : GameTest
 	static bool Shown(string name) { return GameObject.Find(name).GetComponent<Renderer>().enabled; }
 	static GameSaveLoad Save { get { return MainUIManager.s_Inst._ResourceMgr._XMLSave; } }
 
-	static SaveData_VER_1_1000.SaveDataEntity SavedOnDisk()
-	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		return res._XMLSave._SaveData._Entity;
-	}
-
 	[Fact]
 	public void TheMenuOpensInTheSavedLanguageAndMuteState()
 	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
+		ResourceData res = LoadSave();
 		res._XMLSave.UpdateLanguageData(res, eLanguage.Korea);
 		res._XMLSave.UpdateSoundData(true);
 		res._XMLSave.SavePlayer(res._LastVersionStr);

@@ -5,17 +5,10 @@ using Xunit;
 
 public class SaveDataTests : GameTest
 {
-	static ResourceData Load()
-	{
-		ResourceData res = new ResourceData();
-		Assert.True(res.InitializeForStageSelect());
-		return res;
-	}
-
 	[Fact]
 	public void TheTablesLoadThroughResourceData()
 	{
-		ResourceData res = Load();
+		ResourceData res = LoadSave();
 		Assert.Equal("1_1000", res._LastVersionStr);
 		Assert.Equal("0", res._XMLStageList.GetEpisode(0));
 		Assert.Equal("1", res._XMLStageList.GetEpisode(1));
@@ -26,20 +19,20 @@ public class SaveDataTests : GameTest
 	[Fact]
 	public void TheFirstStartCreatesTheSaveAndTheNextLoadsIt()
 	{
-		ResourceData first = Load();
+		ResourceData first = LoadSave();
 		foreach (string file in new[] { "SaveData.xml", "RankData.xml", "Version.xml" })
 			Assert.True(File.Exists(Path.Combine(DataPath, file)), file);
 		Assert.Equal(1, first._XMLSave._SaveData._Entity._Level);
 
 		first._XMLSave.UpdateLevel(4, 12, 3);
 		first._XMLSave.SavePlayer(first._LastVersionStr);
-		Assert.Equal(4, Load()._XMLSave._SaveData._Entity._Level);
+		Assert.Equal(4, LoadSave()._XMLSave._SaveData._Entity._Level);
 	}
 
 	[Fact]
 	public void EveryUpdateHoldsAcrossANewStart()
 	{
-		ResourceData res = Load();
+		ResourceData res = LoadSave();
 		GameSaveLoad save = res._XMLSave;
 		save.UpdateLanguageData(res, eLanguage.Korea);
 		save.UpdateSoundData(true);
@@ -50,7 +43,7 @@ public class SaveDataTests : GameTest
 		save.SavePlayer(res._LastVersionStr);
 		save.SaveGame(res._LastVersionStr);
 
-		ResourceData again = Load();
+		ResourceData again = LoadSave();
 		SaveData_VER_1_1000.SaveDataEntity e = again._XMLSave._SaveData._Entity;
 		Assert.Equal(eLanguage.Korea, again._eLanguage);
 		Assert.True(e._IsMute);
@@ -68,7 +61,7 @@ public class SaveDataTests : GameTest
 	[Fact]
 	public void AStageClearKeepsTheBetterRankAndMovesTheLastClearOn()
 	{
-		GameSaveLoad save = Load()._XMLSave;
+		GameSaveLoad save = LoadSave()._XMLSave;
 		eRANK normal, hard, hell;
 		float time, t2, t3;
 
@@ -98,7 +91,7 @@ public class SaveDataTests : GameTest
 	[Fact]
 	public void ABackupIsBroughtBackAndWithoutOneRestoreFails()
 	{
-		ResourceData res = Load();
+		ResourceData res = LoadSave();
 		Assert.False(res._XMLSave.RestoreBackup(res));
 
 		res._XMLSave.UpdateLevel(7, 0, 6);
@@ -111,7 +104,7 @@ public class SaveDataTests : GameTest
 		res._XMLSave.SavePlayer(res._LastVersionStr);
 		Assert.True(res._XMLSave.RestoreBackup(res));
 
-		ResourceData again = Load();
+		ResourceData again = LoadSave();
 		Assert.Equal(7, again._XMLSave._SaveData._Entity._Level);
 		Assert.Equal((int)eRANK.C, again._XMLSave._SaveRankData._Entity._Stage1_1Rank);
 	}
@@ -137,7 +130,7 @@ public class SaveDataTests : GameTest
 		Write(Path.Combine(DataPath, "RankData.xml"), oldRank);
 		Write(Path.Combine(DataPath, "Version.xml"), new SaveData_VER_1_0000 { _Version = "1_0002" });
 
-		ResourceData res = Load();
+		ResourceData res = LoadSave();
 		SaveData_VER_1_1000.SaveDataEntity e = res._XMLSave._SaveData._Entity;
 		Assert.Equal(new[] { 6, 2, 1 }, new[] { e._Level, e._SkillMight, e._SkillMeteor });
 		Assert.Equal(eLanguage.Japan, res._eLanguage);

@@ -8,13 +8,8 @@ using Xunit;
 
 public class ScenarioTests : GameTest
 {
-	static GameManager Gm { get { return GameManager.s_Inst; } }
 	static ScenarioManager Scn { get { return Gm._ScenarioMgr; } }
-	static MonsterManager Mobs { get { return Gm._MonsterMgr; } }
-	static cPlayerStat Stat { get { return Gm._PlayerScript._Stat; } }
 	static ScenarioUI Talk { get { return GamePlayUIManager.s_Inst._ScenarioUI; } }
-
-	static bool Shown(string text) { return Commands.Show().Contains(text); }
 
 	// The first Play on a fresh save, the greeting touched: the tutorial asks for the Electric tower icon.
 	static void TutorialToTheTowerLesson()
@@ -39,18 +34,7 @@ public class ScenarioTests : GameTest
 	// A level 1 save with the tutorial and stage 1-1 done, then stage 1-2 started from stage select.
 	static void StartStageOneTwo()
 	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		res._XMLSave.SetTutorialClear();
-		res._XMLSave.UpdateStageClearData(eDIFFICULTY.Normal, 1, 1, (int)eRANK.A, 60f);
-		res._XMLSave.SavePlayer(res._LastVersionStr);
-		res._XMLSave.SaveGame(res._LastVersionStr);
-		Commands.Start();
-		Run("press _btnPlay");
-		Run("wait 3");
-		Run("press Butt_Stage_2");
-		Run("press _btnStart");
-		Run("wait 4");
+		StartStage(save => save.UpdateStageClearData(eDIFFICULTY.Normal, 1, 1, (int)eRANK.A, 60f), "Butt_Stage_2");
 	}
 
 	// Lets time pass in steps, noting each new line that the shown talk gets.
@@ -71,8 +55,8 @@ public class ScenarioTests : GameTest
 		Run("press _btnPlay");
 		Run("wait 6");
 		Assert.True(Scn._IsTutorial && Scn._IsEventMode);
-		Assert.True(Shown("_txtName: Anghee") && Shown("_txtLine1: Welcome, commander! I am Anghee.") && Shown("Face0: Anghee (smiling)"));
-		Assert.False(Shown("Face1"));
+		Assert.True(OnScreen("_txtName: Anghee") && OnScreen("_txtLine1: Welcome, commander! I am Anghee.") && OnScreen("Face0: Anghee (smiling)"));
+		Assert.False(OnScreen("Face1"));
 		Assert.Equal(new object[] { 0f, false, false }, new object[] { Time.timeScale, QuadUI.Interactive, GamePlayUIManager.s_Inst._GamePlayScr.IsOpen });
 		Assert.Contains("cannot be pressed", Run("press _btnPause"));
 		Run("tap 640 360");
@@ -80,7 +64,7 @@ public class ScenarioTests : GameTest
 		Transform slime = GameObject.Find("TutSlime").transform;
 		Assert.InRange(slime.position.x, -9f, -1f);
 		Assert.Equal("Move", slime.animation.playingClip);
-		Assert.True(Shown("Face1: Anghee (cheering)") && !Shown("Face0"));
+		Assert.True(OnScreen("Face1: Anghee (cheering)") && !OnScreen("Face0"));
 		Run("wait 1.7");
 		Assert.Equal(new object[] { "Dead", -1f }, new object[] { slime.animation.playingClip, Mathf.Round(slime.forward.x) });
 		Assert.NotNull(Camera.main.GetComponent<iTween>());
@@ -88,14 +72,14 @@ public class ScenarioTests : GameTest
 		Run("wait 2.8");
 		Assert.True(slime == null);
 		Assert.Equal(new object[] { 12f, 1f }, new object[] { Gm._CameraScript._CurrZoomDist, Time.timeScale });
-		Assert.True(Shown("_txtLine2: Press the Electric tower icon.") && Shown("Arrow: (press here)"));
+		Assert.True(OnScreen("_txtLine2: Press the Electric tower icon.") && OnScreen("Arrow: (press here)"));
 
 		Run("press _tglElecIcon");
 		Run("wait 1");
 		Run("ground -5 1");
 		Run("wait 5");
 		Assert.Single(Gm._TowerMgr._mapPlacedTower);
-		Assert.True(Shown("_txtLine1: A monster! Tap it to make it the target."));
+		Assert.True(OnScreen("_txtLine1: A monster! Tap it to make it the target."));
 		Assert.NotNull(GameObject.Find("Mark0"));
 		Run("ground -10 3");
 		Assert.Same(Mobs._Monsters[0], Mobs._AppointTarget);
@@ -104,7 +88,7 @@ public class ScenarioTests : GameTest
 		Run("press _btnSkip");
 		Run("wait 15");
 		Assert.Equal(2, Stat._PlayerLevel);
-		Assert.True(Shown("_txtLine1: Level up! You have a skill point."));
+		Assert.True(OnScreen("_txtLine1: Level up! You have a skill point."));
 		Run("press _btnSkillOpen");
 		Run("wait 1");
 		Run("press _btnMeteor");
@@ -118,12 +102,12 @@ public class ScenarioTests : GameTest
 		Run("ground 0 3");
 		Run("wait 1");
 		Assert.Equal(new[] { Stat._CurrMaxSG - 300, Stat._MaxMp }, new[] { Stat._CurrSG, Stat._CurrMp });
-		Assert.True(Shown("_txtLine1: Your MP is full too. Defend the gate!"));
+		Assert.True(OnScreen("_txtLine1: Your MP is full too. Defend the gate!"));
 		Run("tap 640 360");
 		Run("wait 1");
 		Assert.False(Scn._IsEventMode);
 		Assert.Empty(Scn._StartCheckerList);
-		Assert.False(Shown("_txtLine1") || Shown("Anghee"));
+		Assert.False(OnScreen("_txtLine1") || OnScreen("Anghee"));
 		Run("ground -6 -2");			// the player's own again
 		Assert.Equal(ePlayerState.Moveing, Stat._eState);
 	}
@@ -198,7 +182,7 @@ public class ScenarioTests : GameTest
 		Run("wait 0.5");
 		Assert.True(Scn._IsEventMode);
 		Assert.True(Scn._CurIdx > next);
-		Assert.True(Shown("_txtLine1: Kills give EXP, MP and skill gauge."));
+		Assert.True(OnScreen("_txtLine1: Kills give EXP, MP and skill gauge."));
 	}
 
 	[Fact]

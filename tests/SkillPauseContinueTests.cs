@@ -10,27 +10,7 @@ using Xunit;
 
 public class SkillPauseContinueTests : GameTest
 {
-	static GameManager Gm { get { return GameManager.s_Inst; } }
-	static MonsterManager Mobs { get { return Gm._MonsterMgr; } }
-	static cPlayerStat Stat { get { return Gm._PlayerScript._Stat; } }
-	static GamePlayUIManager Ui { get { return GamePlayUIManager.s_Inst; } }
 	static ActiveSkillUI Active { get { return (ActiveSkillUI)Ui._ActiveSkillScr; } }
-
-	// A save with the tutorial done (and what setUp adds), then stage 1-1 started from stage select.
-	static void StartStage(Action<GameSaveLoad> setUp)
-	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		res._XMLSave.SetTutorialClear();
-		if (setUp != null) setUp(res._XMLSave);
-		res._XMLSave.SavePlayer(res._LastVersionStr);
-		Commands.Start();
-		Run("press _btnPlay");
-		Run("wait 3");
-		Run("press Butt_Stage_1");
-		Run("press _btnStart");
-		Run("wait 4");
-	}
 
 	static TowerAI PlaceElec()
 	{
@@ -47,16 +27,6 @@ public class SkillPauseContinueTests : GameTest
 		Run("press _btnUpgrade");
 	}
 
-	static bool Shown(string text) { return Commands.Show().Contains(text); }
-
-	static SaveData_VER_1_1000.SaveDataEntity SavedOnDisk()
-	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		return res._XMLSave._SaveData._Entity;
-	}
-
-	string SavedGameOnDisk() { return File.ReadAllText(Path.Combine(DataPath, "ContinueData")); }
 
 	[Fact]
 	public void KillsRaiseTheLevelByThePlayerTableWithASkillPointAndItIsSaved()
@@ -66,7 +36,7 @@ public class SkillPauseContinueTests : GameTest
 		Run("press _btnSkip");
 		Run("wait 9");		// two slimes killed: 10 exp each, 30 to level 2
 		Assert.Equal(new[] { 2, 15, 60, 1, 230 }, new[] { Stat._PlayerLevel, Stat._CurrExp, Stat._NextLevelExp, Stat._CurrSp, Stat._MaxMp });
-		Assert.True(Shown("_txtLv: Lv : 2") && Shown("_txtSp: SP : 1"));
+		Assert.True(OnScreen("_txtLv: Lv : 2") && OnScreen("_txtSp: SP : 1"));
 		SaveData_VER_1_1000.SaveDataEntity saved = SavedOnDisk();
 		Assert.Equal(new[] { 2, 5, 1 }, new[] { saved._Level, saved._CurExp, saved._CurSp });
 	}
@@ -81,12 +51,12 @@ public class SkillPauseContinueTests : GameTest
 		float now = Time.time;
 		Assert.Equal(0f, Time.timeScale);
 		Upgrade("_btnInsite");
-		Assert.True(Shown("_txtName: Insight") && Shown("_txtDesc1: Aura range : 4") && Shown("_txtNextDesc1: Aura range : 5"));
+		Assert.True(OnScreen("_txtName: Insight") && OnScreen("_txtDesc1: Aura range : 4") && OnScreen("_txtNextDesc1: Aura range : 5"));
 		Upgrade("_btnMight");
 		Upgrade("_btnHaste");
 		Upgrade("_btnHolyFreeze");
 		Upgrade("_btnMeteor");
-		Assert.True(Shown("_txtSp: 0") && Shown("_txtMightLv: 1") && Shown("_txtMeteorLv: 1") && Shown("_txtNextDesc1: Attack : 150"));
+		Assert.True(OnScreen("_txtSp: 0") && OnScreen("_txtMightLv: 1") && OnScreen("_txtMeteorLv: 1") && OnScreen("_txtNextDesc1: Attack : 150"));
 		Assert.Equal(now, Time.time);
 		SaveData_VER_1_1000.SaveDataEntity saved = SavedOnDisk();
 		Assert.Equal(new[] { 1, 1, 1, 1, 1, 0 }, new[] { saved._SkillInsite, saved._SkillMight, saved._SkillHast, saved._SkillHolyFreeze, saved._SkillMeteor, saved._CurSp });
@@ -108,7 +78,7 @@ public class SkillPauseContinueTests : GameTest
 		Run("wait 1");
 		Run("press _btnResetSkill");
 		Run("press _btnYES");
-		Assert.True(Shown("_txtSp: 5") && Shown("_txtInsiteLv: 0") && Shown("_txtMeteorLv: 0"));
+		Assert.True(OnScreen("_txtSp: 5") && OnScreen("_txtInsiteLv: 0") && OnScreen("_txtMeteorLv: 0"));
 		Assert.True(Gm._PlayerScript._AuraScript == null);
 		saved = SavedOnDisk();
 		Assert.Equal(new[] { 5, 0, 0, 0 }, new[] { saved._CurSp, saved._SkillInsite, saved._SkillHolyFreeze, saved._SkillMeteor });
@@ -124,7 +94,7 @@ public class SkillPauseContinueTests : GameTest
 		MonsterAI first = Mobs._Monsters[0], second = Mobs._Monsters[1];
 		first._CurHP = second._CurHP = 1000;
 		Run("press _btnMeteor");
-		Assert.True(Shown("_txtSkillName: Meteor"));
+		Assert.True(OnScreen("_txtSkillName: Meteor"));
 		Run("ground -2 3");
 		Run("wait 1");
 		Assert.Equal(new[] { 900f, 900f }, new[] { first._CurHP, second._CurHP });		// 40 fire and 60 plain
@@ -155,7 +125,7 @@ public class SkillPauseContinueTests : GameTest
 		Run("press _btnYES");
 		Run("wait 0.5");
 		Assert.True(File.Exists(Path.Combine(DataPath, "Backup.xml")));
-		Assert.True(Shown("_BackupSuccessMsg: Backup complete."));
+		Assert.True(OnScreen("_BackupSuccessMsg: Backup complete."));
 		Assert.Equal(now, Time.time);
 		Run("press _btnResume");
 		Run("wait 1");
@@ -230,7 +200,7 @@ public class SkillPauseContinueTests : GameTest
 		Run("press _btnSkillOpen");
 		Run("wait 1");
 		for (int i = 0; i < 4; i++) Upgrade("_btnInsite");
-		Assert.True(Shown("_txtInsiteLv: 3:MAX"));
+		Assert.True(OnScreen("_txtInsiteLv: 3:MAX"));
 		Assert.Equal(new[] { 3, 2 }, new[] { Stat._InsiteLv, Stat._CurrSp });
 		for (int i = 0; i < 3; i++) Upgrade("_btnIceStone");
 		Assert.Equal(new[] { 2, 0 }, new[] { Stat._IceStoneLv, Stat._CurrSp });

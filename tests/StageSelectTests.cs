@@ -13,22 +13,9 @@ public class StageSelectTests : GameTest
 	static StageDetailUI Detail { get { return Mgr._StageDetailUI; } }
 	static string SysMsg { get { return Detail._txtSysMsg.text; } }
 
-	// A save with the tutorial done and what setUp adds, then the main menu's Play.
-	static void Play(Action<GameSaveLoad> setUp)
-	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		res._XMLSave.SetTutorialClear();
-		if (setUp != null) setUp(res._XMLSave);
-		res._XMLSave.SavePlayer(res._LastVersionStr);
-		res._XMLSave.SaveGame(res._LastVersionStr);
-		Commands.Start();
-		Run("press _btnPlay");
-	}
-
 	static void Open(Action<GameSaveLoad> setUp)
 	{
-		Play(setUp);
+		PlayFromMenu(setUp);
 		Run("wait 3");
 	}
 
@@ -38,14 +25,6 @@ public class StageSelectTests : GameTest
 	}
 
 	void WriteSavedGame(string data) { File.WriteAllText(Path.Combine(DataPath, "ContinueData"), data); }
-	string SavedGameOnDisk() { return File.ReadAllText(Path.Combine(DataPath, "ContinueData")); }
-
-	static SaveData_VER_1_1000.SaveDataEntity SavedOnDisk()
-	{
-		ResourceData res = new ResourceData();
-		res.InitializeForStageSelect();
-		return res._XMLSave._SaveData._Entity;
-	}
 
 	static string Mark(Transform anchor) { return anchor.childCount == 0 ? "" : anchor.GetChild(0).name; }
 
@@ -66,7 +45,7 @@ public class StageSelectTests : GameTest
 	[Fact]
 	public void TheLaunchWaitsItsDelay()
 	{
-		Play(null);
+		PlayFromMenu(null);
 		Run("wait 1");
 		Assert.Equal("Scene_StageSelect", EngineHost.CurrentScene);
 		Assert.False(Mgr._StageUI[0].IsOpen);
