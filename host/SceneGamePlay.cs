@@ -1,7 +1,6 @@
 // Scene_GamePlay: the one scene every stage is played in. GameManager loads the chosen stage's map (Map/Stage{E}_{S})
 // at run time; the scene holds the cameras, the sound manager before GameManager (its Start must run first), the player
 // and the UI screens of GamePlayUIManager.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static partial class Scenes
@@ -71,9 +70,7 @@ public static partial class Scenes
 
 		TextGame texts = new TextGame();
 		texts.Load();
-		List<string> names = new List<string>();
-		for (int i = 0; i < texts.GetSize(); i++) names.Add(texts.GetTargetObject(i));
-		AddTexts(names);
+		AddTexts(texts.GetSize(), texts.GetTargetObject);
 	}
 
 	// The hero: a CharacterController, its animation clips and the child that a touch picks.

@@ -1,5 +1,4 @@
 // Scene_Main: the main menu.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static partial class Scenes
@@ -16,8 +15,6 @@ public static partial class Scenes
 
 		TextMainMenu texts = new TextMainMenu();
 		texts.Load();
-		List<string> names = new List<string>();
-		for (int i = 0; i < texts.GetSize(); i++) names.Add(texts.GetTargetObject(i));
-		AddTexts(names);
+		AddTexts(texts.GetSize(), texts.GetTargetObject);
 	}
 }

@@ -1,6 +1,6 @@
 // The game's scenes, built in code as Unity would load them from the scene files: their root objects, the components
 // on them and the references the editor would have set. EngineHost fills every other empty component field.
-using System.Collections.Generic;
+using System;
 using UnityEngine;
 
 public static partial class Scenes
@@ -39,9 +39,9 @@ public static partial class Scenes
 	}
 
 	// The localised texts that the scene's text table names and no screen holds: plain text objects.
-	static void AddTexts(IEnumerable<string> names)
+	static void AddTexts(int count, Func<int, string> name)
 	{
-		foreach (string name in names)
-			if (GameObject.Find(name) == null) Add<TextMesh>(name, null);
+		for (int i = 0; i < count; i++)
+			if (GameObject.Find(name(i)) == null) Add<TextMesh>(name(i), null);
 	}
 }
