@@ -5,26 +5,13 @@ using System.Collections.Generic;
 // 재생 ID 는 0 부터 증가만 하므로 -1 (없음) 이 되지 않고, 다시 쓰이지도 않는다.
 public class EffectManager
 {
-	class cPlayingEffect
-	{
-		public GameObject _Obj;
-		public float _EndTime;			// 0 미만 : 시간제한 없음 (Stop 으로 지운다)
-	}
-
 	Dictionary<string, GameObject> _mapPrefab = new Dictionary<string, GameObject>();
-	Dictionary<int, cPlayingEffect> _mapPlaying = new Dictionary<int, cPlayingEffect>();
-	List<int> _RemoveList = new List<int>();
+	Dictionary<int, GameObject> _mapPlaying = new Dictionary<int, GameObject>();
 	int _NextID = 0;
 
 	// 프리팹 캐싱
 	public bool AddInstance( string Name )
 	{
-		if ( cUtility.IsEmptyString( Name ) )
-		{
-			cUtility.Error( "EffectManager::AddInstance - Empty Name!" );
-			return false;
-		}
-
 		if ( _mapPrefab.ContainsKey( Name ) )
 		{
 			return true;
@@ -45,15 +32,13 @@ public class EffectManager
 	public bool GetClonedEffect( string Name, out GameObject Obj )
 	{
 		Obj = null;
-
-		GameObject Prefab;
-		if ( !GetPrefab( Name, out Prefab ) )
+		if ( !AddInstance( Name ) )
 		{
 			return false;
 		}
 
-		Obj = UnityEngine.Object.Instantiate( Prefab ) as GameObject;
-		return null != Obj;
+		Obj = UnityEngine.Object.Instantiate( _mapPrefab[Name] ) as GameObject;
+		return true;
 	}
 
 	// 위치에 재생하고 Duration 초 후에 지운다.
@@ -84,95 +69,34 @@ public class EffectManager
 			return false;
 		}
 
-		EffectID = Register( Obj, -1.0f );
+		EffectID = _NextID++;
+		_mapPlaying.Add( EffectID, Obj );
 		return true;
 	}
 
 	// 이미 지웠거나 모르는 ID 는 무시한다.
 	public void Stop( int EffectID )
 	{
-		cPlayingEffect Effect;
-		if ( !_mapPlaying.TryGetValue( EffectID, out Effect ) )
+		GameObject Obj;
+		if ( !_mapPlaying.TryGetValue( EffectID, out Obj ) )
 		{
 			return;
 		}
 
 		_mapPlaying.Remove( EffectID );
-		if ( null != Effect._Obj )
-		{
-			UnityEngine.Object.Destroy( Effect._Obj );
-		}
-	}
-
-	// 매 프레임 GameManager 가 부른다 : 시간이 다 된 이펙트와 다른 곳에서 지워진 이펙트를 정리.
-	public void Update()
-	{
-		float CurrTime = Time.time;
-
-		foreach ( KeyValuePair<int, cPlayingEffect> Pair in _mapPlaying )
-		{
-			cPlayingEffect Effect = Pair.Value;
-			if ( null == Effect._Obj
-				|| ( 0.0f <= Effect._EndTime && Effect._EndTime <= CurrTime ) )
-			{
-				_RemoveList.Add( Pair.Key );
-			}
-		}
-
-		for ( int i = 0; i < _RemoveList.Count; ++i )
-		{
-			Stop( _RemoveList[i] );
-		}
-		_RemoveList.Clear();
-	}
-
-	bool GetPrefab( string Name, out GameObject Prefab )
-	{
-		Prefab = null;
-		if ( !AddInstance( Name ) )
-		{
-			return false;
-		}
-
-		return _mapPrefab.TryGetValue( Name, out Prefab );
+		UnityEngine.Object.Destroy( Obj );
 	}
 
 	bool PlayTimed( Vector3 Pos, Quaternion Rot, string Name, float Duration, out GameObject Obj )
 	{
-		Obj = null;
-
-		GameObject Prefab;
-		if ( !GetPrefab( Name, out Prefab ) )
+		if ( !GetClonedEffect( Name, out Obj ) )
 		{
 			return false;
 		}
 
-		Obj = UnityEngine.Object.Instantiate( Prefab, Pos, Rot ) as GameObject;
-		if ( null == Obj )
-		{
-			return false;
-		}
-
-		if ( 0.0f > Duration )
-		{
-			Duration = 0.0f;
-		}
-		Register( Obj, Time.time + Duration );
+		Obj.transform.position = Pos;
+		Obj.transform.rotation = Rot;
+		UnityEngine.Object.Destroy( Obj, Duration );
 		return true;
-	}
-
-	int Register( GameObject Obj, float EndTime )
-	{
-		int ID = _NextID++;
-		if ( 0 > _NextID )
-		{
-			_NextID = 0;
-		}
-
-		cPlayingEffect Effect = new cPlayingEffect();
-		Effect._Obj = Obj;
-		Effect._EndTime = EndTime;
-		_mapPlaying[ID] = Effect;
-		return ID;
 	}
 };

@@ -11,26 +11,15 @@ public class GameCamera : MonoBehaviour
 	public static float s_MAX_ZOOMDIST = 24.0f;
 	public static float s_ANGLE_SMOOTHING = 5.0f;
 
-	public Transform _MainCamTrans;						// 메인 카메라 ( 흔들기 대상 )
+	public Transform _MainCamTrans;						// 메인 카메라 ( 이 컴포넌트가 붙은 곳, 흔들기 대상 )
 	public float _CurrZoomDist = s_DEFAULT_ZOOMDIST;	// 따라가는 대상과의 거리
 
 	float _TargetAngle = s_NORMAL_ANGLE;
 	float _CurrAngle = s_NORMAL_ANGLE;
-	float _Yaw = 0.0f;
 
 	void Awake()
 	{
-		// 이 컴포넌트가 어디에 붙어 있든 움직이는 것은 메인 카메라다.
-		if ( null != Camera.main )
-		{
-			_MainCamTrans = Camera.main.transform;
-		}
-
-		// 씬에 놓인 카메라가 바라보는 방향은 그대로 쓴다.
-		if ( null != _MainCamTrans )
-		{
-			_Yaw = _MainCamTrans.eulerAngles.y;
-		}
+		_MainCamTrans = transform;
 	}
 
 	// false : 기본 시점, true : 바뀐 시점
@@ -40,17 +29,8 @@ public class GameCamera : MonoBehaviour
 	}
 
 	// 엔진이 매 프레임 부르고, 시나리오 이동(CmdObjectMoveAct)도 직접 부른다. 이벤트 모드여도 멈추지 않는다.
-	// GameManager._CameraScript 로 등록된 것만 카메라를 움직인다.
 	public void Update()
 	{
-		if ( null == _MainCamTrans
-			|| null == GameManager.s_Inst
-			|| this != GameManager.s_Inst._CameraScript
-			|| null == GameManager.s_Inst._PlayerScript )
-		{
-			return;
-		}
-
 		float ZoomDelta = cUtility.GetZoomDelta();
 		if ( 0.0f != ZoomDelta )
 		{
@@ -59,7 +39,7 @@ public class GameCamera : MonoBehaviour
 
 		_CurrAngle = Mathf.Lerp( _CurrAngle, _TargetAngle, Mathf.Clamp01( s_ANGLE_SMOOTHING * Time.deltaTime ) );
 
-		Quaternion Rot = Quaternion.Euler( new Vector3( _CurrAngle, _Yaw, 0.0f ) );
+		Quaternion Rot = Quaternion.Euler( new Vector3( _CurrAngle, 0.0f, 0.0f ) );
 		Vector3 Focus = GameManager.s_Inst._PlayerScript.transform.position;
 
 		_MainCamTrans.rotation = Rot;

@@ -18,7 +18,7 @@ public class GameManager : MonoBehaviour
 	public MonsterManager _MonsterMgr;
 	public ScenarioManager _ScenarioMgr;
 	public GameCamera _CameraScript;			// 씬이 채워준다. ( 메인 카메라 )
-	public GameObject _GridObj;					// 타워 설치/워프 때 보이는 그리드
+	public GameObject _GridObj;					// 타워 설치/워프 때 보이는 그리드 ( 맵의 "Grid" )
 
 	// ( Wave % 10 ) 이 이 값이면 스피드/면역/보스 웨이브 ( GameData )
 	public int _SpeedWaveIdentifier;
@@ -29,7 +29,6 @@ public class GameManager : MonoBehaviour
 	public float _PlayStartTime;
 	public float _PlayedTime;
 
-	bool _IsStarted = false;
 
 	void Awake()
 	{
@@ -89,7 +88,6 @@ public class GameManager : MonoBehaviour
 		GamePlayUIManager.s_Inst.SetMuteOption( bMute );
 
 		_PlayStartTime = Time.time;
-		_PlayedTime = 0.0f;
 
 		//==================================
 		// 스테이지 맵
@@ -104,31 +102,12 @@ public class GameManager : MonoBehaviour
 			Instantiate( MapRsc );
 		}
 
-		// 그리드는 렌더러가 있어야 한다 ( TowerManager 가 renderer.enabled 를 끈다 ). 없으면 "Grid" 를 찾는다.
-		if ( null == _GridObj || null == _GridObj.renderer )
-		{
-			GameObject GridObj = GameObject.Find( s_GRID_NAME );
-			if ( null != GridObj )
-			{
-				_GridObj = GridObj;
-			}
-		}
-		if ( null == _GridObj || null == _GridObj.renderer )
-		{
-			cUtility.Error( "GameManager::Start - Grid(", s_GRID_NAME, ") Not Found!" );
-		}
+		_GridObj = GameObject.Find( s_GRID_NAME );
 		ShowGrid( false );
-
-		_IsStarted = true;
 	}
 
 	void Update()
 	{
-		if ( !_IsStarted )
-		{
-			return;
-		}
-
 		_ScenarioMgr.Update();
 
 		if ( !_ScenarioMgr._IsEventMode )
@@ -141,8 +120,6 @@ public class GameManager : MonoBehaviour
 		{
 			_MonsterMgr.Update();
 		}
-
-		_EffectMgr.Update();
 	}
 
 	// 터치 입력 : 앞의 것이 터치를 쓰면 ( false ) 뒤로 넘기지 않는다.
@@ -233,28 +210,16 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	// 플레이어가 설치 위치에 도착 : 타워를 세우고 MP 를 깎는다.
+	// 플레이어가 설치 위치에 도착 : 타워를 세우고 1레벨 MP 를 깎는다. ( MP 는 TowerPlaceUI 가 확인했다 )
 	public bool OnTowerPlaceNotify( eTowerType TowerType )
 	{
-		TowerStat FirstLevelStat = _TowerMgr.GetTowerStat( TowerType, 0 );
-		if ( null == FirstLevelStat )
-		{
-			cUtility.Error( "GameManager::OnTowerPlaceNotify - GetTowerStat(", TowerType.ToString(), ") Failed!" );
-			return false;
-		}
-
-		if ( _PlayerScript._Stat._CurrMp < FirstLevelStat._MpCost )
-		{
-			return false;
-		}
-
 		if ( !_TowerMgr.PlaceTower( TowerType, _PlayerScript._TargetPosition ) )
 		{
 			cUtility.Error( "GameManager::OnTowerPlaceNotify - _TowerMgr.PlaceTower(", TowerType.ToString(), ") Failed!" );
 			return false;
 		}
 
-		_PlayerScript._Stat._CurrMp -= FirstLevelStat._MpCost;
+		_PlayerScript._Stat._CurrMp -= _TowerMgr.GetTowerStat( TowerType, 0 )._MpCost;
 		return true;
 	}
 
@@ -310,11 +275,6 @@ public class GameManager : MonoBehaviour
 	// 워프 모드 : 다음 터치는 TowerManager.WarpInputUpdate 로 간다. ( OnYesWarp/OnNoWarp 가 끝낸다 )
 	public void OnWarpTowerMode( TowerAI Tower )
 	{
-		if ( null == Tower )
-		{
-			return;
-		}
-
 		_TowerMgr.HideTowerRange();
 		_TowerMgr._IsTowerWarpMode = true;
 		_TowerMgr._WarpingTower = Tower;
@@ -432,15 +392,6 @@ public class GameManager : MonoBehaviour
 			BGM = GameDataXML.cSpeedWaveSound;
 		}
 
-		if ( cUtility.IsEmptyString( BGM ) )
-		{
-			BGM = GameDataXML.cNormalWaveBGM;
-		}
-		if ( cUtility.IsEmptyString( BGM ) )
-		{
-			return;
-		}
-
 		if ( !SoundManager.s_Inst.AddClip( BGM ) )
 		{
 			cUtility.Error( "GameManager::SetPlayBGM - AddClip(", BGM, ") Failed!" );
@@ -456,10 +407,7 @@ public class GameManager : MonoBehaviour
 	{
 		Time.timeScale = 1.0f;
 
-		if ( null != _MonsterMgr && null != _MonsterMgr._MonsterCache )
-		{
-			_MonsterMgr.OnDestory();
-		}
+		_MonsterMgr.OnDestory();
 
 		Application.LoadLevel( s_STAGESELECT_SCENE );
 	}
@@ -472,9 +420,6 @@ public class GameManager : MonoBehaviour
 
 	void ShowGrid( bool bShow )
 	{
-		if ( null != _GridObj && null != _GridObj.renderer )
-		{
-			_GridObj.renderer.enabled = bShow;
-		}
+		_GridObj.renderer.enabled = bShow;
 	}
 };

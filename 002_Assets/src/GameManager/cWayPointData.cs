@@ -13,12 +13,6 @@ public class cWayPointData
 
 	public bool Initialize( GameObject WayPoint )
 	{
-		if ( null == WayPoint )
-		{
-			cUtility.Error( "cWayPointData::Initialize - WayPoint is null!" );
-			return false;
-		}
-
 		Transform StartNode = null;
 		Transform DestNode = null;
 		List<Vector3> MiddleList = new List<Vector3>();

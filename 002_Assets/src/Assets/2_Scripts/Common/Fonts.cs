@@ -22,7 +22,6 @@ public class Fonts : MonoBehaviour
 
 	private void SetFont( TextMesh Text, Font TargetFont )
 	{
-		if( null == Text || null == TargetFont )	return;
 		Text.font = TargetFont;
 	}
 }

@@ -354,18 +354,14 @@ public class TowerPlaceUI : Screen2D
 	// 타워리스트에서 1레벨 타워(s_*_DEFAULT_NAME)의 MP비용을 읽어 설치비용으로 쓴다.
 	public void InitPlacedata( TowerList towerList )
 	{
-		int FoundCnt = 0;
 		for( int i = 0; i < towerList.GetSize(); ++i )
 		{
 			String NameE = towerList.GetNameE( i );
-			if( s_ELEC_DEFAULT_NAME == NameE )		{ _ElecMpCost = (int)double.Parse( towerList.GetMPCost( i ) );	FoundCnt++; }
-			else if( s_FIRE_DEFAULT_NAME == NameE )	{ _FireMpCost = (int)double.Parse( towerList.GetMPCost( i ) );	FoundCnt++; }
-			else if( s_ICE_DEFAULT_NAME == NameE )	{ _IceMpCost = (int)double.Parse( towerList.GetMPCost( i ) );	FoundCnt++; }
-			else if( s_WIND_DEFAULT_NAME == NameE )	{ _WindMpCost = (int)double.Parse( towerList.GetMPCost( i ) );	FoundCnt++; }
+			if( s_ELEC_DEFAULT_NAME == NameE )		{ _ElecMpCost = (int)double.Parse( towerList.GetMPCost( i ) ); }
+			else if( s_FIRE_DEFAULT_NAME == NameE )	{ _FireMpCost = (int)double.Parse( towerList.GetMPCost( i ) ); }
+			else if( s_ICE_DEFAULT_NAME == NameE )	{ _IceMpCost = (int)double.Parse( towerList.GetMPCost( i ) ); }
+			else if( s_WIND_DEFAULT_NAME == NameE )	{ _WindMpCost = (int)double.Parse( towerList.GetMPCost( i ) ); }
 		}
-
-		if( 4 != FoundCnt )
-			cUtility.Error( "TowerPlaceUI::InitPlacedata - Lv1 Tower Found Count : ", FoundCnt.ToString() );
 
 		_txtElecCost.text = s_MPCOST_STRING + _ElecMpCost.ToString();
 		_txtFireCost.text = s_MPCOST_STRING + _FireMpCost.ToString();

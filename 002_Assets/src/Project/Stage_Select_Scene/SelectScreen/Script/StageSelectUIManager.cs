@@ -109,11 +109,6 @@ public class StageSelecUIManager : Screen2DManager
 			
 			ContinueObject co = goContinue.AddComponent<ContinueObject>();
 			co.RestoreFromLoadedString(s_Inst._ResourceMgr._ContinueData._strData);
-			if( false == co.IsExistData() )
-			{
-				Destroy(goContinue);
-				return;
-			}
 			
 			if( co.IsExistData() )
 			{
@@ -126,6 +121,11 @@ public class StageSelecUIManager : Screen2DManager
 				
 				this._default = this._Continue;
 				this._Continue.manager = this;
+			}
+			else
+			{
+				Destroy(goContinue);
+				return;
 			}
 			
 			DontDestroyOnLoad(goContinue);
