@@ -114,30 +114,20 @@ public static class Commands
 			string path = Path.Combine(dir, file);
 			if (!File.Exists(path)) { sb.AppendLine(file + ": none"); continue; }
 			string text = File.ReadAllText(path);
-			if (file == "RankData.xml") text = NonZero(text);
-			else if (file.EndsWith(".xml")) text = Values(text);
+			if (file.EndsWith(".xml")) text = Values(text, file == "RankData.xml");
 			sb.AppendLine(file + ": " + (text == "" ? "(empty)" : text));
 		}
 		return sb.ToString().TrimEnd();
 	}
 
-	static string Values(string xml)
+	// The file's values; the rank file's only where a stage was cleared.
+	static string Values(string xml, bool nonZeroOnly)
 	{
 		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
 		doc.LoadXml(xml);
 		List<string> values = new List<string>();
 		foreach (System.Xml.XmlNode n in doc.DocumentElement.SelectNodes("//*[not(*)]"))
-			values.Add(n.Name.TrimStart('_') + "=" + n.InnerText);
-		return string.Join(" ", values);
-	}
-
-	static string NonZero(string xml)
-	{
-		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-		doc.LoadXml(xml);
-		List<string> values = new List<string>();
-		foreach (System.Xml.XmlNode n in doc.DocumentElement.SelectNodes("//*[not(*)]"))
-			if (n.InnerText != "0") values.Add(n.Name.TrimStart('_') + "=" + n.InnerText);
-		return values.Count == 0 ? "no clears" : string.Join(" ", values);
+			if (!nonZeroOnly || n.InnerText != "0") values.Add(n.Name.TrimStart('_') + "=" + n.InnerText);
+		return nonZeroOnly && values.Count == 0 ? "no clears" : string.Join(" ", values);
 	}
 }

@@ -225,9 +225,7 @@ public class Screen2DManager : MonoBehaviour
 
 	public void Launch()
 	{
-		if (m_Default == null) return;
-		if (m_Default.manager == null) m_Default.manager = this;
-		m_Default.Open();
+		if (m_Default != null) m_Default.Open();
 	}
 
 	public virtual void TransitionDidBegin() { }

@@ -7,10 +7,10 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		readonly Dictionary<string, object> m_Props = new Dictionary<string, object>();
-		public void SetColor(string propertyName, Color c) { m_Props[propertyName] = c; if (propertyName == "_Color") color = c; }
-		public void SetTextureOffset(string propertyName, Vector2 offset) { m_Props[propertyName + "_ST_offset"] = offset; }
-		public void SetTextureScale(string propertyName, Vector2 scale) { m_Props[propertyName + "_ST_scale"] = scale; }
+		// Shader properties are drawing state only: nothing here reads them back.
+		public void SetColor(string propertyName, Color c) { }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { }
+		public void SetTextureScale(string propertyName, Vector2 scale) { }
 	}
 
 	public class Renderer : Component
@@ -84,7 +84,6 @@ namespace UnityEngine
 		readonly List<AnimationState> m_States = new List<AnimationState>();
 		public AnimationClip clip;
 		public bool playAutomatically = true;
-		public bool isPlaying { get { return m_Playing != null; } }
 		AnimationState m_Playing;
 
 		public void AddClip(AnimationClip c, string newName)

@@ -22,7 +22,6 @@ namespace UnityEngine
 		public static string CurrentScene { get; private set; }
 		public static bool QuitRequested { get; set; }
 		public static string LastURL { get; set; }
-		public static readonly List<string> Errors = new List<string>();
 		public static readonly List<string> GUIDrawn = new List<string>();
 		public static float FrameTime = 1f / 30f;
 
@@ -41,7 +40,6 @@ namespace UnityEngine
 			s_TouchFrames.Clear();
 			s_GUIClicks.Clear();
 			Input.ResetInputAxes();
-			Errors.Clear();
 			GUIDrawn.Clear();
 			Time.s_Time = Time.s_Realtime = Time.s_DeltaTime = 0;
 			Time.s_TimeScale = 1f;
@@ -122,10 +120,6 @@ namespace UnityEngine
 		}
 		public static void KeyDown(KeyCode key) { Input.s_KeysDown.Add(key); }
 		public static void ClickGUI(string label) { s_GUIClicks.Add(label); }
-		public static void SendPause(bool pause)
-		{
-			foreach (Behaviour b in LiveBehaviours()) Send(b, "OnApplicationPause", pause);
-		}
 
 		public static List<GameObject> LiveObjects() { return s_Objects.FindAll(go => !go.m_Destroyed); }
 		static List<Behaviour> LiveBehaviours()

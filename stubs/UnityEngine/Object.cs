@@ -38,24 +38,17 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.m_DontDestroy = true;
 		}
 
+		// The game instantiates prefabs and game objects only.
 		public static Object Instantiate(Object original)
 		{
-			if (original is GameObject) return EngineHost.CloneHierarchy((GameObject)original);
-			if (original is Component)
-			{
-				Component c = (Component)original;
-				GameObject copy = EngineHost.CloneHierarchy(c.gameObject);
-				return copy.GetComponents<Component>()[Array.IndexOf(c.gameObject.GetComponents<Component>(), c)];
-			}
-			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-			return (Object)original.MemberwiseClone();
+			return EngineHost.CloneHierarchy((GameObject)original);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			Object copy = Instantiate(original);
-			Transform t = copy is GameObject ? ((GameObject)copy).transform : (copy is Component ? ((Component)copy).transform : null);
-			if (t != null) { t.position = position; t.rotation = rotation; }
+			GameObject copy = EngineHost.CloneHierarchy((GameObject)original);
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			return copy;
 		}
 
@@ -82,7 +75,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return m_Transform; } }
-		public bool isInScene { get { return !m_IsAsset && !m_Destroyed; } }
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type)
@@ -96,17 +88,6 @@ namespace UnityEngine
 			List<T> list = new List<T>();
 			foreach (Component c in m_Components) if (!c.m_Destroyed && c is T) list.Add((T)c);
 			return list.ToArray();
-		}
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			T c = GetComponent<T>();
-			if (c != null) return c;
-			foreach (Transform child in transform)
-			{
-				c = child.gameObject.GetComponentInChildren<T>();
-				if (c != null) return c;
-			}
-			return null;
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -141,7 +122,6 @@ namespace UnityEngine
 		public Transform transform { get { return m_GameObject.transform; } }
 		public T GetComponent<T>() where T : Component { return m_GameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-		public T GetComponentInChildren<T>() where T : Component { return m_GameObject.GetComponentInChildren<T>(); }
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
@@ -195,11 +175,7 @@ namespace UnityEngine
 			set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 forward
-		{
-			get { return rotation * Vector3.forward; }
-			set { rotation = Quaternion.LookRotation(value); }
-		}
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)

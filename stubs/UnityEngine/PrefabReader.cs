@@ -1,11 +1,10 @@
 // Stand-in for Unity's prefab assets: a prefab is a plain text file "<name>.prefab" under Resources. An empty file is a
 // blank placeholder (art: a model, an effect). Otherwise each line is one of
 //   - Name                         an object; deeper indentation makes it a child of the object above
-//   position x y z | rotation x y z | scale x y z | layer Name      the object's local transform and layer
+//   position x y z | layer Name    the object's local position and its layer
 //   + Component field=value ...    a component with field or property values
-// Values: numbers, true/false, enum names, "quoted text", vectors and colours as x,y,z(,w), a;b;c for arrays,
-// @Name for an object of this prefab (its GameObject, Transform or component of the field's type),
-// name or name:seconds for a clip. Animation takes clips=name:seconds,name:seconds.
+// Values: numbers, true/false, "quoted text", vectors as x,y,z, @Name for an object of this prefab (its GameObject,
+// Transform or component of the field's type). Animation takes clips=name,name:seconds (a clip lasts 1 s unless given).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -49,8 +48,6 @@ namespace UnityEngine
 					switch (words[0])
 					{
 						case "position": cur.transform.localPosition = ParseVector(rest, ' '); break;
-						case "rotation": cur.transform.localRotation = Quaternion.Euler(ParseVector(rest, ' ')); break;
-						case "scale": cur.transform.localScale = ParseVector(rest, ' '); break;
 						case "layer": cur.layer = LayerMask.NameToLayer(rest); break;
 						case "+":
 							string[] parts = rest.Split(new[] { ' ' }, 2);
@@ -86,7 +83,13 @@ namespace UnityEngine
 			if (c is Animation && member == "clips")
 			{
 				foreach (string clip in text.Split(','))
-					((Animation)c).AddClip(ParseClip<AnimationClip>(clip), clip.Split(':')[0]);
+				{
+					string[] parts = clip.Split(':');
+					AnimationClip ac = new AnimationClip();
+					ac.name = parts[0];
+					if (parts.Length > 1) ac.m_Length = float.Parse(parts[1], CultureInfo.InvariantCulture);
+					((Animation)c).AddClip(ac, parts[0]);
+				}
 				return;
 			}
 			FieldInfo f = c.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public);
@@ -99,28 +102,11 @@ namespace UnityEngine
 
 		static object Parse(Type type, string text, GameObject root)
 		{
-			if (type.IsArray)
-			{
-				string[] items = text.Split(';');
-				Array a = Array.CreateInstance(type.GetElementType(), items.Length);
-				for (int i = 0; i < items.Length; i++) a.SetValue(Parse(type.GetElementType(), items[i], root), i);
-				return a;
-			}
 			if (type == typeof(string)) return text;
 			if (type == typeof(bool)) return bool.Parse(text);
 			if (type == typeof(int)) return int.Parse(text, CultureInfo.InvariantCulture);
 			if (type == typeof(float)) return float.Parse(text, CultureInfo.InvariantCulture);
-			if (type.IsEnum) return Enum.Parse(type, text, true);
 			if (type == typeof(Vector3)) return ParseVector(text, ',');
-			if (type == typeof(Vector2)) { Vector3 v = ParseVector(text, ','); return new Vector2(v.x, v.y); }
-			if (type == typeof(LayerMask)) return (LayerMask)(1 << LayerMask.NameToLayer(text));
-			if (type == typeof(Color))
-			{
-				float[] n = Array.ConvertAll(text.Split(','), s => float.Parse(s, CultureInfo.InvariantCulture));
-				return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1f);
-			}
-			if (type == typeof(AnimationClip)) return ParseClip<AnimationClip>(text);
-			if (type == typeof(AudioClip)) return ParseClip<AudioClip>(text);
 			if (text.StartsWith("@"))
 			{
 				GameObject go = FindIn(root.transform, text.Substring(1));
@@ -129,17 +115,6 @@ namespace UnityEngine
 				return go.GetComponent(type);
 			}
 			throw new FormatException("Cannot read " + text + " as " + type.Name);
-		}
-
-		static T ParseClip<T>(string text) where T : Object, new()
-		{
-			string[] parts = text.Split(':');
-			T clip = new T();
-			clip.name = parts[0];
-			float length = parts.Length > 1 ? float.Parse(parts[1], CultureInfo.InvariantCulture) : 1f;
-			if (clip is AnimationClip) (clip as AnimationClip).m_Length = length;
-			if (clip is AudioClip) (clip as AudioClip).m_Length = length;
-			return clip;
 		}
 
 		static GameObject FindIn(Transform t, string name)

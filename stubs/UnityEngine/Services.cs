@@ -21,7 +21,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
 		public Vector2 deltaPosition { get; internal set; }
 		public TouchPhase phase { get; internal set; }
@@ -61,7 +60,6 @@ namespace UnityEngine
 				string path = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
 				if (string.IsNullOrEmpty(path))
 					path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Valdedor");
-				Directory.CreateDirectory(path);
 				return path;
 			}
 		}
@@ -82,7 +80,6 @@ namespace UnityEngine
 		}
 
 		public static void LoadLevel(string name) { EngineHost.s_PendingScene = name; }
-		public static string loadedLevelName { get { return EngineHost.CurrentScene; } }
 		public static void OpenURL(string url) { EngineHost.LastURL = url; Console.WriteLine("[open url] " + url); }
 		public static void Quit() { EngineHost.QuitRequested = true; }
 	}
@@ -92,7 +89,6 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogError(object message)
 		{
-			EngineHost.Errors.Add(Convert.ToString(message));
 			Console.WriteLine("[error] " + message);
 		}
 	}
@@ -133,25 +129,13 @@ namespace UnityEngine
 			switch (Path.GetExtension(file).ToLowerInvariant())
 			{
 				case ".xml":
-				case ".txt":
-				case ".bytes":
 					obj = new TextAsset { text = File.ReadAllText(file) };
 					break;
 				case ".prefab":
 					obj = PrefabReader.Read(file, name);
 					break;
 				case ".ttf":
-				case ".fontsettings":
 					obj = new Font();
-					break;
-				case ".anim":
-					obj = new AnimationClip();
-					break;
-				case ".mat":
-					obj = new Material();
-					break;
-				case ".guiskin":
-					obj = new GUISkin();
 					break;
 				default:
 					obj = new AudioClip();
@@ -246,8 +230,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (Camera c in allCameras) if (c.name == "Main Camera") return c;
-				return null;
+				GameObject go = EngineHost.Find("Main Camera");
+				return go == null ? null : go.GetComponent<Camera>();
 			}
 		}
 		public static Camera mainCamera { get { return main; } }
