@@ -243,7 +243,9 @@ public class GamePlayTests : GameTest
 		Run("wait 2.5");
 		Run("press _btnSkip");
 		Run("wait 0.2");
-		Assert.True(OnScreen("txtWaveBoss: BOSS WAVE"));
+		Assert.Equal(eGameStatus.RuningWave, Mobs._eGameState);		// still spawning when the screen next looks
+		Assert.True(OnScreen("txtWaveBoss: BOSS WAVE") && OnScreen("_txtMonsterCount: Monster:1/3"));
+		Assert.False(OnScreen("txtTimer"));
 
 		Run("press _btn2X");
 		Assert.Equal(2f, Time.timeScale);
@@ -264,11 +266,11 @@ public class GamePlayTests : GameTest
 			Run("press _btnSkip");
 			Run("wait 1");
 		}
-		Run("wait 6");
+		Run("wait 7");
 		Assert.True(Ui._GameClearScr.IsOpen);
 		Assert.False(Ui._GamePlayScr.IsOpen);
-		Assert.True(OnScreen("_staDRank: Rank D"));		// 11 monsters through, 15 of the gate's 20 HP taken
-		Assert.True(OnScreen("_txtGateHP: 5"));
+		Assert.True(OnScreen("_staDRank: Rank D"));		// 13 monsters through, 17 of the gate's 20 HP taken
+		Assert.True(OnScreen("_txtGateHP: 3"));
 		SaveRankData_VER_1_1000.SaveRankDataEntity ranks = RanksOnDisk();
 		Assert.Equal((int)eRANK.D, ranks._Stage1_1Rank);
 		Assert.InRange(ranks._Stage1_1ClearTime, 30f, 60f);

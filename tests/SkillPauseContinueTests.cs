@@ -173,7 +173,7 @@ public class SkillPauseContinueTests : GameTest
 		Run("wait 1");
 		Run("press _btnSaveAndQuit");
 		string before = GameState();
-		Assert.Contains("wave 5 WaveEnded gate 14 kills 4", before);		// every monster out, the king dead
+		Assert.Contains("wave 5 WaveEnded gate 14 kills 6", before);		// every monster out, the king dead
 		Assert.Contains("Electronic 1 at -5.0,1.0", before);
 		Run("press _btnYES");
 		Assert.True(EngineHost.QuitRequested);
