@@ -3,6 +3,7 @@
 // one road from (-10, 3) over (0, 3) and (0, -3) to the gate at (6, -3); the player stands at (-3, 0).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -31,10 +32,14 @@ public class ScenarioTests : GameTest
 		Run("wait 5");
 	}
 
-	// A level 1 save with the tutorial and stage 1-1 done, then stage 1-2 started from stage select.
+	// A level 2 save, 30 exp short of level 3, with the tutorial and stage 1-1 done, then stage 1-2 started from stage select.
 	static void StartStageOneTwo()
 	{
-		StartStage(save => save.UpdateStageClearData(eDIFFICULTY.Normal, 1, 1, (int)eRANK.A, 60f), "Butt_Stage_2");
+		StartStage(save =>
+		{
+			save.UpdateLevel(2, 30, 1);
+			save.UpdateStageClearData(eDIFFICULTY.Normal, 1, 1, (int)eRANK.A, 60f);
+		}, "Butt_Stage_2");
 	}
 
 	// Lets time pass in steps, noting each new line that the shown talk gets.
@@ -113,6 +118,50 @@ public class ScenarioTests : GameTest
 	}
 
 	[Fact]
+	public void TheTutorialReplayedFromStageSelectStartsFreshAndLeavesTheSaveAndTheSavedGameAsTheyWere()
+	{
+		File.WriteAllText(Path.Combine(DataPath, "ContinueData"), StageSelectTests.SavedGame);
+		PlayFromMenu(save => { save.UpdateLevel(5, 0, 3); save.UpdateSkillData(0, 0, 0, 0, 2, 0, 0); });
+		Run("wait 3");
+		Run("press _btnTutorial");
+		Run("wait 8");
+		Assert.Equal(new[] { 1, 0, 0, 20 }, new[] { Stat._PlayerLevel, Stat._MeteorLv, Mobs._CurrentWave, Mobs._CurrDefenceHP });
+		Assert.True(OnScreen("_txtLine1: Welcome, commander! I am Anghee."));
+		Run("tap 640 360");
+		Run("wait 8");
+		Run("press _tglElecIcon");
+		Run("wait 1");
+		Run("ground -5 1");
+		Run("wait 5");
+		Run("ground -10 3");
+		Run("wait 4");
+		Run("tap 640 360");
+		Run("press _btnSkip");
+		Run("wait 15");
+		Assert.True(OnScreen("_txtLine1: Level up! You have a skill point."));
+		Run("press _btnSkillOpen");
+		Run("wait 1");
+		Run("press _btnMeteor");
+		Run("press _btnUpgrade");
+		Assert.Equal(new[] { 2, 1, 0 }, new[] { Stat._PlayerLevel, Stat._MeteorLv, Stat._CurrSp });
+		SaveData_VER_1_1000.SaveDataEntity saved = SavedOnDisk();
+		Assert.Equal(new[] { 5, 3, 2 }, new[] { saved._Level, saved._CurSp, saved._SkillMeteor });
+		Assert.Equal(StageSelectTests.SavedGame, SavedGameOnDisk());
+	}
+
+	[Fact]
+	public void ATutorialReplayedAtTheLevelItsLevelUpEventWaitsForOpensOnTheGreeting()
+	{
+		PlayFromMenu(save => save.UpdateLevel(2, 0, 1));
+		Run("wait 3");
+		Run("press _btnTutorial");
+		Run("wait 8");
+		Assert.Equal(1, Stat._PlayerLevel);
+		Assert.True(OnScreen("_txtLine1: Welcome, commander! I am Anghee."));
+		Assert.Contains(Scn._StartCheckerList, c => c._RTTI == eCOMMAND_TYPE.OnLevelupEvent);
+	}
+
+	[Fact]
 	public void AStagesEventsPlayWhenTheirCheckersAreMetAndHoldThePlayerBackMeanwhile()
 	{
 		StartStageOneTwo();
@@ -129,7 +178,7 @@ public class ScenarioTests : GameTest
 		Play(5, talk);
 		Run("press _btnSkip");
 		Play(12, talk);
-		Assert.Equal(2, Stat._PlayerLevel);
+		Assert.Equal(3, Stat._PlayerLevel);
 		Run("ground -5 1");
 		Run("wait 0.5");
 		Run("press _btnSell");

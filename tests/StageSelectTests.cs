@@ -7,7 +7,7 @@ using Xunit;
 
 public class StageSelectTests : GameTest
 {
-	const string SavedGame = "1|1|2|3|15|2|4|0|1|5.5|2|1.25|300.5|1|0|2|10|30|12|0|0|";   // Hard, stage 1-2, no towers or monsters
+	public const string SavedGame = "1|1|2|3|15|2|4|0|1|5.5|2|1.25|300.5|1|0|2|10|30|12|0|0|";   // Hard, stage 1-2, no towers or monsters
 
 	static StageSelecUIManager Mgr { get { return StageSelecUIManager.s_Inst; } }
 	static StageDetailUI Detail { get { return Mgr._StageDetailUI; } }

@@ -56,7 +56,10 @@ public class GameManager : MonoBehaviour
 		//==================================
 		// 플레이어
 		_PlayerScript.Initialize();
-		SetPlayerSkillData( true );
+		if ( !( 0 == Episode && 0 == Stage ) )		// 튜토리얼은 시나리오가 정한다 ( SetPlayerStat )
+		{
+			SetPlayerSkillData( true );
+		}
 
 		//==================================
 		// 타워, 몬스터 ( 몬스터 초기화는 맵의 Notify 가 OnSceneStartNofify 로 알려줄 때 )
@@ -333,6 +336,12 @@ public class GameManager : MonoBehaviour
 	// 플레이어 -> 세이브 ( 레벨, 경험치, SP, 스킬 )
 	public void SavePlayerData()
 	{
+		// 튜토리얼은 플레이어 세이브를 건드리지 않는다.
+		if ( _ScenarioMgr._IsTutorial )
+		{
+			return;
+		}
+
 		cPlayerStat Stat = _PlayerScript._Stat;
 		GameSaveLoad Save = _Resource._XMLSave;
 

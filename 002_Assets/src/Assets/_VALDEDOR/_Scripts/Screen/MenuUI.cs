@@ -67,6 +67,10 @@ public class MenuUI : Screen2D
 			false == StageSelecUIManager.s_Inst._bLaunched)
 			return;
 	
+		//삭제 해야할 arrow 오브젝트가 있으면 삭제
+		if(null != GameObject.Find(ContinueObject.s_CONTINUEOBJ_NAME))
+			Destroy(GameObject.Find(ContinueObject.s_CONTINUEOBJ_NAME));
+
 		StageSelecUIManager.s_Inst._StageDetailUI.SetStageLoad(0, 0, eDIFFICULTY.Normal);
 	}
 
