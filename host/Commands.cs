@@ -1,5 +1,5 @@
-// The typed commands of the start: press a button or toggle by name, tap, the back key, click an on-screen GUI
-// button, let time pass, show the screen and the saved state.
+// The typed commands of the start: press a button or toggle by name, tap, drag, pinch, the back key, click an on-screen
+// GUI button, let time pass, show the screen and the saved state.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,7 +10,7 @@ using UnityEngine;
 public static class Commands
 {
 	public const string Help =
-		"commands: press NAME | tap X Y | ground X Z | back | click LABEL | wait SECONDS | show | save | quit";
+		"commands: press NAME | tap X Y | ground X Z | drag X1 Y1 X2 Y2 SECONDS | pinch IN|OUT | back | click LABEL | wait SECONDS | show | save | quit";
 
 	public static void Start()
 	{
@@ -45,6 +45,22 @@ public static class Commands
 					EngineHost.Frame(); EngineHost.Frame();
 					return "tapped ground " + arg;
 				}
+			case "drag":
+				{
+					string[] a = arg.Split(' ');
+					int frames = Math.Max(1, (int)Math.Round(F(a[4]) / EngineHost.FrameTime));
+					Touches(new[] { new Vector2(F(a[0]), F(a[1])) }, new[] { new Vector2(F(a[2]), F(a[3])) }, frames);
+					return "dragged " + arg;
+				}
+			case "pinch":
+				{
+					// two fingers either side of the screen's middle, 400 pixels apart and pinched to 200 (IN), or the other way (OUT)
+					if (arg != "IN" && arg != "OUT") return "pinch IN or pinch OUT";
+					float from = arg == "IN" ? 200 : 100, to = arg == "IN" ? 100 : 200;
+					Touches(new[] { new Vector2(640 - from, 360), new Vector2(640 + from, 360) },
+						new[] { new Vector2(640 - to, 360), new Vector2(640 + to, 360) }, 10);
+					return "pinched " + arg;
+				}
 			case "back":
 				EngineHost.KeyDown(KeyCode.Escape);
 				EngineHost.Frame();
@@ -64,6 +80,13 @@ public static class Commands
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	// The fingers go down, move over the frames and lift, each frame run.
+	static void Touches(Vector2[] from, Vector2[] to, int moveFrames)
+	{
+		EngineHost.Touches(from, to, moveFrames);
+		for (int i = 0; i < moveFrames + 2; i++) EngineHost.Frame();
+	}
 
 	static string Press(string name)
 	{
@@ -99,6 +122,7 @@ public static class Commands
 		sb.AppendLine("buttons: " + string.Join(", ", buttons));
 		sb.AppendLine("texts:");
 		foreach (string t in texts) sb.AppendLine("  " + t.Replace("\n", " / "));
+		if (EngineHost.CurrentScene == "Scene_GamePlay") sb.Append(Scenes.GamePlayView());
 		foreach (string g in EngineHost.GUIDrawn) sb.AppendLine("gui " + g);
 		return sb.ToString().TrimEnd();
 	}

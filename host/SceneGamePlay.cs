@@ -1,6 +1,8 @@
 // Scene_GamePlay: the one scene every stage is played in. GameManager loads the chosen stage's map (Map/Stage{E}_{S})
 // at run time; the scene holds the cameras, the sound manager before GameManager (its Start must run first), the player
 // and the UI screens of GamePlayUIManager.
+using System.Globalization;
+using System.Text;
 using UnityEngine;
 
 public static partial class Scenes
@@ -72,6 +74,26 @@ public static partial class Scenes
 		texts.Load();
 		AddTexts(texts.GetSize(), texts.GetTargetObject);
 	}
+
+	// What the 3D view shows, a line each: the hero, each tower, each monster on the road, and the camera.
+	public static string GamePlayView()
+	{
+		GameManager gm = GameManager.s_Inst;
+		if (gm == null || gm._MonsterMgr == null) return "";
+		StringBuilder sb = new StringBuilder();
+		sb.AppendLine("hero: at " + Ground(gm._PlayerScript.transform.position));
+		foreach (TowerAI t in gm._TowerMgr._mapPlacedTower.Values)
+			sb.AppendLine("tower: " + t._Base._Stat._NameByLanguage + " at " + Ground(t._Trans.position));
+		foreach (MonsterAI m in gm._MonsterMgr._Monsters.Values)
+			if (m._eState != eMonsterState.Deaded)
+				sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "monster: {0} HP {1:0}/{2:0} at {3}", m._Name, m._CurHP, m._MaxHP, Ground(m._Trans.position)));
+		sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "camera: angle {0:0}, distance {1:0.0}",
+			gm._CameraScript.transform.eulerAngles.x, gm._CameraScript._CurrZoomDist));
+		return sb.ToString();
+	}
+
+	// A point on the ground as X, Z.
+	static string Ground(Vector3 p) { return string.Format(CultureInfo.InvariantCulture, "{0:0.0}, {1:0.0}", p.x, p.z); }
 
 	// The hero: a CharacterController, its animation clips and the child that a touch picks.
 	static Player BuildPlayer()

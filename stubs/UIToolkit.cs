@@ -1,6 +1,6 @@
 // Stand-in for the 2D UI toolkit the game was built on (Screen2D, Screen2DManager, Screen2DTransition, Element2D,
 // Quad2D, Sprite2D, Button2D, Toggle2D, QuadUI and its event types), written from the game's calls: listeners per
-// event name, "press" and "release" dispatched on an enabled, visible button of a shown screen while QuadUI lets
+// event name, "press" and "release" dispatched on an enabled, visible, on-screen button of a shown screen while QuadUI lets
 // input through, a toggle's value flipped before "release", screens opening and closing with their state and
 // telling their manager. Nothing is drawn: visibility is a renderer's enabled flag.
 using System.Collections.Generic;
@@ -30,11 +30,16 @@ public class Element2D : MonoBehaviour
 		set { renderer.enabled = value; }
 	}
 
-	// Shown: visible, and no screen above it that its manager has closed.
+	// The game hides an element by moving it two UI screens' widths (2048 pixels) or more away, where no finger reaches.
+	public static float s_OFFSCREEN = 2048f;
+
+	// Shown: visible, on the screen, and no screen above it that its manager has closed.
 	public static bool IsShown(GameObject go)
 	{
 		Renderer r = go.GetComponent<Renderer>();
 		if (r != null && !r.enabled) return false;
+		Vector3 p = go.transform.position;
+		if (System.Math.Abs(p.x) >= s_OFFSCREEN || System.Math.Abs(p.y) >= s_OFFSCREEN) return false;
 		for (Transform t = go.transform; t != null; t = t.parent)
 		{
 			Screen2D scr = t.GetComponent<Screen2D>();

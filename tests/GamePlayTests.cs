@@ -223,6 +223,44 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
+	public void TheHeroFollowsAHeldFingerAcrossTheGroundAndStaysPutWithHoldOn()
+	{
+		StartStage(null);
+		EngineHost.Touches(new[] { new Vector2(500, 300) }, new[] { new Vector2(800, 250) }, 30);
+		int targets = 0;
+		for (int frame = 0; frame < 32; frame++)
+		{
+			Vector3 before = Gm._PlayerScript._TargetPosition;
+			EngineHost.Frame();
+			if (!Near(before, Gm._PlayerScript._TargetPosition)) targets++;
+		}
+		Assert.True(targets > 10);
+		Assert.Equal(ePlayerState.Moveing, Stat._eState);
+		Run("wait 3");
+		Vector3 stood = Gm._PlayerScript.transform.position;
+		Run("press _btnHold");
+		Run("drag 800 250 500 300 1");
+		Run("wait 1");
+		Assert.True(Near(stood, Gm._PlayerScript.transform.position));
+	}
+
+	[Fact]
+	public void APinchZoomsTheCameraWithinItsLimitsAndTheAngleToggleTiltsIt()
+	{
+		StartStage(null);
+		Run("pinch IN");
+		Assert.Equal(18f, Gm._CameraScript._CurrZoomDist, 3);
+		Run("pinch IN");
+		Run("pinch IN");
+		Assert.Equal(GameCamera.s_MAX_ZOOMDIST, Gm._CameraScript._CurrZoomDist);
+		for (int i = 0; i < 5; i++) Run("pinch OUT");
+		Assert.Equal(GameCamera.s_MIN_ZOOMDIST, Gm._CameraScript._CurrZoomDist);
+		Run("press _tglCamAngle");
+		Run("wait 2");
+		Assert.True(OnScreen("camera: angle 80, distance 8.0"));
+	}
+
+	[Fact]
 	public void ImmuneSpeedAndBossWavesAreAnnouncedAndTheSpeedTogglesChangeGameSpeed()
 	{
 		StartStage(null);

@@ -80,6 +80,8 @@ public class MainMenuTests : GameTest
 	{
 		Commands.Start();
 		MainUI ui = MainUIManager.s_Inst._MainUI;
+		Assert.Contains("cannot be pressed", Run("press _btnSpa"));		// off the screen until the choice opens
+		Assert.False(OnScreen("_btnSpa") || OnScreen("_btnCha"));
 		Run("press _btnEng");
 		Assert.True(ui._IsLanguageSelectMode);
 		Assert.Equal("Play", Text("txtPlayLabel"));

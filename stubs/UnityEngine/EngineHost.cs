@@ -113,10 +113,24 @@ namespace UnityEngine
 		}
 
 		// Input from the host: a touch that goes down in the next frame and up in the one after.
-		public static void Tap(Vector2 screenPos)
+		public static void Tap(Vector2 screenPos) { Touches(new[] { screenPos }, new[] { screenPos }, 0); }
+
+		// Fingers that go down at their start points in the next frame, move in even steps to their end points over the
+		// given frames (each frame's deltaPosition the step since the last) and are lifted in the frame after.
+		public static void Touches(Vector2[] from, Vector2[] to, int moveFrames)
 		{
-			s_TouchFrames.Enqueue(new[] { new Touch { position = screenPos, phase = TouchPhase.Began } });
-			s_TouchFrames.Enqueue(new[] { new Touch { position = screenPos, phase = TouchPhase.Ended } });
+			s_TouchFrames.Enqueue(Array.ConvertAll(from, p => new Touch { position = p, phase = TouchPhase.Began }));
+			for (int f = 1; f <= moveFrames; f++)
+			{
+				Touch[] touches = new Touch[from.Length];
+				for (int i = 0; i < from.Length; i++)
+				{
+					Vector2 step = new Vector2((to[i].x - from[i].x) / moveFrames, (to[i].y - from[i].y) / moveFrames);
+					touches[i] = new Touch { position = new Vector2(from[i].x + step.x * f, from[i].y + step.y * f), deltaPosition = step, phase = TouchPhase.Moved };
+				}
+				s_TouchFrames.Enqueue(touches);
+			}
+			s_TouchFrames.Enqueue(Array.ConvertAll(to, p => new Touch { position = p, phase = TouchPhase.Ended }));
 		}
 		public static void KeyDown(KeyCode key) { Input.s_KeysDown.Add(key); }
 		public static void ClickGUI(string label) { s_GUIClicks.Add(label); }
