@@ -1,8 +1,8 @@
 // Stand-in for the 2D UI toolkit the game was built on (Screen2D, Screen2DManager, Screen2DTransition, Element2D,
 // Quad2D, Sprite2D, Button2D, Toggle2D, QuadUI and its event types), written from the game's calls: listeners per
-// event name, "press" and "release" dispatched on an enabled, visible, on-screen button of a shown screen while QuadUI lets
-// input through, a toggle's value flipped before "release", screens opening and closing with their state and
-// telling their manager. Nothing is drawn: visibility is a renderer's enabled flag.
+// event name, "press" and "release" dispatched on an enabled, visible, on-screen button of a shown screen while
+// QuadUI lets input through, a toggle's value flipped before "release", screens opening and closing with their state
+// and telling their manager. Nothing is drawn: visibility is a renderer's enabled flag.
 using System.Collections.Generic;
 using UnityEngine;
 
