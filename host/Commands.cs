@@ -33,16 +33,14 @@ public static class Commands
 			case "tap":
 				{
 					string[] xy = arg.Split(' ');
-					EngineHost.Tap(new Vector2(F(xy[0]), F(xy[1])));
-					EngineHost.Frame(); EngineHost.Frame();
+					Tap(new Vector2(F(xy[0]), F(xy[1])));
 					return "tapped " + arg;
 				}
 			case "ground":
 				{
 					string[] xz = arg.Split(' ');
 					Vector3 p = Camera.main.WorldToScreenPoint(new Vector3(F(xz[0]), 0, F(xz[1])));
-					EngineHost.Tap(new Vector2(p.x, p.y));
-					EngineHost.Frame(); EngineHost.Frame();
+					Tap(new Vector2(p.x, p.y));
 					return "tapped ground " + arg;
 				}
 			case "drag":
@@ -87,6 +85,9 @@ public static class Commands
 		EngineHost.Touches(from, to, moveFrames);
 		for (int i = 0; i < moveFrames + 2; i++) EngineHost.Frame();
 	}
+
+	// A touch down in one frame and up in the next.
+	static void Tap(Vector2 p) { Touches(new[] { p }, new[] { p }, 0); }
 
 	static string Press(string name)
 	{

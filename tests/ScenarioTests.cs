@@ -42,6 +42,15 @@ public class ScenarioTests : GameTest
 		}, "Butt_Stage_2");
 	}
 
+	// The save that setUp makes, then stage select's Tutorial: the greeting is on.
+	static void ReplayTutorial(Action<GameSaveLoad> setUp)
+	{
+		PlayFromMenu(setUp);
+		Run("wait 3");
+		Run("press _btnTutorial");
+		Run("wait 8");
+	}
+
 	// Lets time pass in steps, noting each new line that the shown talk gets.
 	static void Play(float seconds, List<string> talk)
 	{
@@ -121,10 +130,7 @@ public class ScenarioTests : GameTest
 	public void TheTutorialReplayedFromStageSelectStartsFreshAndLeavesTheSaveAndTheSavedGameAsTheyWere()
 	{
 		File.WriteAllText(Path.Combine(DataPath, "ContinueData"), StageSelectTests.SavedGame);
-		PlayFromMenu(save => { save.UpdateLevel(5, 0, 3); save.UpdateSkillData(0, 0, 0, 0, 2, 0, 0); });
-		Run("wait 3");
-		Run("press _btnTutorial");
-		Run("wait 8");
+		ReplayTutorial(save => { save.UpdateLevel(5, 0, 3); save.UpdateSkillData(0, 0, 0, 0, 2, 0, 0); });
 		Assert.Equal(new[] { 1, 0, 0, 20 }, new[] { Stat._PlayerLevel, Stat._MeteorLv, Mobs._CurrentWave, Mobs._CurrDefenceHP });
 		Assert.True(OnScreen("_txtLine1: Welcome, commander! I am Anghee."));
 		Run("tap 640 360");
@@ -152,10 +158,7 @@ public class ScenarioTests : GameTest
 	[Fact]
 	public void ATutorialReplayedAtTheLevelItsLevelUpEventWaitsForOpensOnTheGreeting()
 	{
-		PlayFromMenu(save => save.UpdateLevel(2, 0, 1));
-		Run("wait 3");
-		Run("press _btnTutorial");
-		Run("wait 8");
+		ReplayTutorial(save => save.UpdateLevel(2, 0, 1));
 		Assert.Equal(1, Stat._PlayerLevel);
 		Assert.True(OnScreen("_txtLine1: Welcome, commander! I am Anghee."));
 		Assert.Contains(Scn._StartCheckerList, c => c._RTTI == eCOMMAND_TYPE.OnLevelupEvent);

@@ -112,11 +112,9 @@ namespace UnityEngine
 			for (float t = 0; t < seconds && !QuitRequested; t += FrameTime) Frame();
 		}
 
-		// Input from the host: a touch that goes down in the next frame and up in the one after.
-		public static void Tap(Vector2 screenPos) { Touches(new[] { screenPos }, new[] { screenPos }, 0); }
-
-		// Fingers that go down at their start points in the next frame, move in even steps to their end points over the
-		// given frames (each frame's deltaPosition the step since the last) and are lifted in the frame after.
+		// Input from the host: fingers that go down at their start points in the next frame, move in even steps to their
+		// end points over the given frames (each frame's deltaPosition the step since the last) and are lifted in the frame
+		// after; a tap is one finger with no moving frames.
 		public static void Touches(Vector2[] from, Vector2[] to, int moveFrames)
 		{
 			s_TouchFrames.Enqueue(Array.ConvertAll(from, p => new Touch { position = p, phase = TouchPhase.Began }));
