@@ -13,10 +13,13 @@ public static partial class Scenes
 		mgr._StageDetailUI = Add<StageDetailUI>("StageDetailUI", mgr.transform);
 		mgr._YesNoPopupUI = Add<YesNoPopup>("YesNoPopup", mgr.transform);
 
-		// The message line lies outside the detail popup: the continue page writes to it while the popup is hidden.
+		// The message line and the loading timer lie outside the detail popup: the continue page writes to the one and
+		// the Tutorial button and the continue page show the other while the popup is hidden. The timer starts hidden.
 		StageDetailUI detail = mgr._StageDetailUI;
 		detail._txtSysMsg = Add<TextMesh>("_txtSysMsg", mgr.transform);
-		// The popup's art, labelled so that a shown one reads in the host: difficulty, rank mark, loading timer.
+		detail._staLoadTimer = Label("_staLoadTimer", mgr.transform, "Loading").transform;
+		detail._staLoadTimer.renderer.enabled = false;
+		// The popup's art, labelled so that a shown one reads in the host: difficulty, rank mark.
 		detail._staNormal = Label("_staNormal", detail.transform, "Normal").gameObject.AddComponent<Element2D>();
 		detail._staHard = Label("_staHard", detail.transform, "Hard").gameObject.AddComponent<Element2D>();
 		detail._staHell = Label("_staHell", detail.transform, "Hell").gameObject.AddComponent<Element2D>();
@@ -25,7 +28,6 @@ public static partial class Scenes
 		detail._RankB = Label("_RankB", detail.transform, "B").transform;
 		detail._RankC = Label("_RankC", detail.transform, "C").transform;
 		detail._RankD = Label("_RankD", detail.transform, "D").transform;
-		detail._staLoadTimer = Label("_staLoadTimer", detail.transform, "Loading").transform;
 		EngineHost.FillEmptyReferences(mgr.gameObject);
 	}
 

@@ -172,6 +172,7 @@ public class StageSelectTests : GameTest
 	{
 		Open(save => save.UpdateSelectStageData(1, 2, eDIFFICULTY.Hell));
 		Run("press _btnTutorial");
+		Assert.True(OnScreen("_staLoadTimer: Loading"));
 		Run("wait 3.5");
 		Assert.Equal("Scene_GamePlay", EngineHost.CurrentScene);
 		SaveData_VER_1_1000.SaveDataEntity saved = SavedOnDisk();
