@@ -35,6 +35,7 @@ public abstract class GameTest : IDisposable
 	protected static SaveData_VER_1_1000.SaveDataEntity SavedOnDisk() { return LoadSave()._XMLSave._SaveData._Entity; }
 	protected static SaveRankData_VER_1_1000.SaveRankDataEntity RanksOnDisk() { return LoadSave()._XMLSave._SaveRankData._Entity; }
 	protected string SavedGameOnDisk() { return File.ReadAllText(Path.Combine(DataPath, "ContinueData")); }
+	protected void WriteSavedGame(string data) { File.WriteAllText(Path.Combine(DataPath, "ContinueData"), data); }
 
 	// A save with the tutorial done and what setUp adds, then the main menu's Play.
 	protected static void PlayFromMenu(Action<GameSaveLoad> setUp)

@@ -3,7 +3,6 @@
 // one road from (-10, 3) over (0, 3) and (0, -3) to the gate at (6, -3); the player stands at (-3, 0).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -129,7 +128,7 @@ public class ScenarioTests : GameTest
 	[Fact]
 	public void TheTutorialReplayedFromStageSelectStartsFreshAndLeavesTheSaveAndTheSavedGameAsTheyWere()
 	{
-		File.WriteAllText(Path.Combine(DataPath, "ContinueData"), StageSelectTests.SavedGame);
+		WriteSavedGame(StageSelectTests.SavedGame);
 		ReplayTutorial(save => { save.UpdateLevel(5, 0, 3); save.UpdateSkillData(0, 0, 0, 0, 2, 0, 0); });
 		Assert.Equal(new[] { 1, 0, 0, 20 }, new[] { Stat._PlayerLevel, Stat._MeteorLv, Mobs._CurrentWave, Mobs._CurrDefenceHP });
 		Assert.True(OnScreen("_txtLine1: Welcome, commander! I am Anghee."));

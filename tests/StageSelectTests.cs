@@ -1,7 +1,6 @@
 // The stage select, reached from the main menu's Play, through StageSelecUIManager and its screens as the host's
 // Scene_StageSelect joins them. These tests end where Scene_GamePlay loads.
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -23,8 +22,6 @@ public class StageSelectTests : GameTest
 	{
 		save.UpdateStageClearData(diff, 1, stage, (int)rank, 60f);
 	}
-
-	void WriteSavedGame(string data) { File.WriteAllText(Path.Combine(DataPath, "ContinueData"), data); }
 
 	static string Mark(Transform anchor) { return anchor.childCount == 0 ? "" : anchor.GetChild(0).name; }
 
