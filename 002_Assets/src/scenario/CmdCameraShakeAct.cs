@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdCameraShakeAct : BaseCommand 
 {
@@ -12,10 +13,10 @@ public class CmdCameraShakeAct : BaseCommand
         _RTTI  = eCOMMAND_TYPE.CameraShake;
         _Index = Index;
 
-        _Val.x = (float)double.Parse(ArrStr[0]);
-        _Val.y = (float)double.Parse(ArrStr[1]);
-        _Val.z = (float)double.Parse(ArrStr[2]);
-        _Duration = (float)double.Parse(ArrStr[3]);
+        _Val.x = (float)double.Parse(ArrStr[0], CultureInfo.InvariantCulture);
+        _Val.y = (float)double.Parse(ArrStr[1], CultureInfo.InvariantCulture);
+        _Val.z = (float)double.Parse(ArrStr[2], CultureInfo.InvariantCulture);
+        _Duration = (float)double.Parse(ArrStr[3], CultureInfo.InvariantCulture);
         return true;
     }
  

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdChangeFaceAct : BaseCommand
 {
@@ -29,7 +30,7 @@ public class CmdChangeFaceAct : BaseCommand
         _HideNode    = ArrStr[1];
         _ShowNode    = ArrStr[2];
 
-        _ApplyTime = (float)double.Parse(ArrStr[3]);
+        _ApplyTime = (float)double.Parse(ArrStr[3], CultureInfo.InvariantCulture);
 
         return true;
     }

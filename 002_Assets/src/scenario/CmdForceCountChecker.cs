@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdForceCountChecker : BaseCommand
 {
@@ -12,7 +13,7 @@ public class CmdForceCountChecker : BaseCommand
         _RTTI = eCOMMAND_TYPE.ForceCount;
         _Index = Index;
 
-        _Delay = (float)double.Parse(ArrStr[0]);
+        _Delay = (float)double.Parse(ArrStr[0], CultureInfo.InvariantCulture);
         return true;
     }
  

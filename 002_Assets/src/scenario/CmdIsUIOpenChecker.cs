@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdIsUIOpenChecker : BaseCommand
 {
@@ -11,7 +12,7 @@ public class CmdIsUIOpenChecker : BaseCommand
         _RTTI = eCOMMAND_TYPE.IsUIOpen;
         _Index = Index;
 
-        _UIType = (eUI_TYPE)double.Parse(ArrStr[0]);
+        _UIType = (eUI_TYPE)double.Parse(ArrStr[0], CultureInfo.InvariantCulture);
 
         return true;
     }

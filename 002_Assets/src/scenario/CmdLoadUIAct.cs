@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdLoadUIAct : BaseCommand
 {
@@ -16,11 +17,11 @@ public class CmdLoadUIAct : BaseCommand
 
         _ObjName  = ArrStr[0];
         _Prefab   = ArrStr[1];
-        _Pos.x    = (float)double.Parse(ArrStr[2]);
-        _Pos.y    = -(float)double.Parse(ArrStr[3]);
-        _Pos.z    = (float)double.Parse(ArrStr[4]);
-        _Scale.x  = (float)double.Parse(ArrStr[5]);
-        _Scale.y  = (float)double.Parse(ArrStr[6]);
+        _Pos.x    = (float)double.Parse(ArrStr[2], CultureInfo.InvariantCulture);
+        _Pos.y    = -(float)double.Parse(ArrStr[3], CultureInfo.InvariantCulture);
+        _Pos.z    = (float)double.Parse(ArrStr[4], CultureInfo.InvariantCulture);
+        _Scale.x  = (float)double.Parse(ArrStr[5], CultureInfo.InvariantCulture);
+        _Scale.y  = (float)double.Parse(ArrStr[6], CultureInfo.InvariantCulture);
         _Scale.z  = 1.0f;
 
         return true;

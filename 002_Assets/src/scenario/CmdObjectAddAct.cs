@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdObjectAddAct : BaseCommand
 {
@@ -18,13 +19,13 @@ public class CmdObjectAddAct : BaseCommand
         _Name = ArrStr[0];
         _Prefab = ArrStr[1];
 
-        _Position.x = (float)double.Parse(ArrStr[2]);
-        _Position.y = (float)double.Parse(ArrStr[3]);
-        _Position.z = (float)double.Parse(ArrStr[4]);
+        _Position.x = (float)double.Parse(ArrStr[2], CultureInfo.InvariantCulture);
+        _Position.y = (float)double.Parse(ArrStr[3], CultureInfo.InvariantCulture);
+        _Position.z = (float)double.Parse(ArrStr[4], CultureInfo.InvariantCulture);
 
-        _Rotate.x = (float)double.Parse(ArrStr[5]);
-        _Rotate.y = (float)double.Parse(ArrStr[6]);
-        _Rotate.z = (float)double.Parse(ArrStr[7]);
+        _Rotate.x = (float)double.Parse(ArrStr[5], CultureInfo.InvariantCulture);
+        _Rotate.y = (float)double.Parse(ArrStr[6], CultureInfo.InvariantCulture);
+        _Rotate.z = (float)double.Parse(ArrStr[7], CultureInfo.InvariantCulture);
 
         return true;
     }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdObjectMoveAct : BaseCommand
 {
@@ -21,12 +22,12 @@ public class CmdObjectMoveAct : BaseCommand
 
         _TargetName = ArrStr[0];
 
-        _TargetPos.x = (float)double.Parse(ArrStr[1]);
-        _TargetPos.y = (float)double.Parse(ArrStr[2]);
-        _TargetPos.z = (float)double.Parse(ArrStr[3]);
+        _TargetPos.x = (float)double.Parse(ArrStr[1], CultureInfo.InvariantCulture);
+        _TargetPos.y = (float)double.Parse(ArrStr[2], CultureInfo.InvariantCulture);
+        _TargetPos.z = (float)double.Parse(ArrStr[3], CultureInfo.InvariantCulture);
 
         _AniName     = ArrStr[4];
-        _MoveTime    = (float)double.Parse(ArrStr[5]);
+        _MoveTime    = (float)double.Parse(ArrStr[5], CultureInfo.InvariantCulture);
 
         _Ani         = null;
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdObjectRotateAct : BaseCommand
 {
@@ -14,9 +15,9 @@ public class CmdObjectRotateAct : BaseCommand
 
         _TargetName = ArrStr[0];
 
-        _TargetRotate.x = (float)double.Parse(ArrStr[1]);
-        _TargetRotate.y = (float)double.Parse(ArrStr[2]);
-        _TargetRotate.z = (float)double.Parse(ArrStr[3]);
+        _TargetRotate.x = (float)double.Parse(ArrStr[1], CultureInfo.InvariantCulture);
+        _TargetRotate.y = (float)double.Parse(ArrStr[2], CultureInfo.InvariantCulture);
+        _TargetRotate.z = (float)double.Parse(ArrStr[3], CultureInfo.InvariantCulture);
         return true;
     }
  

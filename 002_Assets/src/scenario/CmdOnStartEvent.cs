@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdOnStartEvent : BaseCommand
 {
@@ -13,7 +14,7 @@ public class CmdOnStartEvent : BaseCommand
         _RTTI = eCOMMAND_TYPE.OnStartEvent;
         _Index = Index;
 
-        _Delay = (float)double.Parse(ArrStr[0]);
+        _Delay = (float)double.Parse(ArrStr[0], CultureInfo.InvariantCulture);
 
         return true;
     }

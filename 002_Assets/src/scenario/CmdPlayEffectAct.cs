@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdPlayEffectAct : BaseCommand
 {
@@ -24,11 +25,11 @@ public class CmdPlayEffectAct : BaseCommand
             GameManager.s_Inst._EffectMgr.AddInstance(_EffectPrefab);
         }
 
-        _Pos.x    = (float)double.Parse(ArrStr[1]);
-        _Pos.y    = (float)double.Parse(ArrStr[2]);
-        _Pos.z    = (float)double.Parse(ArrStr[3]);
+        _Pos.x    = (float)double.Parse(ArrStr[1], CultureInfo.InvariantCulture);
+        _Pos.y    = (float)double.Parse(ArrStr[2], CultureInfo.InvariantCulture);
+        _Pos.z    = (float)double.Parse(ArrStr[3], CultureInfo.InvariantCulture);
         
-        _Duration = (float)double.Parse(ArrStr[4]);
+        _Duration = (float)double.Parse(ArrStr[4], CultureInfo.InvariantCulture);
 
         _SoundPrefab = ArrStr[5];
         if (cUtility.IsEmptyXMLString(_SoundPrefab))

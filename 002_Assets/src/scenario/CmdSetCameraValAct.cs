@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdSetCameraValAct : BaseCommand
 {
@@ -11,7 +12,7 @@ public class CmdSetCameraValAct : BaseCommand
         _RTTI = eCOMMAND_TYPE.SetCameraVal;
         _Index = Index;
 
-        _Zoom = (float)double.Parse(ArrStr[0]);
+        _Zoom = (float)double.Parse(ArrStr[0], CultureInfo.InvariantCulture);
 
         return true;
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public class CmdSetMobSelectMarkAct : BaseCommand
 {
@@ -23,7 +24,7 @@ public class CmdSetMobSelectMarkAct : BaseCommand
         if ( _IsLoad )
         {
             _Prefab  = ArrStr[2];
-            _YOffset = (float)double.Parse( ArrStr[3] );
+            _YOffset = (float)double.Parse( ArrStr[3], CultureInfo.InvariantCulture );
         }
         return true;
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public class CmdSetTimeScaleAct : BaseCommand
 {
@@ -13,7 +14,7 @@ public class CmdSetTimeScaleAct : BaseCommand
         _RTTI = eCOMMAND_TYPE.SetTimeScale;
 
         _Index = Index;
-        _ApplyTimeScale = (float)double.Parse( ArrStr[0] );
+        _ApplyTimeScale = (float)double.Parse( ArrStr[0], CultureInfo.InvariantCulture );
 
         return true;
     }

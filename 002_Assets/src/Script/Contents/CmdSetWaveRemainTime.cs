@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public class CmdSetWaveRemainTimeAct : BaseCommand
 {
@@ -13,7 +14,7 @@ public class CmdSetWaveRemainTimeAct : BaseCommand
 
         _Index = Index;
 
-        _RemainTime = (float)double.Parse( ArrStr[0] );
+        _RemainTime = (float)double.Parse( ArrStr[0], CultureInfo.InvariantCulture );
 
         return true;
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public class CmdShowPCAct : BaseCommand
 {
@@ -23,11 +24,11 @@ public class CmdShowPCAct : BaseCommand
         _ObjName  = ArrStr[0];
         _Prefab   = ArrStr[1];
         _FaceNode = ArrStr[2];
-        _Pos.x = (float)double.Parse( ArrStr[3] );
-        _Pos.y = -(float)double.Parse(ArrStr[4]);
-        _Pos.z = (float)double.Parse(ArrStr[5]);
-        _Scale.x = (float)double.Parse(ArrStr[6]);
-        _Scale.y = (float)double.Parse(ArrStr[7]);
+        _Pos.x = (float)double.Parse( ArrStr[3], CultureInfo.InvariantCulture );
+        _Pos.y = -(float)double.Parse(ArrStr[4], CultureInfo.InvariantCulture);
+        _Pos.z = (float)double.Parse(ArrStr[5], CultureInfo.InvariantCulture);
+        _Scale.x = (float)double.Parse(ArrStr[6], CultureInfo.InvariantCulture);
+        _Scale.y = (float)double.Parse(ArrStr[7], CultureInfo.InvariantCulture);
         _Scale.z = 1.0f;
 
         return true;

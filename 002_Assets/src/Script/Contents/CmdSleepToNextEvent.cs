@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdSleepToNextEventAct : BaseCommand
 {
@@ -13,7 +14,7 @@ public class CmdSleepToNextEventAct : BaseCommand
 
         _Index = Index;
 
-        _SleepTime = (float)double.Parse(ArrStr[0]);
+        _SleepTime = (float)double.Parse(ArrStr[0], CultureInfo.InvariantCulture);
 
         return true;
     }

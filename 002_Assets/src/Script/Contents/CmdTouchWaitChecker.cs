@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public class CmdTouchWaitChecker : BaseCommand
 {
@@ -23,9 +24,9 @@ public class CmdTouchWaitChecker : BaseCommand
         }
         else
         {
-            _Pos.x = (float)double.Parse( ArrStr[1] );
-            _Pos.y = -(float)double.Parse( ArrStr[2] );
-            _Pos.z = (float)double.Parse( ArrStr[3] );
+            _Pos.x = (float)double.Parse( ArrStr[1], CultureInfo.InvariantCulture );
+            _Pos.y = -(float)double.Parse( ArrStr[2], CultureInfo.InvariantCulture );
+            _Pos.z = (float)double.Parse( ArrStr[3], CultureInfo.InvariantCulture );
         }
         return true;
     }

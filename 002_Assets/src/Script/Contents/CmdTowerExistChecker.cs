@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using System.Globalization;
 
 public class CmdTowerExistChecker : BaseCommand
 {
@@ -37,8 +38,8 @@ public class CmdTowerExistChecker : BaseCommand
 
         _TowerType = (int)double.Parse( ArrStr[0] );
         _TowerLv   = (int)double.Parse( ArrStr[1] );
-        _Pos.x     = (float)double.Parse( ArrStr[2] );
-        _Pos.z     = (float)double.Parse( ArrStr[3] );
+        _Pos.x     = (float)double.Parse( ArrStr[2], CultureInfo.InvariantCulture );
+        _Pos.z     = (float)double.Parse( ArrStr[3], CultureInfo.InvariantCulture );
 
         _PlayerScript = GameManager.s_Inst._PlayerScript;
         _TowerMgr = GameManager.s_Inst._TowerMgr;

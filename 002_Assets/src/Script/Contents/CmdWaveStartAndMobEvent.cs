@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CmdWaveStartAndMobEvent : BaseCommand
 {
@@ -16,7 +17,7 @@ public class CmdWaveStartAndMobEvent : BaseCommand
         _Index = Index;
 
         _Wave  = (int)double.Parse( ArrStr[0] ) - 1; // [ -1 ] Index를 시나리오 데이터를 읽는다.
-        _Delay = (float)double.Parse( ArrStr[1] );
+        _Delay = (float)double.Parse( ArrStr[1], CultureInfo.InvariantCulture );
         _MobCount = (int)double.Parse( ArrStr[2] );
 
         return true;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public class CmdWaveStartEvent : BaseCommand
 {
@@ -18,7 +19,7 @@ public class CmdWaveStartEvent : BaseCommand
         _Index = Index;
 
         _TargetWave = (int)double.Parse( ArrStr[0] ) - 1;   // [ -1 ] Index를 시나리오 데이터를 읽는다.
-        _Delay      = (float)double.Parse( ArrStr[1] );
+        _Delay      = (float)double.Parse( ArrStr[1], CultureInfo.InvariantCulture );
 
         return true;
     }

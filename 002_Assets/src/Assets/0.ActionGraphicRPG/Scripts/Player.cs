@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 [RequireComponent (typeof (CharacterController))]
 
@@ -775,7 +776,7 @@ public class SkillInsiteData
     {
         SkillHelper.GetSkillDescAndName (out Descript, out Name, Data);
         SkillPointReq = (int)(double.Parse(Data.cSkillPointRequire));
-        Range = (float)(double.Parse(Data.cAddAuraRange));
+        Range = (float)(double.Parse(Data.cAddAuraRange, CultureInfo.InvariantCulture));
         IsMaxSkill = (int)(double.Parse(Data.cIsMaxSkill)) != 0 ? true : false;
     }
 
@@ -822,7 +823,7 @@ public class SkillHasteData
     {
         SkillHelper.GetSkillDescAndName (out Descript, out Name, Data);
         SkillPointReq = (int)(double.Parse(Data.cSkillPointRequire));
-        SpeedRate = (float)(double.Parse(Data.cAddAttSpeedRate));
+        SpeedRate = (float)(double.Parse(Data.cAddAttSpeedRate, CultureInfo.InvariantCulture));
 
         IsMaxSkill = (int)(double.Parse(Data.cIsMaxSkill)) != 0 ? true : false;
     }
@@ -871,7 +872,7 @@ public class SkillMightData
     {
         SkillHelper.GetSkillDescAndName (out Descript, out Name, Data);
         SkillPointReq = (int)(double.Parse(Data.cSkillPointRequire));
-        AttackIncrease = (float)(double.Parse(Data.cAddAttRate));
+        AttackIncrease = (float)(double.Parse(Data.cAddAttRate, CultureInfo.InvariantCulture));
         
         IsMaxSkill = (int)(double.Parse(Data.cIsMaxSkill)) != 0 ? true : false;
     }
@@ -919,7 +920,7 @@ public class SkillHolyFreezeData
     {
         SkillHelper.GetSkillDescAndName (out Descript, out Name, Data);
         SkillPointReq = (int)(double.Parse(Data.cSkillPointRequire));
-        HolyFreeze = (float)(double.Parse(Data.cHolyFreeze));
+        HolyFreeze = (float)(double.Parse(Data.cHolyFreeze, CultureInfo.InvariantCulture));
         
         IsMaxSkill = (int)(double.Parse(Data.cIsMaxSkill)) != 0 ? true : false;
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class SkillMeteorData
 {
@@ -15,8 +16,8 @@ public class SkillMeteorData
         SkillHelper.GetSkillDescAndName(out Descript, out Name, Data);
 
         SkillPointReq = (int)double.Parse(Data.cSkillPointRequire);
-        SkillRange = (float)double.Parse(Data.cSkillRange);
-        SkillAttack = (float)double.Parse(Data.cSkillAttack);
+        SkillRange = (float)double.Parse(Data.cSkillRange, CultureInfo.InvariantCulture);
+        SkillAttack = (float)double.Parse(Data.cSkillAttack, CultureInfo.InvariantCulture);
         SkillGageReq = (int)double.Parse(Data.cSkillGage);
         IsMaxSkill = ((int)double.Parse(Data.cIsMaxSkill) == 0) ? false : true;
     }
@@ -88,8 +89,8 @@ public class SkillIceStoneData
         SkillHelper.GetSkillDescAndName(out Descript, out Name, Data);
 
         SkillPointReq = (int)double.Parse(Data.cSkillPointRequire);
-        SkillRange = (float)double.Parse(Data.cSkillRange);
-        SkillAttack = (float)double.Parse(Data.cSkillAttack);
+        SkillRange = (float)double.Parse(Data.cSkillRange, CultureInfo.InvariantCulture);
+        SkillAttack = (float)double.Parse(Data.cSkillAttack, CultureInfo.InvariantCulture);
         SkillGageReq = (int)double.Parse(Data.cSkillGage);
         IsMaxSkill = ((int)double.Parse(Data.cIsMaxSkill) == 0) ? false : true;
     }
@@ -166,9 +167,9 @@ public class SkillShuffleData
         SkillHelper.GetSkillDescAndName(out Descript, out Name, Data);
 
         SkillPointReq = (int)double.Parse(Data.cSkillPointRequire);
-        SkillAttack = (float)double.Parse(Data.cSkillAttack);
+        SkillAttack = (float)double.Parse(Data.cSkillAttack, CultureInfo.InvariantCulture);
         SkillGageReq = (int)double.Parse(Data.cSkillGage);
-        HoldTime = (float)double.Parse(Data.cHoldTime);
+        HoldTime = (float)double.Parse(Data.cHoldTime, CultureInfo.InvariantCulture);
         IsMaxSkill = ((int)double.Parse(Data.cIsMaxSkill) == 0) ? false : true;
     }
 

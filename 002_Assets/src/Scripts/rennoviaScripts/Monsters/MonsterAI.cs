@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 //-------------------------------------------------------------------------------
 // 2011/06/02 - Start
@@ -101,26 +102,26 @@ public class MonsterAI : MonoBehaviour
 		_WaveNum = Wave._WaveNum;
 		
 		_Atk					= (int)double.Parse(MobData.cAtt);
-		_Speed					= (float)double.Parse(MobData.cSpeed);
-		_MaxHP					= (float)double.Parse(MobData.cHP);
+		_Speed					= (float)double.Parse(MobData.cSpeed, CultureInfo.InvariantCulture);
+		_MaxHP					= (float)double.Parse(MobData.cHP, CultureInfo.InvariantCulture);
 		_MP						= (int)double.Parse(MobData.cMP);
 		_Exp					= (int)double.Parse(MobData.cExp);
 		_SG						= (int)double.Parse(MobData.cSkillGage);
 		
-		_ElecResist				= (float)(double.Parse(MobData.cElecResist) / 100.0);
-		_FireResist				= (float)(double.Parse(MobData.cFireResist) / 100.0);
-		_IceResist				= (float)(double.Parse(MobData.cIceResist) / 100.0);
-		_WindResist				= (float)(double.Parse(MobData.cWindResist) / 100.0);
+		_ElecResist				= (float)(double.Parse(MobData.cElecResist, CultureInfo.InvariantCulture) / 100.0);
+		_FireResist				= (float)(double.Parse(MobData.cFireResist, CultureInfo.InvariantCulture) / 100.0);
+		_IceResist				= (float)(double.Parse(MobData.cIceResist, CultureInfo.InvariantCulture) / 100.0);
+		_WindResist				= (float)(double.Parse(MobData.cWindResist, CultureInfo.InvariantCulture) / 100.0);
 		
 		_AttackTargetNode		= cUtility.FindObjectByName(_Trans, MobData.cAttackTargetNode);
 		cUtility.Assert(_AttackTargetNode);
 
-		_Color.r = (float)double.Parse( MobData.cColorR ) / 255.0f;
-		_Color.g = (float)double.Parse( MobData.cColorG ) / 255.0f;
-		_Color.b = (float)double.Parse( MobData.cColorB ) / 255.0f;
+		_Color.r = (float)double.Parse( MobData.cColorR, CultureInfo.InvariantCulture ) / 255.0f;
+		_Color.g = (float)double.Parse( MobData.cColorG, CultureInfo.InvariantCulture ) / 255.0f;
+		_Color.b = (float)double.Parse( MobData.cColorB, CultureInfo.InvariantCulture ) / 255.0f;
 		ChangeObjectColor(_Trans, _Color);
 		
-		_Scale					= (float)double.Parse(MobData.cScale);
+		_Scale					= (float)double.Parse(MobData.cScale, CultureInfo.InvariantCulture);
 
 		_Trans.localScale		= new Vector3(_Scale, _Scale, _Scale);
 		
@@ -219,7 +220,7 @@ public class MonsterAI : MonoBehaviour
 		
 		MonsterHP		ScriptHpBar	= HpBar.GetComponent(typeof(MonsterHP)) as MonsterHP;
 		cUtility.Assert(ScriptHpBar);
-		ScriptHpBar.SetMonster(this, (float)double.Parse(MobData.cHpHeightOffset));
+		ScriptHpBar.SetMonster(this, (float)double.Parse(MobData.cHpHeightOffset, CultureInfo.InvariantCulture));
 		HpBar.transform.parent	= _Trans;
 
 		
@@ -232,7 +233,7 @@ public class MonsterAI : MonoBehaviour
 			EffectModel.transform.localRotation	= Quaternion.identity;
 			
 			Vector3		EffectScale				= Vector3.zero;
-			EffectScale.x							= (float)double.Parse(MobData.cEffectScale);
+			EffectScale.x							= (float)double.Parse(MobData.cEffectScale, CultureInfo.InvariantCulture);
 			EffectScale.y							= EffectScale.x;
 			EffectScale.z							= EffectScale.x;
 			EffectModel.transform.localScale		= EffectScale;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 //-------------------------------------------------------------------------------
 // 2011/06/02 - Start
@@ -52,20 +53,20 @@ public class MonsterWave
 		
 		_WaveNum			= (int)double.Parse(Data.cWave);
 
-		_HpFactor			= (float)double.Parse(Data.cHPFactor);
-		_SpeedFactor		= (float)double.Parse(Data.cSpeedFactor);
-		_MPFactor			= (float)double.Parse(Data.cMPFactor);
-		_ElecResistFactor	= (float)double.Parse(Data.cElecResistFactor);
-		_FireResistFactor	= (float)double.Parse(Data.cFireResistFactor);
-		_IceResistFactor	= (float)double.Parse(Data.cIceResistFactor);
-		_WindResistFactor	= (float)double.Parse(Data.cWindResistFactor);
-		_ExpFactor			= (float)double.Parse(Data.cExpFactor);
-		_SkillGageFactor	= (float)double.Parse(Data.cSkillGageFactor);
+		_HpFactor			= (float)double.Parse(Data.cHPFactor, CultureInfo.InvariantCulture);
+		_SpeedFactor		= (float)double.Parse(Data.cSpeedFactor, CultureInfo.InvariantCulture);
+		_MPFactor			= (float)double.Parse(Data.cMPFactor, CultureInfo.InvariantCulture);
+		_ElecResistFactor	= (float)double.Parse(Data.cElecResistFactor, CultureInfo.InvariantCulture);
+		_FireResistFactor	= (float)double.Parse(Data.cFireResistFactor, CultureInfo.InvariantCulture);
+		_IceResistFactor	= (float)double.Parse(Data.cIceResistFactor, CultureInfo.InvariantCulture);
+		_WindResistFactor	= (float)double.Parse(Data.cWindResistFactor, CultureInfo.InvariantCulture);
+		_ExpFactor			= (float)double.Parse(Data.cExpFactor, CultureInfo.InvariantCulture);
+		_SkillGageFactor	= (float)double.Parse(Data.cSkillGageFactor, CultureInfo.InvariantCulture);
 
 		MobSet		NewSet		= new MobSet();
 		NewSet.Name				= Data.cMob1;
 		NewSet.Count			= (int)double.Parse(Data.cCount1);
-		NewSet.Interval			= (float)double.Parse(Data.cInterval1);
+		NewSet.Interval			= (float)double.Parse(Data.cInterval1, CultureInfo.InvariantCulture);
 		_Mobs.Add(NewSet);
 		_MobGenCounts.Add(0);
 
@@ -77,7 +78,7 @@ public class MonsterWave
 			MobSet		NewSet2		= new MobSet();
 			NewSet2.Name				= Data.cMob2;
 			NewSet2.Count				= (int)double.Parse(Data.cCount2);
-			NewSet2.Interval			= (float)double.Parse(Data.cInterval2);
+			NewSet2.Interval			= (float)double.Parse(Data.cInterval2, CultureInfo.InvariantCulture);
 			_Mobs.Add(NewSet2);
 			_MaxMobCount				+= NewSet2.Count;
 			_MobGenCounts.Add(0);
@@ -89,7 +90,7 @@ public class MonsterWave
 			NewSet3						= new MobSet();
 			NewSet3.Name				= Data.cMob3;
 			NewSet3.Count				= (int)double.Parse(Data.cCount3);
-			NewSet3.Interval			= (float)double.Parse(Data.cInterval3);
+			NewSet3.Interval			= (float)double.Parse(Data.cInterval3, CultureInfo.InvariantCulture);
 			_Mobs.Add(NewSet3);
 			_MaxMobCount				+= NewSet3.Count;
 			_MobGenCounts.Add(0);
@@ -106,20 +107,20 @@ public class MonsterWave
 		
 		_WaveNum			= (int)double.Parse(Data.cWave);
 
-		_HpFactor			= (float)double.Parse(Data.cHPFactor);
-		_SpeedFactor		= (float)double.Parse(Data.cSpeedFactor);
-		_MPFactor			= (float)double.Parse(Data.cMPFactor);
-		_ElecResistFactor	= (float)double.Parse(Data.cElecResistFactor);
-		_FireResistFactor	= (float)double.Parse(Data.cFireResistFactor);
-		_IceResistFactor	= (float)double.Parse(Data.cIceResistFactor);
-		_WindResistFactor	= (float)double.Parse(Data.cWindResistFactor);
-		_ExpFactor			= (float)double.Parse(Data.cExpFactor);
-		_SkillGageFactor	= (float)double.Parse(Data.cSkillGageFactor);
+		_HpFactor			= (float)double.Parse(Data.cHPFactor, CultureInfo.InvariantCulture);
+		_SpeedFactor		= (float)double.Parse(Data.cSpeedFactor, CultureInfo.InvariantCulture);
+		_MPFactor			= (float)double.Parse(Data.cMPFactor, CultureInfo.InvariantCulture);
+		_ElecResistFactor	= (float)double.Parse(Data.cElecResistFactor, CultureInfo.InvariantCulture);
+		_FireResistFactor	= (float)double.Parse(Data.cFireResistFactor, CultureInfo.InvariantCulture);
+		_IceResistFactor	= (float)double.Parse(Data.cIceResistFactor, CultureInfo.InvariantCulture);
+		_WindResistFactor	= (float)double.Parse(Data.cWindResistFactor, CultureInfo.InvariantCulture);
+		_ExpFactor			= (float)double.Parse(Data.cExpFactor, CultureInfo.InvariantCulture);
+		_SkillGageFactor	= (float)double.Parse(Data.cSkillGageFactor, CultureInfo.InvariantCulture);
 
 		MobSet		NewSet		= new MobSet();
 		NewSet.Name				= Data.cMob1;
 		NewSet.Count			= (int)double.Parse(Data.cCount1);
-		NewSet.Interval			= (float)double.Parse(Data.cInterval1);
+		NewSet.Interval			= (float)double.Parse(Data.cInterval1, CultureInfo.InvariantCulture);
 		_Mobs.Add(NewSet);
 		_MobGenCounts.Add(0);
 
@@ -131,7 +132,7 @@ public class MonsterWave
 			MobSet		NewSet2		= new MobSet();
 			NewSet2.Name				= Data.cMob2;
 			NewSet2.Count				= (int)double.Parse(Data.cCount2);
-			NewSet2.Interval			= (float)double.Parse(Data.cInterval2);
+			NewSet2.Interval			= (float)double.Parse(Data.cInterval2, CultureInfo.InvariantCulture);
 			_Mobs.Add(NewSet2);
 			_MaxMobCount				+= NewSet2.Count;
 			_MobGenCounts.Add(0);
@@ -143,7 +144,7 @@ public class MonsterWave
 			NewSet3						= new MobSet();
 			NewSet3.Name				= Data.cMob3;
 			NewSet3.Count				= (int)double.Parse(Data.cCount3);
-			NewSet3.Interval			= (float)double.Parse(Data.cInterval3);
+			NewSet3.Interval			= (float)double.Parse(Data.cInterval3, CultureInfo.InvariantCulture);
 			_Mobs.Add(NewSet3);
 			_MaxMobCount				+= NewSet3.Count;
 			_MobGenCounts.Add(0);
@@ -160,20 +161,20 @@ public class MonsterWave
 		
 		_WaveNum			= (int)double.Parse(Data.cWave);
 
-		_HpFactor			= (float)double.Parse(Data.cHPFactor);
-		_SpeedFactor		= (float)double.Parse(Data.cSpeedFactor);
-		_MPFactor			= (float)double.Parse(Data.cMPFactor);
-		_ElecResistFactor	= (float)double.Parse(Data.cElecResistFactor);
-		_FireResistFactor	= (float)double.Parse(Data.cFireResistFactor);
-		_IceResistFactor	= (float)double.Parse(Data.cIceResistFactor);
-		_WindResistFactor	= (float)double.Parse(Data.cWindResistFactor);
-		_ExpFactor			= (float)double.Parse(Data.cExpFactor);
-		_SkillGageFactor	= (float)double.Parse(Data.cSkillGageFactor);
+		_HpFactor			= (float)double.Parse(Data.cHPFactor, CultureInfo.InvariantCulture);
+		_SpeedFactor		= (float)double.Parse(Data.cSpeedFactor, CultureInfo.InvariantCulture);
+		_MPFactor			= (float)double.Parse(Data.cMPFactor, CultureInfo.InvariantCulture);
+		_ElecResistFactor	= (float)double.Parse(Data.cElecResistFactor, CultureInfo.InvariantCulture);
+		_FireResistFactor	= (float)double.Parse(Data.cFireResistFactor, CultureInfo.InvariantCulture);
+		_IceResistFactor	= (float)double.Parse(Data.cIceResistFactor, CultureInfo.InvariantCulture);
+		_WindResistFactor	= (float)double.Parse(Data.cWindResistFactor, CultureInfo.InvariantCulture);
+		_ExpFactor			= (float)double.Parse(Data.cExpFactor, CultureInfo.InvariantCulture);
+		_SkillGageFactor	= (float)double.Parse(Data.cSkillGageFactor, CultureInfo.InvariantCulture);
 
 		MobSet		NewSet		= new MobSet();
 		NewSet.Name				= Data.cMob1;
 		NewSet.Count			= (int)double.Parse(Data.cCount1);
-		NewSet.Interval			= (float)double.Parse(Data.cInterval1);
+		NewSet.Interval			= (float)double.Parse(Data.cInterval1, CultureInfo.InvariantCulture);
 		_Mobs.Add(NewSet);
 		_MobGenCounts.Add(0);
 
@@ -185,7 +186,7 @@ public class MonsterWave
 			MobSet		NewSet2		= new MobSet();
 			NewSet2.Name				= Data.cMob2;
 			NewSet2.Count				= (int)double.Parse(Data.cCount2);
-			NewSet2.Interval			= (float)double.Parse(Data.cInterval2);
+			NewSet2.Interval			= (float)double.Parse(Data.cInterval2, CultureInfo.InvariantCulture);
 			_Mobs.Add(NewSet2);
 			_MaxMobCount				+= NewSet2.Count;
 			_MobGenCounts.Add(0);
@@ -197,7 +198,7 @@ public class MonsterWave
 			NewSet3						= new MobSet();
 			NewSet3.Name				= Data.cMob3;
 			NewSet3.Count				= (int)double.Parse(Data.cCount3);
-			NewSet3.Interval			= (float)double.Parse(Data.cInterval3);
+			NewSet3.Interval			= (float)double.Parse(Data.cInterval3, CultureInfo.InvariantCulture);
 			_Mobs.Add(NewSet3);
 			_MaxMobCount				+= NewSet3.Count;
 			_MobGenCounts.Add(0);

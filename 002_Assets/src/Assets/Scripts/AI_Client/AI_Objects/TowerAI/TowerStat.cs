@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class TowerStat
 {
@@ -89,44 +90,44 @@ public class TowerStat
         _Level = (int)double.Parse(Data.cLevel);
         _MpCost = (int)double.Parse(Data.cMPCost);
         _ChargeCnt = (int)double.Parse(Data.cCharge);
-        _NoAttributeAtk = float.Parse(Data.cNonAttributeAtk);
+        _NoAttributeAtk = float.Parse(Data.cNonAttributeAtk, CultureInfo.InvariantCulture);
         _CurNoAttributeAtk = _NoAttributeAtk;
-        _ElecAtk = float.Parse(Data.cElecAtk);
+        _ElecAtk = float.Parse(Data.cElecAtk, CultureInfo.InvariantCulture);
         _CurElecAtk = _ElecAtk;
-        _FireAtk = float.Parse(Data.cFireAtk);
+        _FireAtk = float.Parse(Data.cFireAtk, CultureInfo.InvariantCulture);
         _CurFireAtk = _FireAtk;
-        _IceAtk = float.Parse(Data.cIceAtk);
+        _IceAtk = float.Parse(Data.cIceAtk, CultureInfo.InvariantCulture);
         _CurIceAtk = _IceAtk;
-        _WindAtk = float.Parse(Data.cWindAtk);
+        _WindAtk = float.Parse(Data.cWindAtk, CultureInfo.InvariantCulture);
         _CurWindAtk = _WindAtk;
         _TotalAtk = _NoAttributeAtk + _ElecAtk + _FireAtk + _IceAtk + _WindAtk;
         _CurTotalAtk = _TotalAtk;
-        _HolyFreeze = float.Parse(Data.cHolyFreeze);
+        _HolyFreeze = float.Parse(Data.cHolyFreeze, CultureInfo.InvariantCulture);
         _MultiTarget = (int)double.Parse(Data.cMultiTarget);
         _WarpCount = (int)double.Parse(Data.cWarp);
-        _Range = float.Parse(Data.cRange);
-        _FireRate = float.Parse(Data.cFireRate);
+        _Range = float.Parse(Data.cRange, CultureInfo.InvariantCulture);
+        _FireRate = float.Parse(Data.cFireRate, CultureInfo.InvariantCulture);
         _CurFireRate = _FireRate;
-        _ChargeRate = float.Parse(Data.cChargeDelay);
+        _ChargeRate = float.Parse(Data.cChargeDelay, CultureInfo.InvariantCulture);
         _CurChargeRate = _ChargeRate;
-        _YOffset = float.Parse(Data.cYoffset);
-        _BulletYOffset = float.Parse(Data.cBulletPosY);
-        _BulletSpeed = float.Parse(Data.cBulletSpeed);
+        _YOffset = float.Parse(Data.cYoffset, CultureInfo.InvariantCulture);
+        _BulletYOffset = float.Parse(Data.cBulletPosY, CultureInfo.InvariantCulture);
+        _BulletSpeed = float.Parse(Data.cBulletSpeed, CultureInfo.InvariantCulture);
         _CurBulletSpeed = _BulletSpeed;
-        _Color.a = float.Parse(Data.cAlpha) / 100.0f;
-        _Color.r = float.Parse(Data.cColorR) / 255.0f;
-        _Color.g = float.Parse(Data.cColorR) / 255.0f;
-        _Color.b = float.Parse(Data.cColorR) / 255.0f;
-        _FreezeRate = float.Parse(Data.cFreeze) / 100.0f;
-        _DamageRange = float.Parse(Data.cDamageRange);
+        _Color.a = float.Parse(Data.cAlpha, CultureInfo.InvariantCulture) / 100.0f;
+        _Color.r = float.Parse(Data.cColorR, CultureInfo.InvariantCulture) / 255.0f;
+        _Color.g = float.Parse(Data.cColorR, CultureInfo.InvariantCulture) / 255.0f;
+        _Color.b = float.Parse(Data.cColorR, CultureInfo.InvariantCulture) / 255.0f;
+        _FreezeRate = float.Parse(Data.cFreeze, CultureInfo.InvariantCulture) / 100.0f;
+        _DamageRange = float.Parse(Data.cDamageRange, CultureInfo.InvariantCulture);
         
-        _BulletScale.x = float.Parse(Data.cBulletScaleX);
-        _BulletScale.y = float.Parse(Data.cBulletScaleY);
-        _BulletScale.z = float.Parse(Data.cBulletScaleZ);
+        _BulletScale.x = float.Parse(Data.cBulletScaleX, CultureInfo.InvariantCulture);
+        _BulletScale.y = float.Parse(Data.cBulletScaleY, CultureInfo.InvariantCulture);
+        _BulletScale.z = float.Parse(Data.cBulletScaleZ, CultureInfo.InvariantCulture);
 
-        _Scale.x = float.Parse(Data.cScaleX);
-        _Scale.y = float.Parse(Data.cScaleY);
-        _Scale.z = float.Parse(Data.cScaleZ);
+        _Scale.x = float.Parse(Data.cScaleX, CultureInfo.InvariantCulture);
+        _Scale.y = float.Parse(Data.cScaleY, CultureInfo.InvariantCulture);
+        _Scale.z = float.Parse(Data.cScaleZ, CultureInfo.InvariantCulture);
 
         _BulletPrefab = Data.cPrefabBullet;
         if (false == GameManager.s_Inst._EffectMgr.AddInstance(_BulletPrefab))
@@ -168,7 +169,7 @@ public class TowerStat
             _AttackAni = Data.cAttackAni;
         }
 
-        _AttackAniSpeed = float.Parse(Data.cAttackAniSpeed);
+        _AttackAniSpeed = float.Parse(Data.cAttackAniSpeed, CultureInfo.InvariantCulture);
         _CurAttackAniSpeed = _AttackAniSpeed;
 
         _UpgradeSound = Data.cUpgradeSound;        
