@@ -3,6 +3,7 @@
 // one road from (-10, 3) over (0, 3) and (0, -3) to the gate at (6, -3); the player stands at (-3, 0).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -123,6 +124,26 @@ public class ScenarioTests : GameTest
 		Assert.False(OnScreen("_txtLine1") || OnScreen("Anghee"));
 		Run("ground -6 -2");			// the player's own again
 		Assert.Equal(ePlayerState.Moveing, Stat._eState);
+	}
+
+	[Fact]
+	public void TheTutorialsCameraShakeLastsItsHalfSecondWhereTheLocaleWritesADecimalComma()
+	{
+		CultureInfo was = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+		try
+		{
+			Commands.Start();
+			Run("press _btnPlay");
+			Run("wait 6");
+			Vector3 still = Camera.main.transform.localPosition;
+			Run("tap 640 360");
+			for (int i = 0; i < 50 && Camera.main.GetComponent<iTween>() == null; i++) Run("wait 0.1");
+			Assert.NotNull(Camera.main.GetComponent<iTween>());
+			Run("wait 0.6");
+			Assert.Equal(still, Camera.main.transform.localPosition);
+		}
+		finally { CultureInfo.CurrentCulture = was; }
 	}
 
 	[Fact]
