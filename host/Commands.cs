@@ -27,6 +27,8 @@ public static class Commands
 		string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return "";
 		string arg = words.Length > 1 ? words[1].Trim() : "";
+		int count;
+		if (s_Numbers.TryGetValue(words[0], out count) && !Numbers(arg, count)) return words[0] + " takes " + count + (count == 1 ? " number" : " numbers") + "\n" + Help;
 		switch (words[0])
 		{
 			case "press": return Press(arg);
@@ -78,6 +80,14 @@ public static class Commands
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	// The numbers each command takes; a line without them all is answered with the commands and not run.
+	static readonly Dictionary<string, int> s_Numbers = new Dictionary<string, int> { { "tap", 2 }, { "ground", 2 }, { "drag", 5 }, { "wait", 1 } };
+	static bool Numbers(string arg, int count)
+	{
+		string[] n = arg.Split(' ');
+		return n.Length >= count && Array.TrueForAll(n, s => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out _));
+	}
 
 	// The fingers go down, move over the frames and lift, each frame run.
 	static void Touches(Vector2[] from, Vector2[] to, int moveFrames)
