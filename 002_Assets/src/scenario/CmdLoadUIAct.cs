@@ -29,12 +29,13 @@ public class CmdLoadUIAct : BaseCommand
 
     public override bool Run()
     {
-        GameObject Prefab = GameObject.Instantiate(Resources.Load(_Prefab)) as GameObject;
+        GameObject Prefab = Resources.Load(_Prefab) as GameObject;
         if( null == Prefab)
         {
             cUtility.Error("CmdLoadUIAct::Run - Resources.Load(", _Prefab, ") - Failed!!");
             return true;
         }
+        Prefab = GameObject.Instantiate(Prefab) as GameObject;
         Prefab.name = _ObjName;
         Prefab.transform.parent        = GamePlayUIManager.s_Inst._ScenarioUI._Trans;
         Prefab.transform.localPosition = _Pos;

@@ -32,7 +32,13 @@ public class CmdObjectAddAct : BaseCommand
  
     public override bool Run() 
     {
-        GameObject Prefab = GameObject.Instantiate(Resources.Load(_Prefab)) as GameObject;
+        GameObject Prefab = Resources.Load(_Prefab) as GameObject;
+        if( null == Prefab)
+        {
+            cUtility.Error("CmdObjectAddAct::Run - Resources.Load(", _Prefab, ") - Failed!!");
+            return true;
+        }
+        Prefab = GameObject.Instantiate(Prefab) as GameObject;
         Prefab.name = _Name;
         Prefab.transform.position = _Position;
         Prefab.transform.rotation = Quaternion.Euler(_Rotate);

@@ -59,7 +59,7 @@ public class CmdObjectMoveAct : BaseCommand
                 
                 vMove *= 1.0f - ((_MoveEndTime-Time.realtimeSinceStartup) / _MoveTime);
 
-                if ( null != _Ani && string.Empty != _AniName)
+                if ( null != _Ani && string.Empty != _AniName && null != _Ani[_AniName])
                 {
                     _Ani.CrossFade(_Ani[_AniName].name);
                 }

@@ -64,7 +64,7 @@ public class CmdSetMobSelectMarkAct : BaseCommand
                 else
                 {
                     cUtility.Error("CmdSetMobSelectMarkAct::Run() - GameObject.Find( ", _Name + i.ToString(), " ) - Failed !!");
-                    return true;
+                    continue;
                 }
             }
             s_LastPlacedCount = 0;

@@ -89,9 +89,9 @@ public class SkillUI : Screen2D
         _btnUpgrade.AddEventListener("press", OnUpgradeSkill);
         _btnResetSkill.AddEventListener("press", OnResetSkill);
 
-		_OrigMightXPos = _btnMight.transform.position.x;
-	    _OrigHasteXPos = _btnHaste.transform.position.x;
-        _OrigHolyFreezeXPos = _btnHolyFreeze.transform.position.x;
+		_OrigMightXPos = _btnMight.transform.localPosition.x;
+	    _OrigHasteXPos = _btnHaste.transform.localPosition.x;
+        _OrigHolyFreezeXPos = _btnHolyFreeze.transform.localPosition.x;
 
         _CurMightXPos = _OrigMightXPos;
         _CurHasteXPos = _OrigHasteXPos;

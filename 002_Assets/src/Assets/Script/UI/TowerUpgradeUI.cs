@@ -95,7 +95,7 @@ public class TowerUpgradeUI : Screen2D {
 			}
 		}
 		
-		if (_btnRaceChange.isEnabled && false == _IsMaxLevel && false == _RaceChangeEnable)
+		if (null != _SelectedTower && _btnRaceChange.isEnabled && false == _IsMaxLevel && false == _RaceChangeEnable)
 		{
 			bool isOk = false;
 			

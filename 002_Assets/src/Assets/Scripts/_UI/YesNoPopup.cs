@@ -59,9 +59,9 @@ public class YesNoPopup : Screen2D
             SoundManager.s_Inst.PlayEffect(Camera.allCameras[0].transform.position, _btnYES._ClickSoundStr);
             // 잘 못 된 참조 방지
             _YESHandle(e); 
-            _YESHandle = null;
-            _NOHandle = null;
         }
+        _YESHandle = null;
+        _NOHandle = null;
 
         if( _CloseTime == 0f )		_CloseTime = s_CLOSEPOPUP_INTERVAL + Time.realtimeSinceStartup;		// 팝업 숨김
     }
@@ -73,9 +73,9 @@ public class YesNoPopup : Screen2D
             SoundManager.s_Inst.PlayEffect(Camera.allCameras[0].transform.position, _btnNO._ClickSoundStr);
             // 잘 못 된 참조 방지
             _NOHandle(e);
-            _YESHandle = null;
-            _NOHandle = null;
         }
+        _YESHandle = null;
+        _NOHandle = null;
 
         if( _CloseTime == 0f )		_CloseTime = s_CLOSEPOPUP_INTERVAL + Time.realtimeSinceStartup;		// 팝업 숨김
     }

@@ -83,6 +83,7 @@ public class MonsterInfoUI : Screen2D
 	{
 		_Trans.position				= s_UI_SHOWPOS;
 		_bShow						= true;
+		_CloseTime					= 0f;
 		cUtility.EnableRender( _Trans, true );
 
 		// 몹 정보 세팅	
