@@ -85,6 +85,21 @@ public class SkillPauseContinueTests : GameTest
 	}
 
 	[Fact]
+	public void AWindTowerLeftOutsideTheHasteAuraChargesItsBulletsAtItsOwnRateAgain()
+	{
+		StartStage(save => save.UpdateSkillData(1, 0, 1, 0, 0, 0, 0));
+		Run("press _tglWindIcon");
+		Run("ground -3 5");
+		Run("wait 3");		// the player stands by the tower, inside the aura
+		TowerWind wind = null;
+		foreach (TowerAI t in Gm._TowerMgr._mapPlacedTower.Values) wind = (TowerWind)t._Base;
+		Assert.InRange(wind._Stat._CurChargeRate, 1.34f, 1.36f);		// Haste 1: 1.5 s x 0.9
+		Run("ground 4 -6");
+		Run("wait 5");
+		Assert.Equal(1.5f, wind._Stat._CurChargeRate);
+	}
+
+	[Fact]
 	public void MeteorAndIceStoneAimedAtTheGroundDamageAndFreezeTheMonstersThereForTheirGauge()
 	{
 		StartStage(save => save.UpdateSkillData(0, 0, 0, 0, 1, 1, 0));

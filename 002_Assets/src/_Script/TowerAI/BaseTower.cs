@@ -139,20 +139,19 @@ public abstract class BaseTower
         }
 
         int Mp = GameManager.s_Inst._PlayerScript._Stat._CurrMp;
+        bool IsRaceChange = false;
+        if(_Stat._RaceChangeType != eTowerType.Error)
+        {
+            var _RaceStat = GameManager.s_Inst._TowerMgr.GetTowerStat(_Stat._RaceChangeType , _Stat._Level);
+            cUtility.Assert(null != _RaceStat);
+            if(Mp >= _RaceStat._MpCost && _Parent._KillCount >= _Stat._RequireKill)
+            {
+                IsRaceChange = true;
+            }
+        }
 
         if(_CurUpgradeAbleEffectID == -1)
         {
-            bool IsRaceChange = false;
-            if(_Stat._RaceChangeType != eTowerType.Error)
-            {
-                var _RaceStat = GameManager.s_Inst._TowerMgr.GetTowerStat(_Stat._RaceChangeType , _Stat._Level);
-                cUtility.Assert(null != _RaceStat);
-                if(Mp >= _RaceStat._MpCost && _Parent._KillCount >= _Stat._RequireKill)
-                {
-                    IsRaceChange = true;
-                }
-            }
-
             if(NextLevelStat._MpCost <= Mp || IsRaceChange == true)
             {
                 GameObject AttachedObject;
@@ -166,7 +165,7 @@ public abstract class BaseTower
         }
         else
         {
-            if(NextLevelStat._MpCost > Mp)
+            if(NextLevelStat._MpCost > Mp && IsRaceChange == false)
             {
                 _EffectManager.Stop(_CurUpgradeAbleEffectID);
                 _CurUpgradeAbleEffectID = -1;

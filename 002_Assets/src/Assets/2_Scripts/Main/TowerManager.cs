@@ -231,7 +231,7 @@ public class TowerManager  {
 		if(Old._KillCount < RequireKill) {
 			return false;
 		}
-		/// OldTower 와 같은 레벨의 타워 스탯 &&prefab template 클론을 얻어온다.
+		/// 종족 변경 타워 중 OldTower 의 다음 레벨의 타워 스탯 &&prefab template 클론을 얻어온다.
 		TowerStat NextStat = GetTowerStat(TargetType, Old._Base._Stat._Level);
 		cUtility.Assert(null != NextStat);
 		

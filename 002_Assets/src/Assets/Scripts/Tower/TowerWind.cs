@@ -66,6 +66,8 @@ public class TowerWind : BaseTower
 
 			// Bullet 생성
 			WindBullet Bullet	= CreateNewBullet( );
+			if ( null == Bullet )
+				return;
 			// Bullet 타워에 부착
 			AttachBulletChargeNode( Bullet );
 			// sound
@@ -94,6 +96,7 @@ public class TowerWind : BaseTower
 			_Stat._CurFireRate		= _Stat._FireRate;
 			_Stat._CurBulletSpeed	= _Stat._BulletSpeed;
 			_Stat._CurAttackAniSpeed = _Stat._AttackAniSpeed;
+			_Stat._CurChargeRate	= _Stat._ChargeRate;
 			
 			_Stat._CurTotalAtk		= _Stat._CurWindAtk;
 		}
@@ -139,7 +142,7 @@ public class TowerWind : BaseTower
 			_eState					= eTowerState.Attack;
 			_Ani.Rewind( _AttackAni.name );
 			_Ani[ _AttackAni.name ].speed = _Stat._CurAttackAniSpeed;
-			_AttackAniEndTime		= Time.time + ( _AttackAni.length * _Stat._CurAttackAniSpeed );
+			_AttackAniEndTime		= Time.time + ( _AttackAni.length / _Stat._CurAttackAniSpeed );
 		}
 
 		PlayAttackSound();

@@ -116,8 +116,8 @@ public class TowerStat
         _CurBulletSpeed = _BulletSpeed;
         _Color.a = float.Parse(Data.cAlpha, CultureInfo.InvariantCulture) / 100.0f;
         _Color.r = float.Parse(Data.cColorR, CultureInfo.InvariantCulture) / 255.0f;
-        _Color.g = float.Parse(Data.cColorR, CultureInfo.InvariantCulture) / 255.0f;
-        _Color.b = float.Parse(Data.cColorR, CultureInfo.InvariantCulture) / 255.0f;
+        _Color.g = float.Parse(Data.cColorG, CultureInfo.InvariantCulture) / 255.0f;
+        _Color.b = float.Parse(Data.cColorB, CultureInfo.InvariantCulture) / 255.0f;
         _FreezeRate = float.Parse(Data.cFreeze, CultureInfo.InvariantCulture) / 100.0f;
         _DamageRange = float.Parse(Data.cDamageRange, CultureInfo.InvariantCulture);
         

@@ -91,7 +91,7 @@ public class TowerEarth : BaseTower
             _eState = eTowerState.Attack;
             _Ani.Rewind(_AttackAni.name);
             _Ani[_AttackAni.name].speed = _Stat._CurAttackAniSpeed;
-            _AttackAniEndTime = Time.time + ((_AttackAni.length) * _Stat._CurAttackAniSpeed);
+            _AttackAniEndTime = Time.time + ((_AttackAni.length) / _Stat._CurAttackAniSpeed);
         }
 
         PlayAttackSound();

@@ -73,6 +73,7 @@ public class TowerElec : BaseTower
             _Stat._CurFireRate = _Stat._FireRate;
             _Stat._CurBulletSpeed = _Stat._BulletSpeed;
             _Stat._CurAttackAniSpeed = _Stat._AttackAniSpeed;
+            _Stat._CurChargeRate = _Stat._ChargeRate;
             _Stat._CurTotalAtk = _Stat._CurElecAtk;
             return;
         }
@@ -126,7 +127,7 @@ public class TowerElec : BaseTower
             _eState = eTowerState.Attack;
             _Ani.Rewind(_AttackAni.name);
             _Ani[_AttackAni.name].speed = _Stat._CurAttackAniSpeed;
-            _AttackAniEndTime = Time.time + ((_AttackAni.length) * _Stat._CurAttackAniSpeed);
+            _AttackAniEndTime = Time.time + ((_AttackAni.length) / _Stat._CurAttackAniSpeed);
         }
 
         PlayAttackSound();

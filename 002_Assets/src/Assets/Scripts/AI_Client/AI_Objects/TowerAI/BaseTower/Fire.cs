@@ -73,6 +73,7 @@ public class TowerFire : BaseTower
             _Stat._CurFireRate = _Stat._FireRate;
             _Stat._CurBulletSpeed = _Stat._BulletSpeed;
             _Stat._CurAttackAniSpeed = _Stat._AttackAniSpeed;
+            _Stat._CurChargeRate = _Stat._ChargeRate;
             _Stat._CurTotalAtk = _Stat._CurFireAtk;
             return;
         }
@@ -129,7 +130,7 @@ public class TowerFire : BaseTower
             _eState = eTowerState.Attack;
             _Ani.Rewind(_AttackAni.name);
             _Ani[_AttackAni.name].speed = _Stat._CurAttackAniSpeed;
-            _AttackAniEndTime = Time.time + ((_AttackAni.length) * _Stat._CurAttackAniSpeed);
+            _AttackAniEndTime = Time.time + ((_AttackAni.length) / _Stat._CurAttackAniSpeed);
         }
 
         PlayAttackSound();
