@@ -79,6 +79,7 @@ public class GamePlayTests : GameTest
 		Assert.True(Near(new Vector3(-10, 0, 3), slime._Trans.position));
 		Run("wait 8");		// 12 of the road's 22 units at 1.5 a second: past the first turn
 		Assert.Equal(2, slime._CurrPath);
+		Assert.True(Near(Camera.main.transform.forward, slime._Trans.FindChild("HpBar(Clone)").forward));		// its HP bar faces the camera
 		Assert.InRange(slime._Trans.position.x, -0.1f, 0.1f);
 		Run("wait 4");		// past the second turn, on to the gate
 		Assert.Equal(3, slime._CurrPath);
@@ -185,6 +186,30 @@ public class GamePlayTests : GameTest
 		Assert.Equal(new object[] { eTowerType.Earth, 3, kills }, new object[] { earth._Base._RTTI, earth._Base._Stat._Level, earth._KillCount });
 		Assert.Equal(mp - 150, Stat._CurrMp);
 		Assert.True(elec == null);
+	}
+
+	[Fact]
+	public void TwoVolcanoesBurnAMonsterInBothTheirRangesEachWithItsFireAttack()
+	{
+		StartStage(null);
+		Stat._CurrMp = 600;		// two fire towers, their upgrades and their race changes
+		foreach (int x in new[] { -1, 1 })
+		{
+			Place("_tglFireIcon", x, 1)._KillCount = 3;
+			Select(x, 1);
+			Run("press _btnUpgrade");
+			Run("press _btnRaceChange");
+			Run("press _btnClose");
+			Run("wait 1");
+		}
+		Assert.Equal(new[] { eTowerType.Volcano, eTowerType.Volcano }, new[] { TowerAt(-1, 1)._Base._RTTI, TowerAt(1, 1)._Base._RTTI });
+		Run("press _btnSkip");
+		MonsterAI slime = Mobs._Monsters[0];
+		slime._CurHP = 1000;
+		Run("wait 7");		// at the road's first turn, in both towers' range
+		float hp = slime._CurHP;
+		Run("wait 4");
+		Assert.InRange(hp - slime._CurHP, 150f, 170f);		// 20 fire a second from each
 	}
 
 	[Fact]

@@ -227,7 +227,11 @@ public class MonsterAI : MonoBehaviour
 		if( !cUtility.IsEmptyXMLString(MobData.cEffect) )
 		{
 			GameObject	EffectModel;
-			GameManager.s_Inst._EffectMgr.GetClonedEffect(MobData.cEffect, out EffectModel);
+			if (!GameManager.s_Inst._EffectMgr.GetClonedEffect(MobData.cEffect, out EffectModel))
+			{
+				cUtility.Error("MonsterAI::Initialize - EffectMgr.GetClonedEffect(", MobData.cEffect, ") Failed!");
+				return false;
+			}
 			EffectModel.transform.parent		= _Trans;
 			EffectModel.transform.localPosition	= Vector3.zero;
 			EffectModel.transform.localRotation	= Quaternion.identity;
@@ -423,6 +427,11 @@ public class MonsterAI : MonoBehaviour
 	
 	public bool SetFreezeDamage(float Atk, float FreezeRate, float ContinueTime, int TowerID)
 	{
+		if(eMonsterState.Deaded == _eState)
+		{
+			return false;
+		}
+		
 		// 데미지
 		float		AppliedRate	= FreezeRate - _IceResist;
 		if(0.0f >= AppliedRate)
@@ -564,6 +573,7 @@ public class MonsterAI : MonoBehaviour
 			if( !GameManager.s_Inst._EffectMgr.Play(MonsterManager.s_FREZZE_EFFCT_NAME, out _FreezeObj, out _FreezeEffIdx) )
 			{
 				cUtility.Error("MonsterAI::RunningUpdate - EffectMgr.Play(", MonsterManager.s_FREZZE_EFFCT_NAME, ") Failed!!");
+				return;
 			}
 			_FreezeObj.transform.position	= _Trans.position;
 		}
@@ -595,14 +605,16 @@ public class MonsterAI : MonoBehaviour
 		List<BaseTower> removeList = new List<BaseTower>();
 		_HolyFreezeSpeed = _FreezeSpeed * (1.0f - (_HolyFreezeByPlayer / 100.0f));
 		
+		float HolyFireTimeDelta = Time.time - _LastHolyFireDamageCheckTime;
+		_LastHolyFireDamageCheckTime = Time.time;
+		
 		foreach(KeyValuePair<int, BaseTower> data in _HolyFireTowers)
 		{
 			BaseTower tower = data.Value;
 			
 			Vector3 temp = tower._Trans.position - _Trans.position;
 			
-			SetHolyFireDamage(Time.time - _LastHolyFireDamageCheckTime, tower._Stat._CurFireAtk, tower._Parent._TowerID);
-			_LastHolyFireDamageCheckTime = Time.time;
+			SetHolyFireDamage(HolyFireTimeDelta, tower._Stat._CurFireAtk, tower._Parent._TowerID);
 
 			if(temp.magnitude > tower._Stat._Range)
 			{

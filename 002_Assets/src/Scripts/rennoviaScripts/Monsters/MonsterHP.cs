@@ -54,6 +54,6 @@ public class MonsterHP : MonoBehaviour
 		Scale.x								= HpAspect;
 		_ScaleTrans.localScale				= Scale;
 		
-		_Trans.rotation						= Quaternion.Euler(_CamTrans.forward);
+		_Trans.rotation						= Quaternion.LookRotation(_CamTrans.forward);
 	}
 } // class MonsterHP

@@ -31,7 +31,7 @@ public class ElecBullet : MonoBehaviour
         Pos.y += Stat._BulletYOffset;
         _Trans.position = Pos;
 
-        _Trans.rotation = Quaternion.LookRotation(Target._AttackTargetNode.position);
+        _Trans.rotation = Quaternion.LookRotation(Target._AttackTargetNode.position - Pos);
 
         _Target = Target;
         _TargetID = Target._ID;
@@ -58,6 +58,11 @@ public class ElecBullet : MonoBehaviour
     {
         if(false ==  _MonsterMgr.IsExistMonster(_TargetID))
         {
+            if(string.Empty != _MoveSoundStopName)
+            {
+                SoundManager.s_Inst.StopSound(_MoveSoundStopName);
+            }
+
             Destroy(this.gameObject);
             return;
         }

@@ -31,7 +31,7 @@ public class FireBullet : MonoBehaviour
         Pos.y += Stat._BulletYOffset;
         _Trans.position = Pos;
 
-        _Trans.rotation = Quaternion.LookRotation(TargetPos);
+        _Trans.rotation = Quaternion.LookRotation(TargetPos - Pos);
 
         _Atk = Stat._CurFireAtk;
         _Speed = Stat._CurBulletSpeed;

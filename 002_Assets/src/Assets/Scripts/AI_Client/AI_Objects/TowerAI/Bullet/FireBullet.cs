@@ -81,6 +81,11 @@ public class WindBullet : MonoBehaviour
 
             if (null == _Target)
             {
+                if (string.Empty != _MoveSoundStopName)
+                {
+                    SoundManager.s_Inst.StopSound(_MoveSoundStopName);
+                }
+
                 Destroy(gameObject);
                 return;
             }

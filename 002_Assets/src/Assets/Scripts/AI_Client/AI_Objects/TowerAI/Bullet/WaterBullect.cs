@@ -28,7 +28,7 @@ public class WaterBullet : MonoBehaviour
         Vector3 TowerPos = Tower._Trans.position;
         TowerPos.y += Stat._BulletYOffset;
         _Trans.position = TowerPos;
-        _Trans.rotation = Quaternion.LookRotation(TargetPos);
+        _Trans.rotation = Quaternion.LookRotation(TargetPos - TowerPos);
         _Atk = Stat._CurNoAttributeAtk;
         _IceAtk = Stat._CurIceAtk;
         _FreezeRate = Stat._FreezeRate;
