@@ -107,6 +107,11 @@ public class SaveDataTests : GameTest
 		ResourceData again = LoadSave();
 		Assert.Equal(7, again._XMLSave._SaveData._Entity._Level);
 		Assert.Equal((int)eRANK.C, again._XMLSave._SaveRankData._Entity._Stage1_1Rank);
+
+		File.Delete(Path.Combine(DataPath, "Backup.xml"));		// a backup without its save file: restore fails, the save stays
+		Assert.False(again._XMLSave.RestoreBackup(again));
+		Assert.Equal(7, again._XMLSave._SaveData._Entity._Level);
+		Assert.Equal(7, LoadSave()._XMLSave._SaveData._Entity._Level);
 	}
 
 	static void Write<T>(string path, T data)

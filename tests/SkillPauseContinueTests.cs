@@ -248,5 +248,7 @@ public class SkillPauseContinueTests : GameTest
 		co.RestoreFromLoadedString(saved);
 		Assert.Equal(new object[] { 1, eGameStatus.WaitNext, 1, 1 }, new object[] { co._WaveNum, co._eCurrGameStatus, co._Towers.Count, co._Monsters.Count });
 		Assert.Equal(saved, co.GetStringForWrite());
+		co.ClearGameData();
+		Assert.EndsWith("|0|0|", co.GetStringForWrite());		// no towers, no monsters
 	}
 }

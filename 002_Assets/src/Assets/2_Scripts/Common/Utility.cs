@@ -103,7 +103,7 @@ public class cUtility {
 			return true;
 		}
 		/// "0" 일수도 잇기때문에..
-		if(Str.IndexOf("0.0") != -1) {
+		if("0.0" == Str) {
 			return true;
 		}
 		return false;

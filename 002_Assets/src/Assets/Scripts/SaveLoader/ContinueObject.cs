@@ -278,6 +278,7 @@ public class ContinueObject : MonoBehaviour
         _Episode = 0;
         _Stage = 0;
         _Towers.Clear();
+        _Monsters.Clear();
     }
 
     public string GetStringForWrite()

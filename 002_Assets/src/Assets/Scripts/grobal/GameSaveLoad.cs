@@ -146,6 +146,7 @@ public class GameSaveLoad
         // 버전 정보 백업
         if (false == _Version.BackupVersion())
         {
+            GetFileName(out _FileName, out _RankFileName, false);
             return false;
         }
 
@@ -343,11 +344,16 @@ public class GameSaveLoad
     {
         // UpdateData버전 이라
         object SaveData;
-        LoadXML(SaveCreate_Ver_11000.s_VERSIONSTR, out SaveData);
-        object RankData;
-        LoadRankXML(SaveCreate_Ver_11000.s_VERSIONSTR, out RankData);
-
+        if (false == LoadXML(SaveCreate_Ver_11000.s_VERSIONSTR, out SaveData))
+        {
+            return false;
+        }
         _SaveData = SaveData as SaveData_VER_1_1000;
+        object RankData;
+        if (false == LoadRankXML(SaveCreate_Ver_11000.s_VERSIONSTR, out RankData))
+        {
+            return false;
+        }
         _SaveRankData = RankData as SaveRankData_VER_1_1000;
 
         return true;
@@ -979,7 +985,7 @@ public class GameSaveLoad
         }
 
 
-        return false;
+        return (1 <= Episode && 7 >= Episode && 1 <= Stage && 8 >= Stage);
     }
 
     public void UpdateLanguageData( ResourceData Parent, eLanguage Lang)

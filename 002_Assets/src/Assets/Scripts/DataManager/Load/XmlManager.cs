@@ -1400,7 +1400,7 @@ public class ScenarioLoader
 	
 	public void Load(string FileName)
 	{        
-		if(null == _XMLData)
+		if(null == _XMLData || FileName != _XMLData.name)
 		{
 			_XMLData = Resources.Load("XML/" + FileName) as TextAsset;
 		}
