@@ -188,8 +188,9 @@ public class GamePlayTests : GameTest
 		Assert.True(elec == null);
 	}
 
-	[Fact]
-	public void TwoVolcanoesBurnAMonsterInBothTheirRangesEachWithItsFireAttack()
+	// Two Volcanoes beside the road's first turn, made from Fire towers upgraded with the MP and kills given, then the
+	// first wave's first monster, given HP enough to be burnt for a while.
+	static MonsterAI TwoVolcanoesAndAMonster()
 	{
 		StartStage(null);
 		Stat._CurrMp = 600;		// two fire towers, their upgrades and their race changes
@@ -206,10 +207,29 @@ public class GamePlayTests : GameTest
 		Run("press _btnSkip");
 		MonsterAI slime = Mobs._Monsters[0];
 		slime._CurHP = 1000;
+		return slime;
+	}
+
+	[Fact]
+	public void TwoVolcanoesBurnAMonsterInBothTheirRangesEachWithItsFireAttack()
+	{
+		MonsterAI slime = TwoVolcanoesAndAMonster();
 		Run("wait 7");		// at the road's first turn, in both towers' range
 		float hp = slime._CurHP;
 		Run("wait 4");
 		Assert.InRange(hp - slime._CurHP, 150f, 170f);		// 20 fire a second from each
+	}
+
+	[Fact]
+	public void ASoldVolcanoBurnsTheMonsterNoMore()
+	{
+		MonsterAI slime = TwoVolcanoesAndAMonster();
+		Run("wait 6.5");
+		Select(-1, 1);
+		Run("press _btnSell");
+		float hp = slime._CurHP;
+		Run("wait 4");
+		Assert.InRange(hp - slime._CurHP, 75f, 85f);		// the one left
 	}
 
 	[Fact]

@@ -611,6 +611,12 @@ public class MonsterAI : MonoBehaviour
 		foreach(KeyValuePair<int, BaseTower> data in _HolyFireTowers)
 		{
 			BaseTower tower = data.Value;
+			// 팔린 타워
+			if(null == tower._Parent)
+			{
+				removeList.Add(tower);
+				continue;
+			}
 			
 			Vector3 temp = tower._Trans.position - _Trans.position;
 			
