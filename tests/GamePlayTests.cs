@@ -57,17 +57,14 @@ public class GamePlayTests : GameTest
 	[Fact]
 	public void AStageReadsItsTablesAlikeWhereTheLocaleWritesADecimalComma()
 	{
-		CultureInfo was = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo("es-ES");
-		try
+		InCulture("es-ES", () =>
 		{
 			StartStage(null);
 			Assert.Equal(1.5f, Place("_tglFireIcon", -1, 1)._Base._Stat._FireRate);
 			Run("press _btnSkip");
 			Assert.Equal(1.5f, Mobs._Waves[0]._Mobs[0].Interval);
 			Assert.Equal(1.5f, Mobs._Monsters[0]._Speed);
-		}
-		finally { CultureInfo.CurrentCulture = was; }
+		});
 	}
 
 	[Fact]

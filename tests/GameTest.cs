@@ -1,5 +1,6 @@
 // Each test starts the game afresh, as the host does, with its own empty data folder.
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -57,6 +58,15 @@ public abstract class GameTest : IDisposable
 		Run("press " + stageButton);
 		Run("press _btnStart");
 		Run("wait 4");
+	}
+
+	// Runs the steps as on a device whose locale is that culture.
+	protected static void InCulture(string name, Action steps)
+	{
+		CultureInfo was = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo(name);
+		try { steps(); }
+		finally { CultureInfo.CurrentCulture = was; }
 	}
 
 	public void Dispose()

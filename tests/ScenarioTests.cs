@@ -3,7 +3,6 @@
 // one road from (-10, 3) over (0, 3) and (0, -3) to the gate at (6, -3); the player stands at (-3, 0).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -129,9 +128,7 @@ public class ScenarioTests : GameTest
 	[Fact]
 	public void TheTutorialsCameraShakeLastsItsHalfSecondWhereTheLocaleWritesADecimalComma()
 	{
-		CultureInfo was = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo("es-ES");
-		try
+		InCulture("es-ES", () =>
 		{
 			Commands.Start();
 			Run("press _btnPlay");
@@ -142,8 +139,7 @@ public class ScenarioTests : GameTest
 			Assert.NotNull(Camera.main.GetComponent<iTween>());
 			Run("wait 0.6");
 			Assert.Equal(still, Camera.main.transform.localPosition);
-		}
-		finally { CultureInfo.CurrentCulture = was; }
+		});
 	}
 
 	[Fact]
