@@ -59,8 +59,10 @@ public class GamePlayTests : GameTest
 	{
 		InCulture("es-ES", () =>
 		{
-			StartStage(null);
+			StartStage(save => save.UpdateSkillData(1, 0, 1, 0, 0, 0, 0));
 			Assert.Equal(1.5f, Place("_tglFireIcon", -1, 1)._Base._Stat._FireRate);
+			Assert.InRange(Place("_tglWindIcon", -3, 5)._Base._Stat._CurChargeRate, 1.34f, 1.36f);		// 1.5 s x Haste's 0.9 in the aura
+			Assert.Equal(3.5f, Stat._SkillMeteorList[1].SkillRange);
 			Run("press _btnSkip");
 			Assert.Equal(1.5f, Mobs._Waves[0]._Mobs[0].Interval);
 			Assert.Equal(1.5f, Mobs._Monsters[0]._Speed);
