@@ -1,18 +1,14 @@
 // Stand-in for the 2D UI toolkit the game was built on (Screen2D, Screen2DManager, Screen2DTransition, Element2D,
-// Quad2D, Sprite2D, Button2D, Toggle2D, QuadUI and its event types), written from the game's calls: listeners per
+// Quad2D, Sprite2D, Button2D, Toggle2D, QuadUI and its event type Event2D), written from the game's calls: listeners per
 // event name, "press" and "release" dispatched on an enabled, visible, on-screen button of a shown screen while
 // QuadUI lets input through, a toggle's value flipped before "release", screens opening and closing with their state
 // and telling their manager. Nothing is drawn: visibility is a renderer's enabled flag.
 using System.Collections.Generic;
 using UnityEngine;
 
-public class EQEQEvent
+public class Event2D
 {
-}
-
-public class EVREBEXEvent : EQEQEvent
-{
-	public delegate void EventHandler(EVREBEXEvent e);
+	public delegate void EventHandler(Event2D e);
 }
 
 public class QuadUI
@@ -65,21 +61,21 @@ public class Sprite2D : Element2D
 // The listeners of one control, by event name.
 public class EventDispatcher2D
 {
-	readonly Dictionary<string, List<EVREBEXEvent.EventHandler>> m_Listeners = new Dictionary<string, List<EVREBEXEvent.EventHandler>>();
+	readonly Dictionary<string, List<Event2D.EventHandler>> m_Listeners = new Dictionary<string, List<Event2D.EventHandler>>();
 
-	public void Add(string type, EVREBEXEvent.EventHandler handler)
+	public void Add(string type, Event2D.EventHandler handler)
 	{
-		List<EVREBEXEvent.EventHandler> list;
-		if (!m_Listeners.TryGetValue(type, out list)) m_Listeners[type] = list = new List<EVREBEXEvent.EventHandler>();
+		List<Event2D.EventHandler> list;
+		if (!m_Listeners.TryGetValue(type, out list)) m_Listeners[type] = list = new List<Event2D.EventHandler>();
 		list.Add(handler);
 	}
 
 	public void Dispatch(string type)
 	{
-		List<EVREBEXEvent.EventHandler> list;
+		List<Event2D.EventHandler> list;
 		if (!m_Listeners.TryGetValue(type, out list)) return;
-		EVREBEXEvent e = new EVREBEXEvent();
-		foreach (EVREBEXEvent.EventHandler h in list.ToArray()) h(e);
+		Event2D e = new Event2D();
+		foreach (Event2D.EventHandler h in list.ToArray()) h(e);
 	}
 }
 
@@ -94,7 +90,7 @@ public class Button2D : Element2D
 	public bool isEnabled { get { return m_Enabled; } }
 	public void Enable() { m_Enabled = true; }
 	public void Disable() { m_Enabled = false; m_Pressed = false; }
-	public void AddEventListener(string type, EVREBEXEvent.EventHandler handler) { m_Events.Add(type, handler); }
+	public void AddEventListener(string type, Event2D.EventHandler handler) { m_Events.Add(type, handler); }
 	public void UserRelease() { m_Pressed = false; }
 
 	public bool CanTouch { get { return m_Enabled && QuadUI.Interactive && IsShown(gameObject); } }

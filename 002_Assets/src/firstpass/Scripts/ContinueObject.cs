@@ -58,7 +58,7 @@ public class ContinueScreen : Screen2D {
 		}
 	}
 	
-	protected void OnContinue( EVREBEXEvent e ) {
+	protected void OnContinue( Event2D e ) {
 		if( true == StageSelecUIManager.s_Inst._IsStageDetail )
 		{
 			return;
@@ -69,7 +69,7 @@ public class ContinueScreen : Screen2D {
 	}
 
 
-	public void OnPopupYESClicked(EVREBEXEvent e)
+	public void OnPopupYESClicked(Event2D e)
 	{
 		StageSelecUIManager.s_Inst._ResourceMgr.SaveContinueData( true );
 		
@@ -80,7 +80,7 @@ public class ContinueScreen : Screen2D {
 		StageSelecUIManager.s_Inst._StageDetailUI.SetStageLoad( ContinueObjScr._Episode, ContinueObjScr._Stage, ContinueObjScr._Difficulty );
 	}
 
-	public void OnPopupCanceled(EVREBEXEvent e)
+	public void OnPopupCanceled(Event2D e)
 	{
 		StageSelecUIManager.s_Inst._StageDetailUI._txtSysMsg.text = _ContinueExistMsg;
 	}

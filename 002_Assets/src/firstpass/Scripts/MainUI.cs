@@ -87,7 +87,7 @@ public class MainUI : Screen2D {
 		}
 	}
 
-	protected void OnPlay( EVREBEXEvent e ) {
+	protected void OnPlay( Event2D e ) {
 		if( _bShowMessage ) {
 			return;
 		}
@@ -107,7 +107,7 @@ public class MainUI : Screen2D {
 		}
 	}
 	
-	protected void OnResetSaveData( EVREBEXEvent e )	{
+	protected void OnResetSaveData( Event2D e )	{
 		if( _bShowMessage ) {
 			return;
 		}
@@ -119,7 +119,7 @@ public class MainUI : Screen2D {
 		}
 	}
 	
-	protected void OnHomeLink( EVREBEXEvent e )	{
+	protected void OnHomeLink( Event2D e )	{
 		if( _bShowMessage ) {
 			return;
 		}
@@ -127,7 +127,7 @@ public class MainUI : Screen2D {
 		Application.OpenURL( "http://www.facebook.com/examplestudio" );
 	}
 	
-	protected void OnMuteToggle( EVREBEXEvent e )	{
+	protected void OnMuteToggle( Event2D e )	{
 		if( _bShowMessage ) {
 			return;
 		}
@@ -149,7 +149,7 @@ public class MainUI : Screen2D {
 		}
 	}
 
-	protected void OnEnglishSelected( EVREBEXEvent e ) {
+	protected void OnEnglishSelected( Event2D e ) {
 		if( _IsLanguageSelectMode )
 		{
 			if( MainUIManager.s_Inst._ResourceMgr._XMLSave._SaveData._Entity._Language != (int)eLanguage.English )
@@ -170,7 +170,7 @@ public class MainUI : Screen2D {
 		SoundManager.s_Inst.PlayEffect( Camera.allCameras[0].transform.position, _btnEng._ClickSoundStr );
 	}
 	
-	protected void OnKoreaSelected( EVREBEXEvent e )	{
+	protected void OnKoreaSelected( Event2D e )	{
 		if( _IsLanguageSelectMode )
 		{
 			if( MainUIManager.s_Inst._ResourceMgr._XMLSave._SaveData._Entity._Language != (int)eLanguage.Korea )
@@ -190,7 +190,7 @@ public class MainUI : Screen2D {
 		SoundManager.s_Inst.PlayEffect( Camera.allCameras[0].transform.position, _btnKor._ClickSoundStr );
 	}
 	
-	protected void OnJapanSelected( EVREBEXEvent e )	{
+	protected void OnJapanSelected( Event2D e )	{
 		if( _IsLanguageSelectMode )
 		{
 			if( MainUIManager.s_Inst._ResourceMgr._XMLSave._SaveData._Entity._Language != (int)eLanguage.Japan )
@@ -210,7 +210,7 @@ public class MainUI : Screen2D {
 		SoundManager.s_Inst.PlayEffect( Camera.allCameras[0].transform.position, _btnJpn._ClickSoundStr );
 	}
 	
-	protected void OnSpainSelected( EVREBEXEvent e )	{
+	protected void OnSpainSelected( Event2D e )	{
 		if( _IsLanguageSelectMode )
 		{
 			if( MainUIManager.s_Inst._ResourceMgr._XMLSave._SaveData._Entity._Language != (int)eLanguage.Spain )
@@ -230,7 +230,7 @@ public class MainUI : Screen2D {
 		SoundManager.s_Inst.PlayEffect( Camera.allCameras[0].transform.position, _btnSpa._ClickSoundStr );
 	}
 	
-	protected void OnChanaSelected( EVREBEXEvent e )	{
+	protected void OnChanaSelected( Event2D e )	{
 		if( _IsLanguageSelectMode )
 		{
 			if( MainUIManager.s_Inst._ResourceMgr._XMLSave._SaveData._Entity._Language != (int)eLanguage.Chana )
@@ -250,21 +250,21 @@ public class MainUI : Screen2D {
 		SoundManager.s_Inst.PlayEffect( Camera.allCameras[0].transform.position, _btnCha._ClickSoundStr );
 	}
 	
-	protected void OnRestore( EVREBEXEvent e ) {
+	protected void OnRestore( Event2D e ) {
 		if (false == MainUIManager.s_Inst._YesNoPopupScr._IsPopupShow)
 		{
 			MainUIManager.s_Inst._YesNoPopupScr.SetPopup(OnYESRestore, OnNORestore, ePOPUP_TYPE.RestoreBackup );
 		}
 	}
 
-	protected void OnBackup( EVREBEXEvent e ) {
+	protected void OnBackup( Event2D e ) {
 		if (false == MainUIManager.s_Inst._YesNoPopupScr._IsPopupShow)
 		{
 			MainUIManager.s_Inst._YesNoPopupScr.SetPopup(OnYESBackup, OnNOBackup, ePOPUP_TYPE.MakeBackup);
 		}
 	}
 
-	public void OnYESRestore(EVREBEXEvent e)
+	public void OnYESRestore(Event2D e)
 	{
 		bool bRet = MainUIManager.s_Inst._ResourceMgr._XMLSave.RestoreBackup(MainUIManager.s_Inst._ResourceMgr);
 		if (bRet)
@@ -279,12 +279,12 @@ public class MainUI : Screen2D {
 		_ClearTextTime = Time.time + s_BACKUPMESSAGE_INTERVAL;
 	}
 
-	public void OnNORestore(EVREBEXEvent e)
+	public void OnNORestore(Event2D e)
 	{
 		
 	}
 	
-	public void OnYESBackup(EVREBEXEvent e)
+	public void OnYESBackup(Event2D e)
 	{
 		bool bBackup = MainUIManager.s_Inst._ResourceMgr._XMLSave.MakeBackup();
 		if (!bBackup)
@@ -297,7 +297,7 @@ public class MainUI : Screen2D {
 		_ClearTextTime = Time.time + s_BACKUPMESSAGE_INTERVAL;
 	}
 	
-	public void OnNOBackup(EVREBEXEvent e)
+	public void OnNOBackup(Event2D e)
 	{
 		
 	}

@@ -145,7 +145,7 @@ public class TowerManager  {
 		_WarpTargetPos = GridPos;
 		GamePlayUIManager.s_Inst._YesNoPopupScr.SetPopup(OnYesWarp, OnNoWarp, ePOPUP_TYPE.WarpRemind);
 	}
-	public void OnYesWarp(EVREBEXEvent e) {
+	public void OnYesWarp(Event2D e) {
 		_WarpingTower._Trans.position = _WarpTargetPos;
 		GameManager.s_Inst._GridObj.renderer.enabled = false;
 		_IsTowerWarpMode = false;
@@ -155,7 +155,7 @@ public class TowerManager  {
 			_WarpingTower._Base._CurUpgradeAbleEffectID = -1;
 		}
 	}
-	public void OnNoWarp(EVREBEXEvent e) {
+	public void OnNoWarp(Event2D e) {
 		GameManager.s_Inst._GridObj.renderer.enabled = false;
 		_IsTowerWarpMode = false;
 	}

@@ -180,13 +180,13 @@ public class GamePlayUI : Screen2D
 	}
 
 	// event handler
-	public void OnSkip( EQEQEvent e )
+	public void OnSkip( Event2D e )
 	{
 		SoundManager.s_Inst.PlayEffect( Camera.main.transform.position, _btnSkip._ClickSoundStr );
 		GameManager.s_Inst._MonsterMgr.ForceStartGame();
 	}
 
-	public void On2X( EQEQEvent e )
+	public void On2X( Event2D e )
 	{
 		bool		val = _btn2X.val;
 
@@ -205,7 +205,7 @@ public class GamePlayUI : Screen2D
 			SoundManager.s_Inst.PlayEffect( Camera.main.transform.position, _btn2X._OffSoundStr );
 		}
 	}
-	public void On4X( EQEQEvent e )
+	public void On4X( Event2D e )
 	{
 		bool		val = _btn4X.val;
 
@@ -240,7 +240,7 @@ public class GamePlayUI : Screen2D
 				break;
 		}
 	}
-	public void OnMoveHold( EQEQEvent e )
+	public void OnMoveHold( Event2D e )
 	{
 		bool		val = _btnHold.val;
 
@@ -264,7 +264,7 @@ public class GamePlayUI : Screen2D
 		}
 	}
 
-	public void OnCamAngle( EQEQEvent e )
+	public void OnCamAngle( Event2D e )
 	{
 		bool		val = _tglCamAngle.val;
 
@@ -280,7 +280,7 @@ public class GamePlayUI : Screen2D
 		}
 	}
 
-	public void OnSkillOpen( EQEQEvent e )
+	public void OnSkillOpen( Event2D e )
 	{
 		SoundManager.s_Inst.PlayEffect( Camera.main.transform.position, _btnSkillOpen._ClickSoundStr );
 
@@ -288,7 +288,7 @@ public class GamePlayUI : Screen2D
 		{
 		}
 	}
-	public void OnPause( EQEQEvent e )
+	public void OnPause( Event2D e )
 	{
 		SoundManager.s_Inst.PlayEffect( Camera.main.transform.position, _btnPause._ClickSoundStr );
 

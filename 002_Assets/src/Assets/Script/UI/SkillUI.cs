@@ -203,49 +203,49 @@ public class SkillUI : Screen2D
     }    
       
 #region 버튼 이벤트
-    protected void OnInsite(EQEQEvent e) 
+    protected void OnInsite(Event2D e) 
     {
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnInsite._ClickSoundStr);
         _SelectedSkill = eSkillType.Insite;
         UpdateSkillDescStrings();
     }
 
-    protected void OnHaste(EQEQEvent e) 
+    protected void OnHaste(Event2D e) 
     {
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnHaste._ClickSoundStr);
         _SelectedSkill = eSkillType.Haste;
         UpdateSkillDescStrings();                
     }
 
-    protected void OnMight(EQEQEvent e) 
+    protected void OnMight(Event2D e) 
     {
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnMight._ClickSoundStr);
         _SelectedSkill = eSkillType.Might;
         UpdateSkillDescStrings();
     }
         
-    protected void OnHolyFreeze(EQEQEvent e)
+    protected void OnHolyFreeze(Event2D e)
     {
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnHolyFreeze._ClickSoundStr);
         _SelectedSkill = eSkillType.HolyFreeze;
         UpdateSkillDescStrings();
     }
 
-    protected void OnMeteor(EQEQEvent e) 
+    protected void OnMeteor(Event2D e) 
     {
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnMeteor._ClickSoundStr);
         _SelectedSkill = eSkillType.Meteor;
         UpdateSkillDescStrings();
     }
 
-    protected void OnIceStone(EQEQEvent e) 
+    protected void OnIceStone(Event2D e) 
     {
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnIceStone._ClickSoundStr);
         _SelectedSkill = eSkillType.IceStone;
         UpdateSkillDescStrings();
     }
 
-	protected void OnBack(EQEQEvent e) 
+	protected void OnBack(Event2D e) 
     {
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnBack._ClickSoundStr);
 
@@ -253,7 +253,7 @@ public class SkillUI : Screen2D
         _bCloseEvented = true;
 	}
 
-    private void OnUpgradeSkill(EQEQEvent e) 
+    private void OnUpgradeSkill(Event2D e) 
     {
         if ( !IsSPRemained() )
             return;
@@ -309,13 +309,13 @@ public class SkillUI : Screen2D
         UpdateSkillDescStrings();
     }
 
-    public void OnResetSkill(EQEQEvent e)
+    public void OnResetSkill(Event2D e)
     {
         GamePlayUIManager.s_Inst._YesNoPopupScr.SetPopup(OnResetYes, OnResetNo, ePOPUP_TYPE.ResetSkill);
         GamePlayUIManager.s_Inst._YesNoPopupScr._txtMsg.text = SkillUI.s_RESETSKILL_MSG;
     }
 
-    public void OnResetYes(EQEQEvent e)
+    public void OnResetYes(Event2D e)
     {
         // 여기서 초기화.
         GameManager.s_Inst._Resource._XMLSave.ResetPlayerSkill();
@@ -326,7 +326,7 @@ public class SkillUI : Screen2D
         UpdateSkillLevelString();        
     }
 
-    public void OnResetNo(EQEQEvent e)
+    public void OnResetNo(Event2D e)
     {
         return;
     }

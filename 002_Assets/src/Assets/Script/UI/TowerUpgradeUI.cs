@@ -305,7 +305,7 @@ public class TowerUpgradeUI : Screen2D {
 		}
 	}
 	
-	public void OnUpgrade(EQEQEvent e)
+	public void OnUpgrade(Event2D e)
 	{
 		if (false == _bCloseEvented
 			&&  true == _UpgradeEnable
@@ -320,7 +320,7 @@ public class TowerUpgradeUI : Screen2D {
 		}
 	}
 	
-	public void OnRaceChange(EQEQEvent e)
+	public void OnRaceChange(Event2D e)
 	{
 		if (false == _bCloseEvented 
 			&&	true == _RaceChangeEnable
@@ -333,7 +333,7 @@ public class TowerUpgradeUI : Screen2D {
 		}
 	}
 	
-	public void OnSell(EQEQEvent e)
+	public void OnSell(Event2D e)
 	{
 		if (null == _SelectedTower)
 		{
@@ -344,14 +344,14 @@ public class TowerUpgradeUI : Screen2D {
 		SetCloseEvent();
 	}
 	
-	public void OnClose(EQEQEvent e)
+	public void OnClose(Event2D e)
 	{
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnClose._ClickSoundStr);
         GameManager.s_Inst._TowerMgr.HideTowerRange();
 		SetCloseEvent();
 	}
 	
-	public void OnWarpTower(EQEQEvent e)
+	public void OnWarpTower(Event2D e)
 	{
         SoundManager.s_Inst.PlayEffect(Camera.main.transform.position, _btnTowerWarp._ClickSoundStr);
         GameManager.s_Inst.OnWarpTowerMode(_SelectedTower);

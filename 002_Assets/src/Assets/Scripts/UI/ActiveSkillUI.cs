@@ -214,7 +214,7 @@ public class ActiveSkillUI : Screen2D
     }
 
 
-    private void OnMeteor( EVREBEXEvent e )
+    private void OnMeteor( Event2D e )
     {
         // sound
         SoundManager.s_Inst.PlayEffect( Camera.main.transform.position, _btnMeteor._ClickSoundStr );
@@ -230,7 +230,7 @@ public class ActiveSkillUI : Screen2D
         }
     }
 
-    private void OnIceStone( EVREBEXEvent e )
+    private void OnIceStone( Event2D e )
     {
         // sound
         SoundManager.s_Inst.PlayEffect( Camera.main.transform.position, _btnIceStone._ClickSoundStr );
@@ -246,7 +246,7 @@ public class ActiveSkillUI : Screen2D
         }
     }
 
-    private void OnCancel( EVREBEXEvent e )
+    private void OnCancel( Event2D e )
     {
         // sound
         SoundManager.s_Inst.PlayEffect( Camera.main.transform.position, _btnCancel._ClickSoundStr );

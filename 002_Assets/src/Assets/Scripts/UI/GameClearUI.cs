@@ -53,7 +53,7 @@ public class GameClearUI : Screen2D
         GameManager.s_Inst._MonsterMgr._ClearRank = (int)eR;
     }
 
-    public void OnOK( EVREBEXEvent e )
+    public void OnOK( Event2D e )
     {
         // 부모를 통해서 다시 초기화면으로...
         // sound

@@ -14,7 +14,7 @@ public class GameFailUI : Screen2D
         }
     }
 
-    public void OnOK( EVREBEXEvent e )
+    public void OnOK( Event2D e )
     {
         // 부모를 통해서 다시 초기화면으로...
         // sound

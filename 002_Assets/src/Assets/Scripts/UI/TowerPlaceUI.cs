@@ -73,7 +73,7 @@ public class TowerPlaceUI : Screen2D
 		_WindEnable = CheckPlaceEnable( PlayerMp, _txtWindCost, _WindMpCost, _WindEnable );
 	}
 
-	public void OnElecPlace( EQEQEvent e)
+	public void OnElecPlace( Event2D e)
 	{
 		bool selected = _tglElecIcon.val;
 		if( selected )
@@ -97,7 +97,7 @@ public class TowerPlaceUI : Screen2D
 		SetPlaceMode( selected );
 	}
 
-	public void OnFirePlace( EQEQEvent e)
+	public void OnFirePlace( Event2D e)
 	{
 		bool selected = _tglFireIcon.val;
 		if( selected )
@@ -122,7 +122,7 @@ public class TowerPlaceUI : Screen2D
 		SetPlaceMode( selected );
 	}
 
-	public void OnIcePlace( EQEQEvent e)
+	public void OnIcePlace( Event2D e)
 	{
 		bool selected = _tglIceIcon.val;
 		if( selected )
@@ -147,7 +147,7 @@ public class TowerPlaceUI : Screen2D
 		SetPlaceMode( selected );
 	}
 
-	public void OnWindPlace( EQEQEvent e)
+	public void OnWindPlace( Event2D e)
 	{
 		bool selected = _tglWindIcon.val;
 		if( selected )
@@ -171,7 +171,7 @@ public class TowerPlaceUI : Screen2D
 		SetPlaceMode( selected );
 	}	
 
-	public void OnCancelPlace(EQEQEvent e)
+	public void OnCancelPlace(Event2D e)
 	{
 		if (!_btnCancelPlace.renderer.enabled)
 			return;

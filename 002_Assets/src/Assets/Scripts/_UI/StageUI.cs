@@ -280,7 +280,7 @@ public class StageUI : Screen2D
         _StageSetCount ++ ;
     }
 
-    public void OnStage1(EVREBEXEvent e)
+    public void OnStage1(Event2D e)
     {
         if( StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow )		return;
 
@@ -290,7 +290,7 @@ public class StageUI : Screen2D
         StageSelecUIManager.s_Inst._StageDetailUI.SetPopup(_Episode, _StageNum1);
     }
 
-    public void OnStage2(EVREBEXEvent e)
+    public void OnStage2(Event2D e)
     {
         if( StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow )		return;
 
@@ -300,7 +300,7 @@ public class StageUI : Screen2D
         StageSelecUIManager.s_Inst._StageDetailUI.SetPopup(_Episode, _StageNum2);
     }
 
-    public void OnStage3(EVREBEXEvent e)
+    public void OnStage3(Event2D e)
     {
         if( StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow )		return;
 
@@ -310,7 +310,7 @@ public class StageUI : Screen2D
         StageSelecUIManager.s_Inst._StageDetailUI.SetPopup(_Episode, _StageNum3);
     }
 
-    public void OnStage4(EVREBEXEvent e)
+    public void OnStage4(Event2D e)
     {
         if( StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow )		return;
 
@@ -320,7 +320,7 @@ public class StageUI : Screen2D
         StageSelecUIManager.s_Inst._StageDetailUI.SetPopup(_Episode, _StageNum4);
     }
 
-    public void OnStage5(EVREBEXEvent e)
+    public void OnStage5(Event2D e)
     {
         if( StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow )		return;
 
@@ -330,7 +330,7 @@ public class StageUI : Screen2D
         StageSelecUIManager.s_Inst._StageDetailUI.SetPopup(_Episode, _StageNum5);
     }
 
-    public void OnStage6(EVREBEXEvent e)
+    public void OnStage6(Event2D e)
     {
         if (StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow) return;
         
@@ -340,7 +340,7 @@ public class StageUI : Screen2D
         StageSelecUIManager.s_Inst._StageDetailUI.SetPopup(_Episode, _StageNum6);
     }
 
-    public void OnStage7(EVREBEXEvent e)
+    public void OnStage7(Event2D e)
     {
         if (StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow) return;
         
@@ -350,7 +350,7 @@ public class StageUI : Screen2D
         StageSelecUIManager.s_Inst._StageDetailUI.SetPopup(_Episode, _StageNum7);
     }
 
-    public void OnStage8(EVREBEXEvent e)
+    public void OnStage8(Event2D e)
     {
         if (StageSelecUIManager.s_Inst._IsStageDetail || StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow) return;
         

@@ -14,8 +14,8 @@ public class YesNoPopup : Screen2D
     public TextMesh _txtDummy2;
     public string _strMsg2;
     public TextMesh _txtMsg;
-    public EVREBEXEvent.EventHandler _YESHandle;
-    public EVREBEXEvent.EventHandler _NOHandle;
+    public Event2D.EventHandler _YESHandle;
+    public Event2D.EventHandler _NOHandle;
     public float _CloseTime;
     public ePOPUP_TYPE _ePopupType;
     public bool _IsPopupShow;
@@ -52,7 +52,7 @@ public class YesNoPopup : Screen2D
         }
     }
 
-    public void OnYES(EVREBEXEvent e)
+    public void OnYES(Event2D e)
     {
         if( null != _YESHandle )
         {
@@ -66,7 +66,7 @@ public class YesNoPopup : Screen2D
         if( _CloseTime == 0f )		_CloseTime = s_CLOSEPOPUP_INTERVAL + Time.realtimeSinceStartup;		// 팝업 숨김
     }
 
-    public void OnNO(EVREBEXEvent e)
+    public void OnNO(Event2D e)
     {
         if( null != _NOHandle )
         {
@@ -80,7 +80,7 @@ public class YesNoPopup : Screen2D
         if( _CloseTime == 0f )		_CloseTime = s_CLOSEPOPUP_INTERVAL + Time.realtimeSinceStartup;		// 팝업 숨김
     }
 
-    public void SetPopup(EVREBEXEvent.EventHandler Yes, EVREBEXEvent.EventHandler No, ePOPUP_TYPE Ty)
+    public void SetPopup(Event2D.EventHandler Yes, Event2D.EventHandler No, ePOPUP_TYPE Ty)
     {
         _YESHandle = Yes;
         _NOHandle = No;

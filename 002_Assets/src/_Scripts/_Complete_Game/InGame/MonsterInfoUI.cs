@@ -68,7 +68,7 @@ public class MonsterInfoUI : Screen2D
 
 #region ==================== Input Event 
 	// 몹정보 닫기버튼
-	protected void OnCloseMobInfo( EVREBEXEvent e )
+	protected void OnCloseMobInfo( Event2D e )
 	{
 		SetClose();
 	}

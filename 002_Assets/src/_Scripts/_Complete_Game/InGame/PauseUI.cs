@@ -52,7 +52,7 @@ public class PauseUI : Screen2D
 #endregion
 #region ==================== Input Event 
 	// 음소거버튼
-	protected void OnMute( EVREBEXEvent e )
+	protected void OnMute( Event2D e )
 	{
 		// YesNo창이 열려있는가?
 		if( GamePlayUIManager.s_Inst._YesNoPopupScr._IsPopupShow )	return;
@@ -67,7 +67,7 @@ public class PauseUI : Screen2D
 	}
 
 	// 계속하기버튼
-	protected void OnResume( EVREBEXEvent e )
+	protected void OnResume( Event2D e )
 	{
 		// YesNo창이 열려있는가?
 		if( GamePlayUIManager.s_Inst._YesNoPopupScr._IsPopupShow )	return;
@@ -80,7 +80,7 @@ public class PauseUI : Screen2D
 
 
 	// 종료버튼
-	protected void OnQuitGame( EVREBEXEvent e )
+	protected void OnQuitGame( Event2D e )
 	{
 		// YesNo창이 열려있는가?
 		if( GamePlayUIManager.s_Inst._YesNoPopupScr._IsPopupShow )	return;
@@ -93,7 +93,7 @@ public class PauseUI : Screen2D
 	}
 	
 	// 종료후저장버튼
-	protected void OnSaveAndQuit( EVREBEXEvent e )
+	protected void OnSaveAndQuit( Event2D e )
 	{
 		// YesNo창이 열려있는가?
 		if( GamePlayUIManager.s_Inst._YesNoPopupScr._IsPopupShow )	return;
@@ -106,7 +106,7 @@ public class PauseUI : Screen2D
 	}
 
 	// 저장파일 백업버튼
-	protected void OnBackup( EVREBEXEvent e )
+	protected void OnBackup( Event2D e )
 	{
 		if( !GamePlayUIManager.s_Inst._YesNoPopupScr._IsPopupShow )
 		{
@@ -116,7 +116,7 @@ public class PauseUI : Screen2D
 #endregion
 #region ==================== YesNoPopup Callback 
 	// Yes버튼을 누르면 파일백업하기
-	public void OnYESBackup( EVREBEXEvent e )
+	public void OnYESBackup( Event2D e )
 	{
 		if( !GameManager.s_Inst._Resource._XMLSave.MakeBackup() )
 		{
@@ -135,12 +135,12 @@ public class PauseUI : Screen2D
 	}
 	
 	// No버튼을 누르면 아무일도 하지 않는다.
-	public void OnNOBackup( EVREBEXEvent e )
+	public void OnNOBackup( Event2D e )
 	{
 	}
 	
 	// Yes버튼을 누르면 파일을 저장후 종료
-	public void OnYesSaveQuit( EVREBEXEvent e )
+	public void OnYesSaveQuit( Event2D e )
 	{
 		// 저장시도
 		GameManager.s_Inst._Resource.SaveContinueData( false );
@@ -150,7 +150,7 @@ public class PauseUI : Screen2D
 	}
 	
 	// No버튼을 누르면 아무일도 하지 않는다.
-	public void OnNoSaveQuit( EVREBEXEvent e )
+	public void OnNoSaveQuit( Event2D e )
 	{
 	}
 #endregion

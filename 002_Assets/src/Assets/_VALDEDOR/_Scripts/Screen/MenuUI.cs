@@ -22,7 +22,7 @@ public class MenuUI : Screen2D
 			cUtility.Assert(false);		
 	}
 
-	public void OnBack(EQEQEvent e)
+	public void OnBack(Event2D e)
 	{
 		if(	StageSelecUIManager.s_Inst._IsStageDetail ||
 			StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow ||
@@ -38,7 +38,7 @@ public class MenuUI : Screen2D
 		Application.LoadLevel("Scene_Main");
 	}
 
-	public void OnPrev(EQEQEvent e) 
+	public void OnPrev(Event2D e) 
 	{
 		if(	StageSelecUIManager.s_Inst._IsStageDetail ||
 			StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow ||
@@ -49,7 +49,7 @@ public class MenuUI : Screen2D
 		StageSelecUIManager.s_Inst.OnShowPrevList();
 	}
 
-	public void OnNext(EQEQEvent e) 
+	public void OnNext(Event2D e) 
 	{
 		if(	StageSelecUIManager.s_Inst._IsStageDetail ||
 			StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow ||
@@ -60,7 +60,7 @@ public class MenuUI : Screen2D
 		StageSelecUIManager.s_Inst.OnShowNextList();
 	}
 
-	public void OnTutorial(EQEQEvent e)
+	public void OnTutorial(Event2D e)
 	{
 		if(	StageSelecUIManager.s_Inst._IsStageDetail ||
 			StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow ||

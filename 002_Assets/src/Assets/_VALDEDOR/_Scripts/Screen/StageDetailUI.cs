@@ -204,7 +204,7 @@ public class StageDetailUI : Screen2D
 		cUtility.EnableRender(_staLoadTimer, true);
 	}
 
-	public void OnNextDifficulty(EQEQEvent e) 
+	public void OnNextDifficulty(Event2D e) 
 	{
 		if(StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow || _bGameStarting)
 			return;
@@ -217,7 +217,7 @@ public class StageDetailUI : Screen2D
 		SetDifficultyInfomation();
 	}
 
-	public void OnPrevDifficulty(EQEQEvent e) 
+	public void OnPrevDifficulty(Event2D e) 
 	{
 		if(StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow || _bGameStarting)
 			return;
@@ -230,7 +230,7 @@ public class StageDetailUI : Screen2D
 		SetDifficultyInfomation();
 	}
 
-	public void OnStart(EQEQEvent e) 
+	public void OnStart(Event2D e) 
 	{		
 		if(!StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow || _bGameStarting)
 		{
@@ -245,7 +245,7 @@ public class StageDetailUI : Screen2D
 		}
 	}
 
-	public void OnCancel(EQEQEvent e) 
+	public void OnCancel(Event2D e) 
 	{
 		if(StageSelecUIManager.s_Inst._YesNoPopupUI._IsPopupShow || _bGameStarting)
 			return;		
@@ -394,7 +394,7 @@ public class StageDetailUI : Screen2D
 		}
 	}
 
-	public void OnPopupYESClicked(EQEQEvent e)
+	public void OnPopupYESClicked(Event2D e)
 	{
 		StageSelecUIManager.s_Inst._ResourceMgr.SaveContinueData(true);
 
@@ -421,7 +421,7 @@ public class StageDetailUI : Screen2D
 		}
 	}
 
-	public void OnPopupCanceled(EQEQEvent e)
+	public void OnPopupCanceled(Event2D e)
 	{		
 		if(null != ContinueScreen.s_Inst)
 			_txtSysMsg.text = ContinueScreen.s_Inst._ContinueExistMsg;		
