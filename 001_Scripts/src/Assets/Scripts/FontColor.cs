@@ -9,10 +9,10 @@ public class FontColor : MonoBehaviour {
 
 	void Start () {
 		Color color = new Color();
-		color.r = (float)(ColorR / 255.0f);
-		color.g = (float)(ColorG / 255.0f);
-		color.b = (float)(ColorB / 255.0f);
-		color.a = (float)(ColorA / 255.0f);
+		color.r = ColorR / 255.0f;
+		color.g = ColorG / 255.0f;
+		color.b = ColorB / 255.0f;
+		color.a = ColorA / 255.0f;
 		
 		renderer.material.color = color;
 	}
