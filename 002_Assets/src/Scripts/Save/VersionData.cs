@@ -92,8 +92,7 @@ public class VersionData
 	private string UTF8ByteArrayToString(byte[] characters)
 	{
     	UTF8Encoding encoding = new UTF8Encoding();
-		string constructedString = encoding.GetString(characters);
-		return (constructedString);
+		return encoding.GetString(characters);
 	}
 	
 	/// <summary>
@@ -102,8 +101,7 @@ public class VersionData
 	private byte[] StringToUTF8ByteArray(string pXmlString)
 	{
 		UTF8Encoding encoding = new UTF8Encoding();
-		byte[] byteArray = encoding.GetBytes(pXmlString);
-		return byteArray;
+		return encoding.GetBytes(pXmlString);
 	}
 	
 	/// <summary>
@@ -113,16 +111,14 @@ public class VersionData
 	/// <returns></returns>
 	private string SerializeObject(object pObject) 
 	{
-		string XmlizedString = null;
 		MemoryStream memoryStream = new MemoryStream();
 		XmlSerializer xs = new XmlSerializer(typeof(SaveData_VER_1_0000));
 		XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
 		xs.Serialize(xmlTextWriter, pObject);
 
 		memoryStream = (MemoryStream) xmlTextWriter.BaseStream;
-		XmlizedString = UTF8ByteArrayToString(memoryStream.ToArray());
 
-		return XmlizedString;
+		return UTF8ByteArrayToString(memoryStream.ToArray());
 	}
 	
 	/// <summary>
@@ -183,10 +179,8 @@ public class VersionData
 		// 스트링으로 읽어옴
 		StreamReader r = File.OpenText(_FileName);
 		
-		string _info = r.ReadToEnd();
+		_strData = r.ReadToEnd();
 		r.Close();
-		
-		_strData = _info;
 		
 		CheckVersionString(_strData);
 		

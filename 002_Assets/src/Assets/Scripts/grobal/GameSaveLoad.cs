@@ -204,41 +204,35 @@ public class GameSaveLoad
     {
 
         UTF8Encoding encoding = new UTF8Encoding();
-        string constructedString = encoding.GetString( characters );
-        return ( constructedString );
+        return encoding.GetString( characters );
     }
 
     // 문자열 변환 Utf8 배열 성공적으로
     byte[] StringToUTF8ByteArray( string pXmlString )
     {
         UTF8Encoding encoding = new UTF8Encoding();
-        byte[] byteArray = encoding.GetBytes( pXmlString );
-        return byteArray;
+        return encoding.GetBytes( pXmlString );
     }
 
     // XML Serialization과 박싱 프로세스.
     public string SerializeObject( object pObject )
     {
-        string XmlizedString = null;
         MemoryStream memoryStream = new MemoryStream();
         XmlSerializer xs = new XmlSerializer( typeof( SaveData_VER_1_1000 ) );
         XmlTextWriter xmlTextWriter = new XmlTextWriter( memoryStream, Encoding.UTF8 );
         xs.Serialize( xmlTextWriter, pObject );
         memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-        XmlizedString = UTF8ByteArrayToString( memoryStream.ToArray() );
-        return XmlizedString;
+        return UTF8ByteArrayToString( memoryStream.ToArray() );
     }
 
     public string SerializeRankObject( object pObject )
     {
-        string XmlizedString = null;
         MemoryStream memoryStream = new MemoryStream();
         XmlSerializer xs = new XmlSerializer( typeof( SaveRankData_VER_1_1000 ) );
         XmlTextWriter xmlTextWriter = new XmlTextWriter( memoryStream, Encoding.UTF8 );
         xs.Serialize( xmlTextWriter, pObject );
         memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-        XmlizedString = UTF8ByteArrayToString( memoryStream.ToArray() );
-        return XmlizedString;
+        return UTF8ByteArrayToString( memoryStream.ToArray() );
     }
 
     // XML unboxing과 Deserialization 과정.
