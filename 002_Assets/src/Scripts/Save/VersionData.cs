@@ -139,7 +139,7 @@ public class VersionData
 	
 	private bool CreateXML()
 	{	
-		string xmlString = SerializeObject(_Ver as object);
+		string xmlString = SerializeObject(_Ver);
 		
 		_strData = xmlString;
 
