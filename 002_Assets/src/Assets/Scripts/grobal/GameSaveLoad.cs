@@ -295,14 +295,14 @@ public class GameSaveLoad
 
 
         StreamWriter Writer;
-        FileInfo t = new FileInfo(_FileName);
-        if (!t.Exists)
+        FileInfo pFileInfo = new FileInfo(_FileName);
+        if (!pFileInfo.Exists)
         {
-            Writer = t.CreateText();
+            Writer = pFileInfo.CreateText();
         }
         else
         {
-            Writer = t.CreateText();
+            Writer = pFileInfo.CreateText();
         }
 
         Writer.Write(_strData);
@@ -317,14 +317,14 @@ public class GameSaveLoad
 
 
         StreamWriter Writer;
-        FileInfo t = new FileInfo(_RankFileName);
-        if (!t.Exists)
+        FileInfo pFileInfo = new FileInfo(_RankFileName);
+        if (!pFileInfo.Exists)
         {
-            Writer = t.CreateText();
+            Writer = pFileInfo.CreateText();
         }
         else
         {
-            Writer = t.CreateText();
+            Writer = pFileInfo.CreateText();
         }
 
         Writer.Write(_strData);
@@ -356,8 +356,8 @@ public class GameSaveLoad
     public bool LoadXML(string Version, out object retSaveData)
     {
         retSaveData = null;
-        FileInfo t = new FileInfo(_FileName);
-        if (!t.Exists)
+        FileInfo pFileInfo = new FileInfo(_FileName);
+        if (!pFileInfo.Exists)
         {
             return false;
         }
@@ -393,8 +393,8 @@ public class GameSaveLoad
     public bool LoadRankXML(string Version, out object retSaveData)
     {
         retSaveData = null;
-        FileInfo t = new FileInfo(_RankFileName);
-        if (!t.Exists)
+        FileInfo pFileInfo = new FileInfo(_RankFileName);
+        if (!pFileInfo.Exists)
         {
             return false;
         }
