@@ -470,13 +470,13 @@ public class GameSaveLoad
         _SaveData._Entity._IsTutorialClear = true;
     }
 
-    public bool GetStageClearRank(int Episode, int Stage, out eRANK Noraml, out eRANK Hard, out eRANK Hell)
+    public bool GetStageClearRank(int Episode, int Stage, out eRANK Normal, out eRANK Hard, out eRANK Hell)
     {
         float tempNormalTime;
         float tempHardTime;
         float tempHellTime;
 
-        return GetStageClearRank(Episode, Stage, out Noraml, out Hard, out Hell, out tempNormalTime, out tempHardTime, out tempHellTime);
+        return GetStageClearRank(Episode, Stage, out Normal, out Hard, out Hell, out tempNormalTime, out tempHardTime, out tempHellTime);
     }
 
     public bool GetStageClearRank(int Episode, int Stage, out eRANK Normal, out eRANK Hard, out eRANK Hell, out float NormalTime, out float HardTime, out float HellTime)
