@@ -998,7 +998,7 @@ public class GameSaveLoad
         retRank = OldRank;
         retTime = OldTime;
 
-        if (0 == retRank || NewRank < retRank)
+        if ((int)eRANK.Error == retRank || NewRank < retRank)
         {
             retRank = NewRank;
             retTime = NewTime;
