@@ -248,16 +248,16 @@ public class ContinueObject : MonoBehaviour
         MonsterAI ai = monster.GetComponent<MonsterAI>();
         cUtility.Assert(ai);
 
-        cWayPointData Data2 = new cWayPointData();
-        Data2.WayArray = new Vector3[Data.WayCount];
+        cWayPointData WayData = new cWayPointData();
+        WayData.WayArray = new Vector3[Data.WayCount];
         for (int i = 0; Data.WayCount > i; ++i)
         {
-            Data2.WayArray[i] = Data.WayArray[i];
+            WayData.WayArray[i] = Data.WayArray[i];
         }
-        Data2.Size = Data.WayCount;
+        WayData.Size = Data.WayCount;
 
         int iID = MM.GenerateID();
-        if (!ai.Initialize(iID, Data.MobSet, Data2, Wave, MonsterData))
+        if (!ai.Initialize(iID, Data.MobSet, WayData, Wave, MonsterData))
         {
             cUtility.Error("MonsterManager:CreateMonster - ai.Initialize(Wave) Failed!! ");
             Destroy(monster);
