@@ -184,7 +184,7 @@ public class StageList
     }
 
 	public int GetSize() {
-		return (int)_Data.Data.Length;
+		return _Data.Data.Length;
 	}
 	
 	public StageListDataSetEntity[] GetArray() {

@@ -93,7 +93,7 @@ public class TextGame
     }
 
 	public int GetSize() {
-		return (int)_Data.Data.Length;
+		return _Data.Data.Length;
 	}
 	
 	public TextGameDataSetEntity[] GetArray() {

@@ -93,7 +93,7 @@ public class TextStageSelect
     }
 
 	public int GetSize() {
-		return (int)_Data.Data.Length;
+		return _Data.Data.Length;
 	}
 	
 	public TextStageSelectDataSetEntity[] GetArray() {

@@ -393,7 +393,7 @@ public class TowerList
 
 	public int GetSize()
 	{
-		return (int)_Data.Data.Length;
+		return _Data.Data.Length;
 	}
 
 	public TowerListDataSetEntity[] GetArray()

@@ -204,7 +204,7 @@ public class WaveList
 
 	public int GetSize()
 	{
-		return (int)_Data.Data.Length;
+		return _Data.Data.Length;
 	}
 
 	public WaveListDataSetEntity[] GetArray()
