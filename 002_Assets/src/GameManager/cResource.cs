@@ -69,7 +69,7 @@ public class ResourceData
             {
                 string TargetObject = _XMLTextGame.GetTargetObject( i );
                 string Text = string.Empty;
-                if ( (int)( _eLanguage ) == 0 )
+                if ( _eLanguage == eLanguage.English )
                     Text = _XMLTextGame.GetEn( i );
                 else if ( _eLanguage == eLanguage.Korea )
                     Text = _XMLTextGame.GetKo( i );
@@ -148,7 +148,7 @@ public class ResourceData
         {
             string TargetObject = _XMLTextMainMenu.GetTargetObject( i );
             string Text = string.Empty;
-            if ( (int)( _eLanguage ) == 0 )
+            if ( _eLanguage == eLanguage.English )
                 Text = _XMLTextMainMenu.GetEn( i );
             else if ( _eLanguage == eLanguage.Korea )
                 Text = _XMLTextMainMenu.GetKo( i );
