@@ -458,9 +458,9 @@ public class MonsterManager
     {
         retMobs = new List<MonsterAI>();
 
-        foreach ( KeyValuePair<int, MonsterAI> Moms in _Monsters )
+        foreach ( KeyValuePair<int, MonsterAI> Pair in _Monsters )
         {
-            MonsterAI Mob = Moms.Value;
+            MonsterAI Mob = Pair.Value;
             Vector3 distance = Mob._Trans.position - Pos;
             distance.y = 0;
             if ( Mob._eState == eMonsterState.Deaded )
@@ -531,11 +531,11 @@ public class MonsterManager
     {
         _CurrDefenceHP -= AI._Atk;
 
-        MonsterAI money = null;
+        MonsterAI Monster = null;
 
-        if ( _Monsters.TryGetValue( ID, out money ) )
+        if ( _Monsters.TryGetValue( ID, out Monster ) )
         {
-            GameObject.Destroy( money.gameObject );
+            GameObject.Destroy( Monster.gameObject );
             _PassMobCount++;
         
            _Monsters.Remove( ID );
@@ -565,11 +565,11 @@ public class MonsterManager
 
     public void RemoveMonster( int ID )
     {
-        MonsterAI money = null;
+        MonsterAI Monster = null;
 
-        if ( _Monsters.TryGetValue( ID, out money ) )
+        if ( _Monsters.TryGetValue( ID, out Monster ) )
         {
-            GameObject.Destroy( money.gameObject );
+            GameObject.Destroy( Monster.gameObject );
 
             _Monsters.Remove( ID );
 
@@ -594,9 +594,9 @@ public class MonsterManager
     public int GetMonsterLiveCount()
     {
         int remainMonsterCount = 0;
-        foreach ( KeyValuePair<int, MonsterAI> Ms in _Monsters )
+        foreach ( KeyValuePair<int, MonsterAI> Pair in _Monsters )
         {
-            if ( Ms.Value._eState != eMonsterState.Deaded )
+            if ( Pair.Value._eState != eMonsterState.Deaded )
             {
                 remainMonsterCount++;
             }
