@@ -148,7 +148,7 @@ public class MonsterManager
 
         Ray TouchRay = Camera.mainCamera.ScreenPointToRay( cUtility.GetTouchPos( 0 ) );
 
-        RaycastHit[] Hits = Physics.RaycastAll( TouchRay, 100.0f, (int)(_MonsterLayer) );
+        RaycastHit[] Hits = Physics.RaycastAll( TouchRay, 100.0f, _MonsterLayer );
 
         for ( int idx = 0; idx < Hits.Length; ++idx )
         {

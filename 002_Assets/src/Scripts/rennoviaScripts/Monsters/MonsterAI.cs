@@ -147,9 +147,9 @@ public class MonsterAI : MonoBehaviour
 			_WindResist = 0.0f;
 		}
 		
-		_Exp			= (int)((float)_Exp * Wave._ExpFactor);
-		_SG				= (int)((float)_SG * Wave._SkillGageFactor);
-		_MP				= (int)((float)_MP * Wave._MPFactor);
+		_Exp			= (int)(_Exp * Wave._ExpFactor);
+		_SG				= (int)(_SG * Wave._SkillGageFactor);
+		_MP				= (int)(_MP * Wave._MPFactor);
 		
 		_MaxHP			*= Wave._HpFactor;
 		_CurHP			= _MaxHP;
