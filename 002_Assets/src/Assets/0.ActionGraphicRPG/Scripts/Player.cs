@@ -68,16 +68,16 @@ public class Player : MonoBehaviour
 	public bool _IsHold = false;
     public void Start()
     {        
-        if (null != (UnityEngine.Object)_Levelup )
+        if (null != _Levelup )
         {
             _LevelupPath = "Sound/" + _Levelup.name;
             SoundManager.s_Inst.AddClip(_LevelupPath);
         }
-        if (null != (UnityEngine.Object)GameManager.s_Inst)
+        if (null != GameManager.s_Inst)
         {
             GameManager.s_Inst._EffectMgr.AddInstance(s_LEVELUP_EFFECT);
         }        
-        if (null != (UnityEngine.Object)_PickPointer)
+        if (null != _PickPointer)
         {
             _PickPointerPath = "Sound/" + _PickPointer.name;
             SoundManager.s_Inst.AddClip(_PickPointerPath);        
@@ -108,28 +108,28 @@ public class Player : MonoBehaviour
         _Ani = this.animation;
         
         _Control = GetComponent<CharacterController>();
-        cUtility.Assert((bool)_Control);        
+        cUtility.Assert(_Control);        
      
         GameObject PointerInst = Instantiate (Resources.Load ("Effect/PickPointer")) as GameObject;
-        cUtility.Assert((UnityEngine.Object)PointerInst);
+        cUtility.Assert(PointerInst);
                                 
         GameObject PlaceEffectInst = Instantiate (Resources.Load ("Effect/PlantEffect")) as GameObject;
-        cUtility.Assert((UnityEngine.Object)PlaceEffectInst);
+        cUtility.Assert(PlaceEffectInst);
         this._PlaceEffect = PlaceEffectInst.transform;
-        cUtility.Assert((bool)_PlaceEffect);
+        cUtility.Assert(_PlaceEffect);
         cUtility.EnableRender(_PlaceEffect, false);
         
         GameObject PlaceDisableEffectInst = Instantiate (Resources.Load ("Effect/PlantDisableEffect")) as GameObject;
-        cUtility.Assert((UnityEngine.Object)PlaceDisableEffectInst);
+        cUtility.Assert(PlaceDisableEffectInst);
         this._PlaceDisableEffect = PlaceDisableEffectInst.transform;
-        cUtility.Assert((bool)_PlaceDisableEffect);
+        cUtility.Assert(_PlaceDisableEffect);
         cUtility.EnableRender(_PlaceDisableEffect, false);
         
         this._PickingPointer = PointerInst.transform;
         Transform ColtTrans = transform.FindChild("PickingCollider");
-        cUtility.Assert((UnityEngine.Object)ColtTrans);
+        cUtility.Assert(ColtTrans);
         this._PickCollider = ColtTrans.collider;
-        cUtility.Assert((UnityEngine.Object)_PickCollider);
+        cUtility.Assert(_PickCollider);
         
         this._Trans = this.transform;
         
@@ -160,9 +160,9 @@ public class Player : MonoBehaviour
             this._Stat._InsiteLv = 0;
             this._Stat._AuraRange = 0;
             
-            if (null != (UnityEngine.Object)this._AuraScript )
+            if (null != this._AuraScript )
             {
-                Destroy( (UnityEngine.Object)this._AuraScript.gameObject );
+                Destroy( this._AuraScript.gameObject );
                 this._AuraScript = null;
             }
         }     
@@ -401,7 +401,7 @@ public class Player : MonoBehaviour
         
         if ( Ty == eSkillType.Insite && 0 < this._Stat._InsiteLv)
         {
-            if (null == (UnityEngine.Object)this._AuraScript)
+            if (null == this._AuraScript)
             {
                 CreateAuraObject (this._Stat._InsiteLv);
             }
@@ -595,10 +595,10 @@ public class Player : MonoBehaviour
     private AuraUpdater CreateAuraObject (int InsiteLv)
     {
         GameObject AuraInstancce = (Instantiate (Resources.Load ("Effect/Skill_Oora_01")) as GameObject);
-        cUtility.Assert((UnityEngine.Object)AuraInstancce);
+        cUtility.Assert(AuraInstancce);
         
         this._AuraScript = AuraInstancce.GetComponent<AuraUpdater>();
-        cUtility.Assert((bool)this._AuraScript);
+        cUtility.Assert(this._AuraScript);
         this._AuraScript.Initialize( this, this._Stat._AuraRange);
         
         return this._AuraScript;
@@ -787,23 +787,23 @@ public class SkillInsiteData
 
     public void SetSkillString(TextMesh pName, TextMesh pAura, TextMesh pType, TextMesh pDesc, TextMesh pReqSP)
     {
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pName )
+        if ( null != pName )
         {
             pName.text = this.Name;
         }        
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pDesc )
+        if ( null != pDesc )
         {
             pDesc.text = this.Descript;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pAura )
+        if ( null != pAura )
         {
             pAura.text = SkillUI.s_AURARANGE_STRING + this.Range.ToString();
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pType )
+        if ( null != pType )
         {
             pType.text = SkillUI.s_PASSIVE_STRING;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pReqSP )
+        if ( null != pReqSP )
         {
             pReqSP.text = SkillUI.s_STRING_SP + this.SkillPointReq.ToString();
         } 
@@ -835,23 +835,23 @@ public class SkillHasteData
 
     public void SetSkillString(TextMesh pName, TextMesh pAura, TextMesh pType, TextMesh pDesc, TextMesh pReqSP)
     {
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pName )
+        if ( null != pName )
         {
             pName.text = this.Name;
         }        
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pDesc )
+        if ( null != pDesc )
         {
             pDesc.text = this.Descript;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pAura )
+        if ( null != pAura )
         {
             pAura.text = SkillUI.s_ATTRATE_STRING + ((int)Mathf.Round(this.SpeedRate * 100) - 100).ToString() + "%";
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pType )
+        if ( null != pType )
         {
             pType.text = SkillUI.s_PASSIVE_STRING;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pReqSP )
+        if ( null != pReqSP )
         {
             pReqSP.text = SkillUI.s_STRING_SP + this.SkillPointReq.ToString();
         } 
@@ -884,23 +884,23 @@ public class SkillMightData
 
     public void SetSkillString(TextMesh pName, TextMesh pAura, TextMesh pType, TextMesh pDesc, TextMesh pReqSP)
     {
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pName )
+        if ( null != pName )
         {
             pName.text = this.Name;
         }        
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pDesc )
+        if ( null != pDesc )
         {
             pDesc.text = this.Descript;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pAura )
+        if ( null != pAura )
         {
             pAura.text = SkillUI.s_ATT_STRING + "+" + ((int)Mathf.Round(this.AttackIncrease * 100) - 100).ToString() + "%";
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pType )
+        if ( null != pType )
         {
             pType.text = SkillUI.s_PASSIVE_STRING;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pReqSP )
+        if ( null != pReqSP )
         {
             pReqSP.text = SkillUI.s_STRING_SP + this.SkillPointReq.ToString();
         } 
@@ -932,23 +932,23 @@ public class SkillHolyFreezeData
 
     public void SetSkillString(TextMesh pName, TextMesh pAura, TextMesh pType, TextMesh pDesc, TextMesh pReqSP)
     {
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pName )
+        if ( null != pName )
         {
             pName.text = this.Name;
         }        
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pDesc )
+        if ( null != pDesc )
         {
             pDesc.text = this.Descript;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pAura )
+        if ( null != pAura )
         {
             pAura.text = SkillUI.s_FREEZERATE_STRING + this.HolyFreeze.ToString() + "%";
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pType )
+        if ( null != pType )
         {
             pType.text = SkillUI.s_PASSIVE_STRING;
         }
-        if ( (UnityEngine.Object)null != (UnityEngine.Object)pReqSP )
+        if ( null != pReqSP )
         {
             pReqSP.text = SkillUI.s_STRING_SP + this.SkillPointReq.ToString();
         } 
