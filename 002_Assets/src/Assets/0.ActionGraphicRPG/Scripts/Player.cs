@@ -126,9 +126,9 @@ public class Player : MonoBehaviour
         cUtility.EnableRender(_PlaceDisableEffect, false);
         
         this._PickingPointer = PointerInst.transform;
-        Transform ColtTrans = transform.FindChild("PickingCollider");
-        cUtility.Assert(ColtTrans);
-        this._PickCollider = ColtTrans.collider;
+        Transform PickColliderTrans = transform.FindChild("PickingCollider");
+        cUtility.Assert(PickColliderTrans);
+        this._PickCollider = PickColliderTrans.collider;
         cUtility.Assert(_PickCollider);
         
         this._Trans = this.transform;
