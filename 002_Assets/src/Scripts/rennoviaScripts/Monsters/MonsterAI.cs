@@ -618,11 +618,11 @@ public class MonsterAI : MonoBehaviour
 				continue;
 			}
 			
-			Vector3 temp = tower._Trans.position - _Trans.position;
+			Vector3 distance = tower._Trans.position - _Trans.position;
 			
 			SetHolyFireDamage(HolyFireTimeDelta, tower._Stat._CurFireAtk, tower._Parent._TowerID);
 
-			if(temp.magnitude > tower._Stat._Range)
+			if(distance.magnitude > tower._Stat._Range)
 			{
 				removeList.Add(tower);
 				continue;
