@@ -280,7 +280,7 @@ public abstract class BaseTower
         return true;
     }
 
-    protected MonsterAI GetAttackRnagedMonster()
+    protected MonsterAI GetAttackRangedMonster()
     {
         // -- 검색 쿨타임..
         if(_NextAttackRangeCheckAbleTime > Time.time)

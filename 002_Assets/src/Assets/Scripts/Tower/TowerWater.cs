@@ -40,7 +40,7 @@ public class TowerWater : BaseTower
 				|| !IsAttackRangeDistance( _TargetMob._Trans.position ) )
 			{
 				_TargetMob = null;
-				_TargetMob = GetAttackRnagedMonster();
+				_TargetMob = GetAttackRangedMonster();
 				if ( null == _TargetMob )
 				{
 					// 공격할 대상이 없으면 공격동작을 취하지 않는다.

@@ -48,7 +48,7 @@ public class TowerWind : BaseTower
 					|| _TargetMob._eState == eMonsterState.Deaded
 					|| !IsAttackRangeDistance( _TargetMob._Trans.position ) )
 				{
-					_TargetMob = GetAttackRnagedMonster();
+					_TargetMob = GetAttackRangedMonster();
 				}
 			}
 

@@ -43,7 +43,7 @@ public class TowerFire : BaseTower
                  false == IsAttackRangeDistance(_TargetMob._Trans.position))
         {
             _TargetMob = null;
-            _TargetMob = GetAttackRnagedMonster();
+            _TargetMob = GetAttackRangedMonster();
             if (null == _TargetMob)
             {
                 return;
