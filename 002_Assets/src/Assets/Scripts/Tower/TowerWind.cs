@@ -126,7 +126,7 @@ public class TowerWind : BaseTower
 		// 컴포넌트로 추가 돼있는 충전단계의 Bullet(총알)들을 모두 방출한다.
 		foreach( WindBullet Bullet in _Bullets )
 		{
-			Bullet.SetTargetMonater( _TargetMob );
+			Bullet.SetTargetMonster( _TargetMob );
 			Bullet.transform.parent = null;
 		}
 

@@ -39,7 +39,7 @@ public class WindBullet : MonoBehaviour
         
         return true;
     }
-    public void SetTargetMonater(MonsterAI Target)
+    public void SetTargetMonster(MonsterAI Target)
     {
         _IsAttacking = true;
         _Trans.LookAt(Target._AttackTargetNode.position);
