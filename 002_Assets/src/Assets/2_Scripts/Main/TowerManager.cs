@@ -45,7 +45,7 @@ public class TowerManager  {
 		}		
 		TowerList tList = GameManager.s_Inst._Resource._XMLTowerList;
 		for(int i = 0; i < tList.GetSize(); i++) {
-			TowerListDataSetEntity Elem = (TowerListDataSetEntity)tList.Get(i);
+			TowerListDataSetEntity Elem = tList.Get(i);
 			 /// NewStat 메모리 초기화.
 			TowerStat NewStat = new TowerStat();
 			cUtility.Assert(!(null == NewStat));
@@ -133,7 +133,7 @@ public class TowerManager  {
 		}
 		/// 목표지점이 유효한 타워 설치영역인지 확인.
 		int nGridLayerMask = 1<<LayerMask.NameToLayer("Object");
-		bool IsEnable = Physics.Raycast(CameraRay, out Hit, 100, (int)nGridLayerMask);
+		bool IsEnable = Physics.Raycast(CameraRay, out Hit, 100, nGridLayerMask);
 		if(eTowerType.Volcano == _WarpingTower._Base._Stat._Type) {
 			if(IsEnable)WarpTowerComplete(GridWorldPos);
 		}
