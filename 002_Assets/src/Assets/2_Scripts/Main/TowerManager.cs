@@ -316,23 +316,23 @@ public class TowerManager  {
 		case eTowerType.Wind: TowerTempl = _vecWindTempl; break;
 		case eTowerType.Fire: TowerTempl = _vecFireTempl; break;
 		case eTowerType.Ice: TowerTempl = _vecIceTempl; break;
-		case eTowerType.Earth: return FindTowerByLevelFormList(_vecEarthTempl, Index+1);
-		case eTowerType.Storm: return FindTowerByLevelFormList(_vecStormTempl, Index+1);
-		case eTowerType.Volcano: return FindTowerByLevelFormList(_vecVolcanoTempl, Index+1);
-		case eTowerType.Water: return FindTowerByLevelFormList(_vecWaterTempl, Index+1);
+		case eTowerType.Earth: return FindTowerByLevelFromList(_vecEarthTempl, Index+1);
+		case eTowerType.Storm: return FindTowerByLevelFromList(_vecStormTempl, Index+1);
+		case eTowerType.Volcano: return FindTowerByLevelFromList(_vecVolcanoTempl, Index+1);
+		case eTowerType.Water: return FindTowerByLevelFromList(_vecWaterTempl, Index+1);
 		}
 		if(null==TowerTempl || Index >= TowerTempl.Count) {
 			return null;
 		}
 		return TowerTempl[Index];
 	}
-	TowerStat FindTowerByNameFormList(List<TowerStat> TowerTempl, string Name) {
+	TowerStat FindTowerByNameFromList(List<TowerStat> TowerTempl, string Name) {
 		foreach(TowerStat Elem in TowerTempl) {
 			if(Elem._ObjName == Name) return Elem;
 		}
 		return null;
 	}
-	TowerStat FindTowerByLevelFormList(List<TowerStat> TowerTempl, int TargetLevel) {
+	TowerStat FindTowerByLevelFromList(List<TowerStat> TowerTempl, int TargetLevel) {
 		foreach(TowerStat Elem in TowerTempl) {
 			if(Elem._Level == TargetLevel) return Elem;
 		}
