@@ -28,11 +28,11 @@ public class ActiveSkillIceStone : ActiveSkillBase
 
 		_eState = eSkillSequence.WaitInput;
 
-		SkillIceStoneData SkillMeteorData = (SkillIceStoneData)Data;
+		SkillIceStoneData IceStoneData = (SkillIceStoneData)Data;
 
-		_SkillAttack = SkillMeteorData.SkillAttack;
-		_SkillRange = SkillMeteorData.SkillRange;
-		_SkillReqSG = SkillMeteorData.SkillGageReq;
+		_SkillAttack = IceStoneData.SkillAttack;
+		_SkillRange = IceStoneData.SkillRange;
+		_SkillReqSG = IceStoneData.SkillGageReq;
 		_SkillFreezeDuration = SkillIceStoneData.s_FREEZETIME;
 		_SkillFreezeRate = SkillIceStoneData.s_FREEZERATE;
 
