@@ -86,13 +86,13 @@ public class TowerFire : BaseTower
 
         if (0 < _Player._Stat._HasteLv)
         {
-            float FireRate = _Player._Stat._HasteRate;
-            _Stat._CurFireRate = _Stat._FireRate * FireRate;
+            float HasteRate = _Player._Stat._HasteRate;
+            _Stat._CurFireRate = _Stat._FireRate * HasteRate;
             _Stat._CurBulletSpeed 
                 = _Stat._BulletSpeed 
-                + (_Stat._BulletSpeed - (_Stat._BulletSpeed * FireRate));
-            _Stat._CurAttackAniSpeed = _Stat._AttackAniSpeed * FireRate;
-            _Stat._CurChargeRate = _Stat._ChargeRate * FireRate;
+                + (_Stat._BulletSpeed - (_Stat._BulletSpeed * HasteRate));
+            _Stat._CurAttackAniSpeed = _Stat._AttackAniSpeed * HasteRate;
+            _Stat._CurChargeRate = _Stat._ChargeRate * HasteRate;
         }
     }
 
