@@ -98,7 +98,7 @@ public class ActiveSkillUI : Screen2D
 
         if ( _PlayerStat._eState != ePlayerState.ActiveSkill )
         {
-            UpdatetActiveSkillMarker ( );
+            UpdateActiveSkillMarker ( );
         }
 
         if ( 0.0f < _HideCancelbtnTime && _HideCancelbtnTime < Time.realtimeSinceStartup )
@@ -115,12 +115,12 @@ public class ActiveSkillUI : Screen2D
         cUtility.Assert ( 0 < _PlayerStat._CurrMaxSG );
         float fPixelWidth = (float)_PlayerStat._CurrSG / (float)_PlayerStat._CurrMaxSG * _MaxSGScale.x;
 
-        Vector3 vSearchScale    = _MaxSGScale;
-        vSearchScale.x          = fPixelWidth;
-        _staSGBar.transform.localScale = vSearchScale;
+        Vector3 vSGScale    = _MaxSGScale;
+        vSGScale.x          = fPixelWidth;
+        _staSGBar.transform.localScale = vSGScale;
     }
 
-    private void UpdatetActiveSkillMarker()
+    private void UpdateActiveSkillMarker()
     {
         float fPixelWidth = 0.0f;
         Vector3 vPos = Vector3.zero;
@@ -161,7 +161,7 @@ public class ActiveSkillUI : Screen2D
             vPos.x		+= fPixelWidth;
             _TransIceStoneMarker.localPosition = vPos;
             // 현재 sg 가 스킬 시전시간에 도달했는지
-            SetIceStoneEable ( _PlayerStat._CurrSG >= pSkillIceStoneData.SkillGageReq );
+            SetIceStoneEnable ( _PlayerStat._CurrSG >= pSkillIceStoneData.SkillGageReq );
         }
         else
         {
@@ -192,7 +192,7 @@ public class ActiveSkillUI : Screen2D
 
     }
 
-    private void SetIceStoneEable( bool bEnable )
+    private void SetIceStoneEnable( bool bEnable )
     {
         if ( bEnable )
         {
