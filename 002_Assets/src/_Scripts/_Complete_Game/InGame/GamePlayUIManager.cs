@@ -56,7 +56,7 @@ public class GamePlayUIManager : Screen2DManager
 
 	public void InitXMLData()
 	{
-		TowerPlaceUI		_Scr1				= _TowerPlaceScr as TowerPlaceUI;	_Scr1.InitPlacedata( GameManager.s_Inst._Resource._XMLTowerList );
+		( _TowerPlaceScr as TowerPlaceUI ).InitPlacedata( GameManager.s_Inst._Resource._XMLTowerList );
 
 		// 言語情報の取得
 		eLanguage Lang = GameManager.s_Inst._Resource._eLanguage;
@@ -267,7 +267,7 @@ public class GamePlayUIManager : Screen2DManager
 	// 타워제작시도
 	public void PlaceTowerRequest()
 	{
-		TowerPlaceUI		_Scr1				= _TowerPlaceScr as TowerPlaceUI;	_Scr1.PlaceTower();
+		( _TowerPlaceScr as TowerPlaceUI ).PlaceTower();
 	}
 	#endregion
 
