@@ -120,10 +120,10 @@ public class GamePlayUIManager : Screen2DManager
 		
 		if( Physics.Raycast( ray, out hit, 200.0f, _UILayerMask.value ) )
 		{
-			Button2D	Btn1 = hit.transform.GetComponent<Button2D>();
+			Button2D	Btn = hit.transform.GetComponent<Button2D>();
 			Toggle2D	Tgl = hit.transform.GetComponent<Toggle2D>();
 			
-			if( null != Btn1 && Btn1.isEnabled) return false;
+			if( null != Btn && Btn.isEnabled) return false;
 			if( null != Tgl && Tgl.isEnabled )	return false;
 			return true;
 		}
