@@ -346,7 +346,7 @@ public class SkillUI : Screen2D
         SkillInsiteData insiteData = null;
         SkillHasteData hasteData = null;
         SkillMightData mightData = null;
-        SkillHolyFreezeData sfData = null;
+        SkillHolyFreezeData holyFreezeData = null;
         SkillMeteorData meteorData = null;
         SkillIceStoneData iceData = null;
         SkillShuffleData shuffleData = null;
@@ -361,7 +361,7 @@ public class SkillUI : Screen2D
             mightData = _PlayerStat._SkillMightList[_PlayerStat._MightLv];
 
         if ( _PlayerStat._SkillHolyFreezeList.Count > _PlayerStat._HolyFreezeLv )
-            sfData = _PlayerStat._SkillHolyFreezeList[_PlayerStat._HolyFreezeLv];
+            holyFreezeData = _PlayerStat._SkillHolyFreezeList[_PlayerStat._HolyFreezeLv];
 
         if ( _PlayerStat._SkillMeteorList.Count > _PlayerStat._MeteorLv )
             meteorData = _PlayerStat._SkillMeteorList[_PlayerStat._MeteorLv];
@@ -385,7 +385,7 @@ public class SkillUI : Screen2D
             _txtMightLv.text += s_MAX_STRING;
 
         _txtHolyFreezeLv.text = _PlayerStat._HolyFreezeLv.ToString();
-        if ( sfData != null && sfData.IsMaxSkill )
+        if ( holyFreezeData != null && holyFreezeData.IsMaxSkill )
             _txtHolyFreezeLv.text += s_MAX_STRING;
 
         _txtMeteorLv.text = _PlayerStat._MeteorLv.ToString();
