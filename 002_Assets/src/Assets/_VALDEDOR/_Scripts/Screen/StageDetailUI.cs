@@ -398,26 +398,26 @@ public class StageDetailUI : Screen2D
 	{
 		StageSelecUIManager.s_Inst._ResourceMgr.SaveContinueData(true);
 
-		GameObject ScareCrow			= GameObject.Find(ContinueObject.s_CONTINUEOBJ_NAME);
+		GameObject ContinueObj			= GameObject.Find(ContinueObject.s_CONTINUEOBJ_NAME);
 
 		//Stage 에서 진행될 경우
 		if(0 < _Episode && 0 < _Stage && StageSelecUIManager.s_Inst._IsStageDetail)
 		{
 			StageSelecUIManager.s_Inst._ResourceMgr.SaveContinueData(true);
 			//삭제 해야할 arrow 오브젝트가 있으면 삭제
-			if(null != ScareCrow)
-				Destroy(ScareCrow);
+			if(null != ContinueObj)
+				Destroy(ContinueObj);
 
 			SetStageLoad(_Episode, _Stage, _SelectedDifficulty);
 		}
 		else
 		{
 			//arrow 클릭 후 선택한 스테이지 ( 변경된 값은 이미 저장 되어 있을 것이다. )
-			cUtility.Assert(null != ScareCrow);
-			ContinueObject SCComp			= ScareCrow.GetComponent<ContinueObject>();
-			cUtility.Assert(null != SCComp);
+			cUtility.Assert(null != ContinueObj);
+			ContinueObject ContinueObjScr			= ContinueObj.GetComponent<ContinueObject>();
+			cUtility.Assert(null != ContinueObjScr);
 
-			SetStageLoad(SCComp._Episode, SCComp._Stage, SCComp._Difficulty);		
+			SetStageLoad(ContinueObjScr._Episode, ContinueObjScr._Stage, ContinueObjScr._Difficulty);		
 		}
 	}
 
