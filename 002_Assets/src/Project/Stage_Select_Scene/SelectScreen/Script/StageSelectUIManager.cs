@@ -310,15 +310,15 @@ public class StageSelecUIManager : Screen2DManager
 			pCurStage = this._StageUI[this._StageUI.Count-1];
 		}
 		
-		eRANK eRank;
-		eRANK isPerfect;
-		eRANK isBonusFind;
+		eRANK NormalRank;
+		eRANK HardRank;
+		eRANK HellRank;
 		
 		
 		
-		this._ResourceMgr._XMLSave.GetStageClearRank(Ep, Stage, out eRank, out isPerfect, out isBonusFind);
+		this._ResourceMgr._XMLSave.GetStageClearRank(Ep, Stage, out NormalRank, out HardRank, out HellRank);
 					
-		pCurStage.AddStage(Stage, eRank, isPerfect, isBonusFind);
+		pCurStage.AddStage(Stage, NormalRank, HardRank, HellRank);
 		
 	}
 	
