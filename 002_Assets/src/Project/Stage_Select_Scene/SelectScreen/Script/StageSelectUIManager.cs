@@ -177,9 +177,9 @@ public class StageSelecUIManager : Screen2DManager
 
 		for (int i=0, iEnd = this._ResourceMgr._XMLStageList.GetSize(); iEnd > i; i++)
 		{
-			StageListDataSetEntity _Entity	= this._ResourceMgr._XMLStageList.Get(i);
-			int ep                          = (int)double.Parse(_Entity.cEpisode);
-			int st                          = (int)double.Parse(_Entity.cStage);
+			StageListDataSetEntity Entity	= this._ResourceMgr._XMLStageList.Get(i);
+			int ep                          = (int)double.Parse(Entity.cEpisode);
+			int st                          = (int)double.Parse(Entity.cStage);
 
 			if ( false == bLastClear )
 			{
@@ -324,20 +324,20 @@ public class StageSelecUIManager : Screen2DManager
 	
 	void CreateStageListScreen(int Episode)
 	{
-		GameObject _obj = Instantiate(s_STAGESCREEN_RES, 
+		GameObject goEpisodeSet = Instantiate(s_STAGESCREEN_RES, 
 		                              s_STAGESCREEN_STARTPOS, Quaternion.identity) as GameObject;
-		_obj.name       = "EpisodeSet";
-		_obj.transform.parent = transform;
+		goEpisodeSet.name       = "EpisodeSet";
+		goEpisodeSet.transform.parent = transform;
 		
-		StageUI obj = _obj.GetComponent<StageUI>();
+		StageUI EpisodeSetUI = goEpisodeSet.GetComponent<StageUI>();
 		
-		obj.manager   = StageSelecUIManager.s_Inst;
-		obj.id        = _StageUI.Count;
-		obj._Episode  = Episode;
-		obj.Initialize();
-		obj.transition.Initialize();
+		EpisodeSetUI.manager   = StageSelecUIManager.s_Inst;
+		EpisodeSetUI.id        = _StageUI.Count;
+		EpisodeSetUI._Episode  = Episode;
+		EpisodeSetUI.Initialize();
+		EpisodeSetUI.transition.Initialize();
 		
-		this._StageUI.Add(obj);
+		this._StageUI.Add(EpisodeSetUI);
 	}
 	
 	void OnGUI()
