@@ -22,7 +22,7 @@ public class SoundManager : MonoBehaviour {
 	public float			_BGMStopCompleteTime;
 	#endregion
 	
-	#region Contstruct & Destruct
+	#region Construct & Destruct
 	private SoundManager() { s_Inst = this; }
 	#endregion	
 	public int _Idx = 0;
