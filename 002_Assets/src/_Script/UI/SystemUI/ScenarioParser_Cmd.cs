@@ -6,10 +6,10 @@ using System.Collections.Generic;
 public static class ScenarioParser
 {
     public static string s_CMD_ONSTART = "#!OnStartEvent";
-    public static string s_CMD_WAVECOUNTE = "#!WaveCountEvent";
+    public static string s_CMD_WAVECOUNT = "#!WaveCountEvent";
     public static string s_CMD_WAVESTART = "#!WaveStartEvent";
     public static string s_CMD_WAVESTARTANDMP = "#!WaveStartAndMPEvent";
-    public static string s_CMD_CWAVESTARTANDMOB = "#!WaveStartAndMobEvent";
+    public static string s_CMD_WAVESTARTANDMOB = "#!WaveStartAndMobEvent";
     public static string s_CMD_STAGECLEAR = "#!StageClearEvent";
     public static string s_CMD_ONMPFULL = "#!OnMpFullEvent";
     public static string s_CMD_ONLEVELUP = "#!OnLevelupEvent";
@@ -34,7 +34,7 @@ public static class ScenarioParser
     public static string s_CMD_SETTEXT = "#!SetText";
     public static string s_CMD_CLEARTEXT = "#!ClearText";
     public static string s_CMD_OPENUI = "#!OpenUI";
-    public static string s_CMD_CLOAEALLUI = "#!CloseAllUI";
+    public static string s_CMD_CLOSEALLUI = "#!CloseAllUI";
     public static string s_CMD_SETTIMESCALE = "#!SetTimeScale";
 	public static string s_CMD_ENDSCENARIO = "#!EndScenario";
 	public static string s_CMD_SETPLAYERSTAT = "#!SetPlayerStat";
@@ -97,7 +97,7 @@ public static class ScenarioParser
             retCmd = new CmdOnStartEvent( );
             retStarter = true;
         }
-        else if(s_CMD_WAVECOUNTE == cmd )
+        else if(s_CMD_WAVECOUNT == cmd )
         {
             retCmd = new CmdWaveCountEvent();
             retStarter = true;
@@ -112,7 +112,7 @@ public static class ScenarioParser
             retCmd = new CmdWaveStartAndMpEvent();
             retStarter = true;
         }
-        else if(s_CMD_CWAVESTARTANDMOB == cmd)
+        else if(s_CMD_WAVESTARTANDMOB == cmd)
         {
             retCmd = new CmdWaveStartAndMobEvent();
             retStarter = true;
@@ -216,7 +216,7 @@ public static class ScenarioParser
         {
             retCmd = new CmdOpenUIAct();
         }
-        else if(s_CMD_CLOAEALLUI == cmd)
+        else if(s_CMD_CLOSEALLUI == cmd)
         {
             retCmd = new CmdCloseAllUIAct();
         }
