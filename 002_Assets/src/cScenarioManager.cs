@@ -17,7 +17,7 @@ public class ScenarioManager
 
     public bool Initialize( int Episode, int Stage )
     {
-        string RscNameFormat =
+        string RscName =
             string.Format( s_STAGE_SCENARIO_FORMAT,
             Episode, Stage );
 
@@ -30,7 +30,7 @@ public class ScenarioManager
         }
         // else Stage ScenarioLoading
         else
-            ScenarioParser.Parse( RscNameFormat, out _CommandList, out _StartCheckerList );
+            ScenarioParser.Parse( RscName, out _CommandList, out _StartCheckerList );
 
         return true;
     }
@@ -51,13 +51,13 @@ public class ScenarioManager
         if ( !_IsEventMode )
         {
             BaseCommand TargetCmd = null;
-            foreach ( BaseCommand CmdList in _StartCheckerList )
+            foreach ( BaseCommand Checker in _StartCheckerList )
             {
-                if ( CmdList.CheckStart() )
+                if ( Checker.CheckStart() )
                 {
                     _IsEventMode = true;
-                    _CurIdx = CmdList._Index + 1;
-                    TargetCmd = CmdList;
+                    _CurIdx = Checker._Index + 1;
+                    TargetCmd = Checker;
                     break;
                 }
             }
