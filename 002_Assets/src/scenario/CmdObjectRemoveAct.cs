@@ -17,11 +17,11 @@ public class CmdObjectRemoveAct : BaseCommand
  
     public override bool Run() 
     {
-        GameObject Prefab = GameObject.Find(_ObjName);
+        GameObject Obj = GameObject.Find(_ObjName);
 
-        if ( null != Prefab )
+        if ( null != Obj )
         {
-            GameObject.Destroy(Prefab);
+            GameObject.Destroy(Obj);
         }
         else
         {
