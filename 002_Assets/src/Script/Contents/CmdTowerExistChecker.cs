@@ -138,8 +138,7 @@ public class CmdTowerExistChecker : BaseCommand
             if ( eTy == ai._Base._RTTI )
             {
                 // 거리 체크를 한다
-                Vector3 v = ai._Trans.position;
-                _Pos.y = v.y;
+                _Pos.y = ai._Trans.position.y;
                  
                 float fSqDiff = 0.1f;
                 Vector3 vDiff = ai._Trans.position - _Pos;
