@@ -140,9 +140,9 @@ public class CmdTowerExistChecker : BaseCommand
                 // 거리 체크를 한다
                 _Pos.y = ai._Trans.position.y;
                  
-                float fSqDiff = 0.1f;
+                float fMaxDist = 0.1f;
                 Vector3 vDiff = ai._Trans.position - _Pos;
-                if ( fSqDiff > vDiff.magnitude )
+                if ( fMaxDist > vDiff.magnitude )
                 {
                     // 조건 타워의 레벨이 지정된 레벨보다 높은지 체크
                     if ( ai._Base._Stat._Level >= _TowerLv )
@@ -167,7 +167,7 @@ public class CmdTowerExistChecker : BaseCommand
         // 이전 프레임보다 타워가 줄어든 경우
         if ( _mapLastTowers.Count > _TowerMgr._mapPlacedTower.Count )
         {
-            Dictionary<int, TowerInfo> mapKeyValue = new Dictionary<int, TowerInfo>();
+            Dictionary<int, TowerInfo> mapRebuilt = new Dictionary<int, TowerInfo>();
             foreach( var pair in _mapLastTowers )
             {
                 TowerInfo info = pair.Value;
@@ -178,7 +178,7 @@ public class CmdTowerExistChecker : BaseCommand
                     // 다시 건설을 합시다..
                     _TowerMgr.PlaceTower( info.Ty, info.Pos );
                     info.ID = _TowerMgr._TowerID - 1;
-                    mapKeyValue.Add( pair.Key, info );
+                    mapRebuilt.Add( pair.Key, info );
 
                     // 건설후 업그레이드
                     for ( int i = 1; i < info.Lv; ++i )
@@ -189,7 +189,7 @@ public class CmdTowerExistChecker : BaseCommand
                     _PlayerScript._Stat._CurrMp = _LastPlayerMP;
                 }
             }
-            foreach( var pair in mapKeyValue )
+            foreach( var pair in mapRebuilt )
             {
                 TowerInfo info = pair.Value;
                 _mapLastTowers.Remove( pair.Key );
