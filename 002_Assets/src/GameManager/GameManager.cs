@@ -62,7 +62,7 @@ public class GameManager : MonoBehaviour
 		}
 
 		//==================================
-		// 타워, 몬스터 ( 몬스터 초기화는 맵의 Notify 가 OnSceneStartNofify 로 알려줄 때 )
+		// 타워, 몬스터 ( 몬스터 초기화는 맵의 Notify 가 OnSceneStartNotify 로 알려줄 때 )
 		_TowerMgr = new TowerManager();
 		if ( !_TowerMgr.Initialize() )
 		{
@@ -172,11 +172,11 @@ public class GameManager : MonoBehaviour
 
 	#region Notify
 	// 맵의 Notify 가 알려준다 ( Start 에서 만든 맵이 다음 프레임에 ) : WayPoint 가 생겼으므로 몬스터 관리자를 초기화.
-	public void OnSceneStartNofify( int Episode, int StageNum, int PathCount, int DestCount )
+	public void OnSceneStartNotify( int Episode, int StageNum, int PathCount, int DestCount )
 	{
 		if ( !_MonsterMgr.Initialize( this, Episode, StageNum, PathCount, DestCount ) )
 		{
-			cUtility.Error( "GameManager::OnSceneStartNofify - _MonsterMgr.Initialize( Stage:", Episode.ToString(), "-", StageNum.ToString(), " ) Failed!" );
+			cUtility.Error( "GameManager::OnSceneStartNotify - _MonsterMgr.Initialize( Stage:", Episode.ToString(), "-", StageNum.ToString(), " ) Failed!" );
 		}
 	}
 

@@ -12,7 +12,7 @@ public class Notify : MonoBehaviour
         GameObject obj = GameObject.Find( "GameManager" );
         GameManager GMgr = obj.GetComponent<GameManager>();
 
-        GMgr.OnSceneStartNofify( _Episode, _StageNum, _PathCount, _DestCount );
+        GMgr.OnSceneStartNotify( _Episode, _StageNum, _PathCount, _DestCount );
 
     }
 };
