@@ -477,7 +477,7 @@ public class MonsterManager
     }
 
 
-    public void OnChageNextWave()
+    public void OnChangeNextWave()
     {
         _CurrentWave += 1;
 

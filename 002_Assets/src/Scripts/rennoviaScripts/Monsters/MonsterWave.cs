@@ -213,7 +213,7 @@ public class MonsterWave
 	{
 		if(_MaxMobCount <= _CurrCount)
 		{
-			_MonsterMgr.OnChageNextWave();
+			_MonsterMgr.OnChangeNextWave();
 		}
 
 		if(_MobGenCounts.Count <= _CurrMobSet)
