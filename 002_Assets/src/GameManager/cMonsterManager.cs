@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class MonsterManager
 {
-    public static string s_FREZZE_EFFCT_NAME = "Effect/Frezze";
+    public static string s_FREEZE_EFFECT_NAME = "Effect/Frezze";
     public static string s_HPBAR_NAME = "Effect/HpBar";
     public static string s_WAYPOINT_NAME = "WayPoint";
     public static float s_FIRSTWAVE_WAIT = 40.0f;                // 최초 대기시간
@@ -113,9 +113,9 @@ public class MonsterManager
             return false;
         }
 
-        if( !_GameMgr._EffectMgr.AddInstance( s_FREZZE_EFFCT_NAME ) )
+        if( !_GameMgr._EffectMgr.AddInstance( s_FREEZE_EFFECT_NAME ) )
         {
-            cUtility.Error( "MonsterManager:Initialize - EffectMgr.AddInstance(", s_FREZZE_EFFCT_NAME, ") Failed!" );
+            cUtility.Error( "MonsterManager:Initialize - EffectMgr.AddInstance(", s_FREEZE_EFFECT_NAME, ") Failed!" );
             return false;
         }
 

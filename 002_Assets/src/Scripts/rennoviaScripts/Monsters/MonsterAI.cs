@@ -570,9 +570,9 @@ public class MonsterAI : MonoBehaviour
 	{
 		if(bFreeze)
 		{
-			if( !GameManager.s_Inst._EffectMgr.Play(MonsterManager.s_FREZZE_EFFCT_NAME, out _FreezeObj, out _FreezeEffIdx) )
+			if( !GameManager.s_Inst._EffectMgr.Play(MonsterManager.s_FREEZE_EFFECT_NAME, out _FreezeObj, out _FreezeEffIdx) )
 			{
-				cUtility.Error("MonsterAI::RunningUpdate - EffectMgr.Play(", MonsterManager.s_FREZZE_EFFCT_NAME, ") Failed!!");
+				cUtility.Error("MonsterAI::RunningUpdate - EffectMgr.Play(", MonsterManager.s_FREEZE_EFFECT_NAME, ") Failed!!");
 				return;
 			}
 			_FreezeObj.transform.position	= _Trans.position;
