@@ -416,7 +416,7 @@ public class GameManager : MonoBehaviour
 	{
 		Time.timeScale = 1.0f;
 
-		_MonsterMgr.OnDestory();
+		_MonsterMgr.OnDestroy();
 
 		Application.LoadLevel( s_STAGESELECT_SCENE );
 	}

@@ -219,7 +219,7 @@ public class MonsterManager
                 break;
         }
     }  // end of Update()
-    public void OnDestory()
+    public void OnDestroy()
     {
         _MonsterCache.Clear();
         _Monsters.Clear();
