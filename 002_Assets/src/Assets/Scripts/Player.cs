@@ -594,10 +594,10 @@ public class Player : MonoBehaviour
     
     private AuraUpdater CreateAuraObject (int InsiteLv)
     {
-        GameObject AuraInstancce = (Instantiate (Resources.Load ("Effect/Skill_Oora_01")) as GameObject);
-        cUtility.Assert(AuraInstancce);
+        GameObject AuraInstance = (Instantiate (Resources.Load ("Effect/Skill_Oora_01")) as GameObject);
+        cUtility.Assert(AuraInstance);
         
-        this._AuraScript = AuraInstancce.GetComponent<AuraUpdater>();
+        this._AuraScript = AuraInstance.GetComponent<AuraUpdater>();
         cUtility.Assert(this._AuraScript);
         this._AuraScript.Initialize( this, this._Stat._AuraRange);
         
